@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// Group of items with long keys; subclasses supply the storage through getAllData.
+/// </summary>
+public class ABS_SystemOfGroupOfLong : ABS_BaseSystemOfGroup
+{
+	public void clearAllDataOfGroup()
+	{
+		// Only nested groups are cleared; plain items stay where they are.
+		List<ABS_SystemItemDataOfLong> list = getAllData();
+		for (int i = 0; i < list.Count; i++)
+		{
+			if (list[i] is ABS_SystemOfGroupOfLong)
+			{
+				((ABS_SystemOfGroupOfLong)list[i]).clear();
+			}
+		}
+	}
+
+	/// <summary>
+	/// The base returns null, so callers here need a subclass that overrides it.
+	/// </summary>
+	public virtual List<ABS_SystemItemDataOfLong> getAllData()
+	{
+		return null;
+	}
+
+	public override void clear()
+	{
+	}
+
+	/// <summary>
+	/// Flattens nested groups depth-first into one list of leaf items.
+	/// </summary>
+	public List<ABS_SystemItemDataOfLong> getAllDataOfSubItem()
+	{
+		List<ABS_SystemItemDataOfLong> list = new List<ABS_SystemItemDataOfLong>();
+		List<ABS_SystemItemDataOfLong> list2 = getAllData();
+		for (int i = 0; i < list2.Count; i++)
+		{
+			ABS_SystemItemDataOfLong aBS_SystemItemDataOfLong = list2[i];
+			if (aBS_SystemItemDataOfLong is ABS_SystemOfGroupOfLong)
+			{
+				List<ABS_SystemItemDataOfLong> list3 = ((ABS_SystemOfGroupOfLong)aBS_SystemItemDataOfLong).getAllDataOfSubItem();
+				for (int j = 0; j < list3.Count; j++)
+				{
+					list.Add(list3[j]);
+				}
+			}
+			else
+			{
+				list.Add(aBS_SystemItemDataOfLong);
+			}
+		}
+		return list;
+	}
+}

@@ -1,0 +1,8 @@
+public class ControllerCommand : ICommand {
+
+    public ControllerCommand() {
+    }
+
+    virtual public void Execute(IMessage message) {
+    }
+}

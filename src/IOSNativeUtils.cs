@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty; holds nothing for the iOS side.
+/// </summary>
+public class IOSNativeUtils 
+{
+	
+	
+	
+	
+}

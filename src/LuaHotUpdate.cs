@@ -1,0 +1,16 @@
+using UnityEngine;
+
+using SimpleJson;
+
+/// <summary>
+/// Holds no state or behaviour beyond the default constructor.
+/// </summary>
+public class LuaHotUpdate
+{
+    public LuaHotUpdate()
+     : base()
+    {
+    }
+
+
+}
