@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using LuaFramework;
-using GameLogic;
 using System;
 
 using System.Text;
@@ -470,7 +469,7 @@ public class AdsManager : Singleton<AdsManager>
         }
 		
 		//引导阶段和第一场游戏时禁止插屏广告播放
-        if ( UserDataManager.Instance.getIsFirstGame() || GuideManager.Instance.guideStep != EGuideStep.EGS_Invalid)
+        if ( UserDataManager.Instance.getIsFirstGame() || GuideManager.Instance.guideStep != eGuideStep.None)
         {
             if (GzLog.AD_LOG)
             {
@@ -491,12 +490,12 @@ public class AdsManager : Singleton<AdsManager>
         
         // Showing here bypasses the valid-match counter and leaves it unchanged. The stored day
         // string records that today's show for this mode has happened.
-        if (UserDataManager.offlineShowInsert() && ModeManager.getModeType() == EModeType.eOneUnlimited)
+        if (UserDataManager.offlineShowInsert() && GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimited)
         {
             showInsertScreen();
             PlayerPrefs.SetString("TIMMER_SHOW_INTERSTITIAL_PER_DAY", GzOptimization.getCurDayStrig());
         }
-        else if (UserDataManager.luandouShowInsert() && ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew)
+        else if (UserDataManager.luandouShowInsert() && GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew)
         {
             showInsertScreen();
             PlayerPrefs.SetString("LUADOU_SHOW_INTERSTITIAL_PER_DAY", GzOptimization.getCurDayStrig());
@@ -876,7 +875,7 @@ public class AdsManager : Singleton<AdsManager>
                 relivePanel.OnVideoAdComplete();
                 if (!AvoidAdActivity.Instance.CanAvoidAd())
                 {
-                    EModeType modeType = ModeManager.getModeType();
+                    EModeType modeType = GameLogic.ModeManager.getModeType();
                     GzTK.TKEventOfValue("TKE_AD_VIDEO_OVER_RELIVE", modeType.ToString());
                 }
             }

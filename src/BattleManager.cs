@@ -445,7 +445,7 @@ public class BattleManager : Singleton<BattleManager> {
         {
             if (GameLogic.ModeManager.getModeLimited() || GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited || GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
             {
-                if (Singleton<TempNetData>.Instance.isInGame && UIManager.GetStackTopUIType() == UIType.NONE && Singleton<NetDataCache>.Instance.getTimeTriaEnd() == 1)
+                if (Singleton<TempNetData>.Instance.isInGame && UIManager.GetStackTopUIType() == UIType.UI_Null && Singleton<NetDataCache>.Instance.getTimeTriaEnd() == 1)
                 {
                     if (GameLogic.UITimeController != null)
                     {

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Text;
 using LitJson;
 using System.Web;
-using GameLogic;
 
 /// <summary>
 /// Singleton that registers the device, requests a battle pairing and reports timing; register()
@@ -147,7 +146,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 		jsonObject.encode("nickName", nickName);
 		jsonObject.encode("icon", 1);
 		NetConfig.HttpTaskType key = NetConfig.HttpTaskType.HttpTaskType_REGISTER;
-		if (ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew)
+		if (GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew)
 			startProtocolTime = DateTime.Now;
 
 		Singleton<NetManager>.Instance.call(key, jsonObject, string.Empty, delegate (NetData netData)
@@ -255,7 +254,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 		pairObj [1] = Singleton<TempNetData>.Instance.width;
 		pairObj [2] = Singleton<TempNetData>.Instance.height;
 
-		if (ModeManager.getModeType () == EModeType.eOneLimited) {
+		if (GameLogic.ModeManager.getModeType () == EModeType.eOneLimited) {
 			UIManager.setLoadingResquestType ("12");
 			// Limited mode always asks for roomType 2; other modes use the arena type.
 			pairObj [7] = 2; 
@@ -268,7 +267,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 		pairObj [9] = Singleton<NativeDataManager>.Instance.GetLanguage();
 		pairObj [10] = Debugger.cv;
 		pairObj [11] = Debugger.os;
-		pairObj [12] = ((int)ModeManager.getModeType()).ToString();
+		pairObj [12] = ((int)GameLogic.ModeManager.getModeType()).ToString();
 
 		// 小跟班技能
 		int curPetId = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId", new object[0])[0].ToString());
@@ -341,7 +340,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 					UIManager.showLoading(false, true);
 					isCanSendMsg = true;
 					checkGameOverPanel();
-					if (UIManager.GetStackTopUIType() == UIType.UI_None)
+					if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 					{
 						UIManager.CreateUI(UIType.UI_Start);
 					}
@@ -352,7 +351,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 					UIManager.showLoading(false, true);
 					// -3 only shows a tip in limited modes; isCanSendMsg is not reset on this
 					// path.
-					if (ModeManager.getModeLimited())
+					if (GameLogic.ModeManager.getModeLimited())
 						Singleton<TipsManager>.Instance.showTipOnce (Singleton<LanguageManager>.Instance.getLanguageByTID("room_crowded"), new Vector3(0f, GameConfigs.height / 10f * 2f, 0f), false);
 				}
 				else if (num == -503)
@@ -360,7 +359,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 					UIManager.showLoading(false, true);
 					isCanSendMsg = true;
 					checkGameOverPanel();
-					if (UIManager.GetStackTopUIType() == UIType.UI_None)
+					if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 					{
 						UIManager.CreateUI(UIType.UI_Start);
 					}
@@ -382,7 +381,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 						}
 					}
 					checkGameOverPanel();
-					if (UIManager.GetStackTopUIType() == UIType.UI_None)
+					if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 					{
 						UIManager.CreateUI(UIType.UI_Start);
 					}
@@ -394,7 +393,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 					UIManager.showLoading(false, true);
 					isCanSendMsg = true;
 					checkGameOverPanel();
-					if (UIManager.GetStackTopUIType() == UIType.UI_None)
+					if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 					{
 						UIManager.CreateUI(UIType.UI_Start);
 					}
@@ -410,7 +409,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
                         UIManager.PopAll();
                         // Duration is reported only when requestRegister stored a real start time
                         // for this mode.
-                        if (ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew && startProtocolTime != DateTime.MinValue)
+                        if (GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew && startProtocolTime != DateTime.MinValue)
                         {
 							int seconds = ProtocolDataManage.Instance.GetTimeBig((DateTime.Now.Ticks - startProtocolTime.Ticks));
 							GzTK.TKEventOfValue("TK_TIME_CONSUME_UNLIMITED",string.Format("匹配大乱斗耗时{0}秒", seconds));
@@ -426,7 +425,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 					UmengUtils.m_builder.SendMessageByID(GAEventType.ERROENET,"http_" + (int)GAEventHttpErrorType.E_PAIR_NOT_DATA + " msg:" + Singleton<TempNetData>.Instance.pairJsonData.ToJson()
 														+ "errorcode= " + netData._errorCode.ToString());
 					checkGameOverPanel();
-					if (UIManager.GetStackTopUIType() == UIType.UI_None)
+					if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 					{
 						UIManager.CreateUI(UIType.UI_Start);
 					}
@@ -436,7 +435,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 			{
 				Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("room_crowded"), new Vector3(0f, GameConfigs.height / 10f * 2f, 0f), false);
 				checkGameOverPanel();
-				if (UIManager.GetStackTopUIType() == UIType.UI_None)
+				if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 				{
 					UIManager.CreateUI(UIType.UI_Start);
 				}

@@ -866,7 +866,7 @@ public class ChooseSkinPanelManager : MonoBehaviour
 		StartUIShow ();
 
         // Reopens the panel that opened this one, if SetFromUI was called.
-        if (fromUI != UIType.None)
+        if (fromUI != UIType.UI_Null)
         {
             UIManager.CreateUI(fromUI);
         }
@@ -1827,7 +1827,7 @@ public class ChooseSkinPanelManager : MonoBehaviour
             EventDispatcher.instance.InvokeEvent(EventNameList.eEventRefreshSkinShopRedDot);
             UIManager.PopUI();
             StartUIShow();
-            if (fromUI != UIType.None)
+            if (fromUI != UIType.UI_Null)
             {
                 UIClass ui = UIManager.CreateUI(fromUI);
                 ChooseHeroPanel chooseheropanel = ui.obj.GetComponent<ChooseHeroPanel>();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine.UI;
 using UnityEngine;
 /// <summary>
 /// List of file entries that is itself an item, keyed by its group name.

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using GameLogic;
-using NetProto;
 
 /// <summary>
 /// Static entry points for starting and ending arena matches. In this file the four event-score
@@ -138,14 +136,14 @@ public class GameConfigs
         Singleton<MiniMapManager>.Instance.IsShowBox = false;
         Singleton<MiniMapManager>.Instance.HideBoxes();
         Singleton<MiniMapManager>.Instance.HideMap();
-        UIRootController.endCommonBattleOnline();
+        GameLogic.UIRootController.endCommonBattleOnline();
 
         InfocUtils.ReportUsedHero();
 
         if (Singleton<GameValues>.Instance.OnNet)
         {
             Debugger.Log("marek BattleEnd 1");
-            if (!ModeManager.getModeLimited())  // 非限时模式
+            if (!GameLogic.ModeManager.getModeLimited())  // 非限时模式
             {
                 Debugger.Log("非计时模式在线结束");
                 if (type == GameOverType.GameOver_BattleRoyale)
@@ -159,7 +157,7 @@ public class GameConfigs
                 }
                 else
                 {
-                    if ((ModeManager.getModeType() == EModeType.eOneUnlimited || ModeManager.getModeType() == EModeType.eOneUnlimitedNew || ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew) &&
+                    if ((GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimited || GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedNew || GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew) &&
                         Singleton<GameOverGiftManager>.Instance.ifShowGiftBox())
                     {
                         // The reply is asynchronous. The match pauses only when the limit has not
@@ -185,7 +183,7 @@ public class GameConfigs
         else
         {
             Debugger.Log("&&RoomTest&& GameOver");
-            UITimeController.EndTime();
+            GameLogic.UITimeController.EndTime();
             if (type == GameOverType.GameOver_BattleRoyale)
             {
                 BattleRoyaleOver();
@@ -428,7 +426,7 @@ public class GameConfigs
             Singleton<UserDataManager>.Instance.SaveArenaData();
         }
 
-        UITimeController.EndTime();
+        GameLogic.UITimeController.EndTime();
 
         // Only the normal GameOver waits for BattleEnd. Other types open the room result at once.
         if (type == GameOverType.GameOver)
@@ -473,7 +471,7 @@ public class GameConfigs
     public static void showSingleLimitedResultView(GameOverType type)
     {
         Debugger.Log("showSingleLimitedResultView");
-        UITimeController.EndTime();
+        GameLogic.UITimeController.EndTime();
         if (type == GameOverType.GameOver)
         {
             // The normal end pauses both before and after BattleEnd.
@@ -530,7 +528,7 @@ public class GameConfigs
                         InfocUtils.reportBattleReward(Singleton<TempNetData>.Instance.playerLevel, 2, 1, Singleton<BattleManager>.Instance.RewardCoin, 1, 0, 0);
                         // The timer stops inside the callback, after BattleEnd, not before it as
                         // in the other end paths.
-                        UITimeController.EndTime();
+                        GameLogic.UITimeController.EndTime();
                         UIManager.CreateUI(UIType.UI_Team5V5Over);
                     });
             });
@@ -542,7 +540,7 @@ public class GameConfigs
                     Singleton<BattleManager>.Instance.GetReward = true;
                     Singleton<SkillManager>.Instance.clear();
                     InfocUtils.reportBattleReward(Singleton<TempNetData>.Instance.playerLevel, 2, 1, Singleton<BattleManager>.Instance.RewardCoin, 1, 0, 0);
-                    UITimeController.EndTime();
+                    GameLogic.UITimeController.EndTime();
                     UIManager.CreateUI(UIType.UI_Team5V5Over);
                 });
         }

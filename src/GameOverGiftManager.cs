@@ -2,7 +2,6 @@ using UnityEngine;
 using LitJson;
 using System;
 using System.Collections.Generic;
-using DataContract;
 
 public class GameOverGiftManager : Singleton<GameOverGiftManager>
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GameLogic;
 
 public class GiftBoxPanelManager : MonoBehaviour
 {
@@ -148,7 +147,7 @@ public class GiftBoxPanelManager : MonoBehaviour
 
         // This runs after the title texts are set above, so in battle royale the rank replaces the
         // score and title. Ranks 3 and below get the blue title background.
-        if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+        if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
         {
             maxScoreTips1.text = Singleton<LanguageManager>.Instance.getLanguageByTID("Top");
             labelMaxScore.text = Singleton<TempNetData>.Instance.EscapeRank.ToString();
@@ -158,17 +157,17 @@ public class GiftBoxPanelManager : MonoBehaviour
                 titlebgLeft.color = (Singleton<TempNetData>.Instance.EscapeRank <= 3) ? new Color(56f / 255f, 173f / 255f, 1, 1) : new Color(97f / 255f, 169f / 255f, 81f / 255f, 1);
         }
         // mGameType is sent only as the analytics label for the chest clicks. Other modes keep 0.
-        if (ModeManager.getModeType() == EModeType.eOneUnlimited ||
-            ModeManager.getModeType() == EModeType.eOneUnlimitedNew ||
-            ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew)
+        if (GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimited ||
+            GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedNew ||
+            GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew)
         {
             mGameType = 1;
         }
-        else if (ModeManager.getModeType() == EModeType.e5V5Limited)
+        else if (GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited)
         {
             mGameType = 2;
         }
-        else if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+        else if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
         {
             mGameType = 9;
         }  
@@ -243,7 +242,7 @@ public class GiftBoxPanelManager : MonoBehaviour
                 {
                     InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_GIFTBOX_5V5_VIDEO, 4);
                 }
-                else if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+                else if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
                 {
                     InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_ROYALE_RESULT_DOUBLE, 4);
                 }
@@ -271,7 +270,7 @@ public class GiftBoxPanelManager : MonoBehaviour
                 {
                     InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_GIFTBOX_5V5_VIDEO, 1);
                 }
-                else if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+                else if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
                 {
                     InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_ROYALE_RESULT_DOUBLE, 1);
                 }
@@ -453,7 +452,7 @@ public class GiftBoxPanelManager : MonoBehaviour
 
     public void onClickRecvReward()
     {
-        EModeType modeType = ModeManager.getModeType();
+        EModeType modeType = GameLogic.ModeManager.getModeType();
         if (modeType == EModeType.eOneUnlimited ||
             modeType == EModeType.eOneUnlimitedNew ||
             modeType == EModeType.eOneUnlimitedRoomNew)
@@ -521,7 +520,7 @@ public class GiftBoxPanelManager : MonoBehaviour
     {
         isRequestGift = false;
         UIManager.PopUI();
-        UITimeController.EndTime();
+        GameLogic.UITimeController.EndTime();
         UIClass uiclass = UIManager.CreateUI(UIType.UI_Team5V5Over);
     }
 
@@ -575,7 +574,7 @@ public class GiftBoxPanelManager : MonoBehaviour
                 {
                     InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_GIFTBOX_5V5_VIDEO, 7);
                 }
-                else if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+                else if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
                 {
                     InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_ROYALE_RESULT_DOUBLE, 7);
                 }
@@ -606,7 +605,7 @@ public class GiftBoxPanelManager : MonoBehaviour
             {
                 InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_GIFTBOX_5V5_VIDEO, 2);
             }
-            else if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+            else if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
             {
                 InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_ROYALE_RESULT_DOUBLE, 2);
             }
@@ -668,7 +667,7 @@ public class GiftBoxPanelManager : MonoBehaviour
             {
                 InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_GIFTBOX_5V5_VIDEO, 3);
             }
-            else if (ModeManager.getModeType() == EModeType.eBattleRoyale)
+            else if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale)
             {
                 InfocUtils.reportAdsArchive(AdsManager.AD_SENCE.SENCE_ROYALE_RESULT_DOUBLE, 3);
             }
@@ -724,7 +723,7 @@ public class GiftBoxPanelManager : MonoBehaviour
     {
         int score = 0;
 
-        EModeType modeType = ModeManager.getModeType();
+        EModeType modeType = GameLogic.ModeManager.getModeType();
         if (modeType == EModeType.eOneLimited)
         {
             score = UIRoomOverController.getCanGetScore();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Tunnel;
 
 /// <summary>
 /// 广告统计 次数相关的统计 接口实现

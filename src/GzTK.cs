@@ -1,9 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using GameLogic;
-using Debugger;
 public class GzTK : MonoBehaviour
 {
 	public static GzTK instance;
@@ -555,7 +552,7 @@ public class GzTK : MonoBehaviour
 
     public static void eventOfGameOver()
     {
-        EModeType mode = ModeManager.getModeType();
+        EModeType mode = GameLogic.ModeManager.getModeType();
 
         // The raw mode name is always sent first. The per-mode count below is sent only for the
         // modes listed; eTeamUnlimited and any unlisted mode get no count event.

@@ -1,10 +1,8 @@
-using assetpackage;
 using LitJson;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using AssetPackage;
 using System.Linq;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using SimpleJson;
 
 /// <summary>
 /// Holds no state or behaviour beyond the default constructor.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using UnityEngine.UI;
 /// <summary>
 /// Lists partner games from the device-side data, one grid item per entry, showing either a
 /// download or an open button depending on whether the app is installed.

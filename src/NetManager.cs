@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 using LitJson;
-using GameLogic;
 
 using System.Timers;
 
@@ -440,7 +439,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
                 Singleton<BattleManager>.Instance.onCreateHeros();
                 UpCheckProcess(true);
             }
-            else if (Singleton<GameValues>.Instance.TeamBattle && UIManager.GetStackTopUIType() == UIType.UI_STACK_EMPTY)
+            else if (Singleton<GameValues>.Instance.TeamBattle && UIManager.GetStackTopUIType() == UIType.UI_Null)
             {
                 Singleton<GameValues>.Instance.showArrowJoy(true);
                 Singleton<GameValues>.Instance.showMoveJoy(true);
@@ -465,11 +464,11 @@ public class NetManager : Singleton<NetManager>, SocketListener
             {
                 outPlayerByTeamBattle();
             }
-            else if (Singleton<GameValues>.Instance.Team5V5Battle || ModeManager.getModeType() == EModeType.eQualifying)
+            else if (Singleton<GameValues>.Instance.Team5V5Battle || GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
             {
                 outPlayerBy5V5Battle();
             }
-            else if (ModeManager.getModeType() != EModeType.eOneLimited && ModeManager.getModeType() != EModeType.eTeamLimited)
+            else if (GameLogic.ModeManager.getModeType() != EModeType.eOneLimited && GameLogic.ModeManager.getModeType() != EModeType.eTeamLimited)
             {
                 UpCheckProcess(false);
                 outPlayer();
@@ -483,7 +482,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
     {
         // Only shown when no other UI is on the stack; otherwise the flag stays set and the prompt
         // is retried next frame.
-        if (UIManager.GetStackTopUIType() != UIType.UI_STACK_EMPTY)
+        if (UIManager.GetStackTopUIType() != UIType.UI_Null)
             return;
 
         UIClass tipsUI = UIManager.CreateUI(UIType.UI_TeamSelectTips);
@@ -529,7 +528,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 
     private void outPlayerBy5V5Battle()
     {
-        if (UIManager.GetStackTopUIType() == UIType.UI_STACK_EMPTY)
+        if (UIManager.GetStackTopUIType() == UIType.UI_Null)
         {
             UIManager.CreateUI(UIType.UI_Team5V5Return);
             // The flag is cleared only after the return screen is created, so a busy UI stack just
@@ -1062,7 +1061,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 
 
         //5V5排行榜
-		if (ModeManager.getModeType() == EModeType.e5V5Limited || ModeManager.getModeType() == EModeType.eQualifying)
+		if (GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited || GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
 		{
             // Optional sections follow the hero list, each opened by its own two-byte marker;
             // readCount is advanced past every field it reads, so the sections must be checked in
@@ -1108,7 +1107,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 
 		// This section is read after the rank and timer sections, so it is found only when any of
 		// those that are present were consumed first.
-		if (ModeManager.getModeType() == EModeType.eBattleRoyale) {
+		if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale) {
 			if (readCount < contentLen && readCount >= 0 && content [readCount] == 0x73 && content [readCount + 1] == 0x60) {
 				readCount += 2;
 
@@ -1559,7 +1558,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
         //清除战斗数据，但保留玩家信息
         Singleton<NetDataCache>.Instance.clearNetData();
 
-        UIRootController.checkWifiNodePos();
+        GameLogic.UIRootController.checkWifiNodePos();
 
         QualifyingNetManager.Instance.DebugLog("m_bIsConnectSocekt", m_bIsConnectSocekt.ToString());
         QualifyingNetManager.Instance.DebugLog("m_bNewConnectSocket", m_bNewConnectSocket.ToString());
@@ -1579,7 +1578,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 			m_bIsConnectSocekt = true;
 		}
 
-		if (ModeManager.getModeType() == EModeType.eQualifying)
+		if (GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
         {
             Singleton<QualifyingDataManager>.Instance.CurClientStatus = Qualifying.QualifyingClientStatus.LOADING;
             Singleton<AgeManager>.Instance.arenaType = EArenaType.eHeigh;
@@ -1627,7 +1626,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 			if (Debugger.ifLog)
 				Debugger.Log ("data url is null");
 			Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("no_network_connection"), new Vector3(0, GameConfigs.height / 10 * 2, 0), true);
-			if (UIManager.GetStackTopUIType() == UIType.UI_STACK_EMPTY)
+			if (UIManager.GetStackTopUIType() == UIType.UI_Null)
                 UIManager.CreateUI(UIType.UI_Start);
             UIManager.showLoading(false, true);
 			return;
@@ -1635,7 +1634,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 		QualifyingNetManager.Instance.DebugLog("onConnectSocket", "11111111111");
 		//重置 查看竞技场是否开放的协议
 		Singleton<NianShouDataManager>.Instance.RefreshKillNum();
-		if (ModeManager.getModeType() == EModeType.e5V5Limited || ModeManager.getModeType() == EModeType.eQualifying)
+		if (GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited || GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
 		{
 			// Seconds since the epoch in local time: ticks are 100 ns, so dropping the last seven
 			// digits divides by 10,000,000. Example: 17,000,000,000,000,000 ticks become
@@ -1684,7 +1683,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 
 		if (jsonData != null && ((IDictionary)jsonData).Contains ("websocketUrl"))
 		{
-			if (ModeManager.getModeType() == EModeType.eQualifying)
+			if (GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
 				UIManager.showLoading(false, true);
 			NetConfig.SocketUrl = jsonData["websocketUrl"].ToString();
          
@@ -1772,7 +1771,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 		}
 		QualifyingNetManager.Instance.DebugLog("onConnectSocket", "55555555555555555555");
 
-		UIRootController.startCommonBattleOnline();
+		GameLogic.UIRootController.startCommonBattleOnline();
 
 		if (Debugger.ifLog)
 			UnityEngine.Debug.Log("Socket URL===================" + strTcpUrl);
@@ -1782,7 +1781,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 	public void checkNetState()
 	{
 		long offsetTime = getDelay();
-		UIRootController.updateWifiNetState (offsetTime);
+		GameLogic.UIRootController.updateWifiNetState (offsetTime);
 		if (Debugger.ifLog)
 			Debugger.Log ("offsetTime: " + offsetTime);
 

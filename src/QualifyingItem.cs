@@ -1,7 +1,5 @@
 using UnityEngine;
-using MiniJSON;
 using System.Collections.Generic;
-using CSDataPool;
 
 /// <summary>
 /// Fills one reward-tier row: slot "item0" shows the tier image and its minimum score, slots

@@ -1,14 +1,6 @@
-using Actor;
-using Battle;
-using Biz;
-using Biz.PlayerActor.PlayerAttribute;
-using Configuration;
-using Data;
-using LOGIC_CONFIG;
 using LitJson;
 using Qualifying;
 using UnityEngine;
-using UnityExtensionsMethods;
 
 /// <summary>
 /// 排位赛-网络管理类

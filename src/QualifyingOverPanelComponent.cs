@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Battle;
-using Biz.Net;
 using LitJson;
-using Biz;
-using LOGIC;
-using LOGIC_CONFIG;
-using Configuration;
 using Qualifying;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using GameLogic;
 using UnityEngine;
 
 /// <summary>
@@ -19,7 +18,7 @@ public class ReturnGamePanelManager : MonoBehaviour
 
 	private void initUI()
 	{
-		if (ModeManager.getModeType() == EModeType.eQualifying)
+		if (GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
 		{
 		}
 		else
@@ -35,7 +34,7 @@ public class ReturnGamePanelManager : MonoBehaviour
 
 	public void onReturnBtnClick()
 	{
-		if (ModeManager.getModeType() == EModeType.eQualifying)
+		if (GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
 		{
 			// Outside GAMING the panel closes first; polling starts in either case.
 			if (Singleton<QualifyingDataManager>.Instance.CurClientStatus != Qualifying.QualifyingClientStatus.GAMING)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using UnityEngine.SocialPlatforms;
 
 public class SettingPanelManager : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SocialPlatformNameSpace;
 
 public class ShareHelper
 {
@@ -173,7 +172,7 @@ public class ShareHelper
                 return;
             }
             //如果在UI界面-Team必须先退出Team
-            while (UIManager.GetStackTopUIType() != UIType.UI_Start && UIManager.GetStackTopUIType() != UIType.UI_None)
+            while (UIManager.GetStackTopUIType() != UIType.UI_Start && UIManager.GetStackTopUIType() != UIType.UI_Null)
             {
                 if (UIManager.GetStackTopUIType() == UIType.UI_Team) //team面板
                 {
@@ -199,7 +198,7 @@ public class ShareHelper
 
             // If the stack ran empty without reaching the start screen, the start screen is
             // recreated so a base screen exists after joining.
-            if (UIManager.GetStackTopUIType() == UIType.UI_None)
+            if (UIManager.GetStackTopUIType() == UIType.UI_Null)
             {
                 UIManager.CreateUI(UIType.UI_Start);
             }

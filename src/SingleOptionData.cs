@@ -1,6 +1,5 @@
 using LitJson;
 using UnityEngine;
-using NetProto;
 
 /// <summary>
 /// LitJson maps these fields by name, so they must match the server's keys.

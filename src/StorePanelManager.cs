@@ -777,7 +777,7 @@ public class StorePanelManager : MonoBehaviour
         UIManager.showLoading(false);
         // When the store was opened from another screen, that screen is recreated and given back
         // its saved parameter. From the start screen, the store just closes.
-        if (mFrom != UIType.UI_Start && mFrom != UIType.UI_None)
+        if (mFrom != UIType.UI_Start && mFrom != UIType.UI_Null)
         {
 
             Singleton<AudioManager>.Instance.playButton();

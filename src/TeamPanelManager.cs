@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using SocketSpace;
-using AssemblyCSharp;
 
 /// <summary>
 /// Team lobby screen: slot 0 is the captain, slots 1-4 are members. Every 0.5 s it reacts to the

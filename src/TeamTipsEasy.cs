@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssemblyCSharp;
 
 /// <summary>
 /// Short toast popup: setTips shows one label and the popup destroys itself 1.5 s later.

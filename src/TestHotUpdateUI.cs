@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameData;
 
 /// <summary>
 /// Adapter that forwards each interface call to the TestViewHotUpdate on go. go must be set before

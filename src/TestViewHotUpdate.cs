@@ -1,7 +1,5 @@
 using UnityEngine;
-using GameData;
 using LuaFramework;
-using UMXfinalTableHelper;
 
 /// <summary>
 /// Hot-update screen. currentStatus picks what the sure button does and which progress bar Update

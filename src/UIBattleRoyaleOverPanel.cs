@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using LitJson;
-using GameLogic;
-using SimpleWebObjectModel;
 
 /// <summary>
 /// Result screen for a battle royale match. Awake caches rank and kills before Start builds the

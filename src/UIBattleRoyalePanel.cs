@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using LitJson;
-using GameLogic;
-using SimpleWebObjectModel;
 using System.Collections.Generic;
 
 /// <summary>

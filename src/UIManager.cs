@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using System.Collections;
-using GameLogic;
 
 
 
@@ -359,7 +358,7 @@ public class UIManager
                 // or any of their panels is open. Any open message pop-up is closed before the
                 // duplicate check, so that pop-up is gone even when the check later refuses the
                 // panel.
-                if (ModeManager.getModeType() == EModeType.eBattleRoyale || GetUI(UIType.UI_BattleRoyalePanel) || ModeManager.getModeType() == EModeType.eQualifying || GetUI(UIType.UI_QualifyingReady) || GetUI(UIType.UI_QualifyingSelect))
+                if (GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale || GetUI(UIType.UI_BattleRoyalePanel) || GameLogic.ModeManager.getModeType() == EModeType.eQualifying || GetUI(UIType.UI_QualifyingReady) || GetUI(UIType.UI_QualifyingSelect))
                     return null;
                 PopMessageUI();
   

@@ -1,29 +1,12 @@
 using System;
 using UnityEngine;
 using System.Text;
-using Kubility;
 
-using GameFramework;
 
-using GameLogic;
 
-using GA;
 
-using GameFreamWork;
-using NpcDataExt;
-using New355;
-using Game;
-using GameData;
-using GameScene;
-using GameFramework.ETW;
-using GameFramework.LOD;
-using GameGUI;
-using GameSys;
-using GZDebug;
-using GZLuaScript;
 using ICSharpCode.SharpZipLib.GZip;
 using LitJson;
-using TCBattle;
 
 /// <summary>
 /// Revive panel shown on death. A countdown of tenth-second ticks runs until the player revives by
@@ -647,7 +630,7 @@ public class UIRelivePanel : MonoBehaviour
         }
 
         string AD_type = string.Empty;
-        EModeType mode = ModeManager.getModeType();
+        EModeType mode = GameLogic.ModeManager.getModeType();
         // In this mode the arena names the analytics event. Other modes use the mode name.
         if (mode == EModeType.eOneUnlimitedRoomNew)
         {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameLogic;
 
 public class UITeam5V5OverController : MonoBehaviour
 {
@@ -259,7 +258,7 @@ public class UITeam5V5OverController : MonoBehaviour
 		bool winb = false;
 		// A win is counted only in e5V5Limited mode, and a draw counts as a win for both sides. In
 		// any other mode the title always shows LOSE.
-		if (ModeManager.getModeType() == EModeType.e5V5Limited)
+		if (GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited)
 		{
 			if (Singleton<TempNetData>.Instance.redAllKills >= Singleton<TempNetData>.Instance.blueAllKills
 				&& Utils.isRed(myEntityId))
@@ -789,7 +788,7 @@ public class UITeam5V5OverController : MonoBehaviour
 			m_active_Name.text = Singleton<LanguageManager>.Instance.getLanguageByTID("活动积分");
 			
 			bool winb = false;
-			if (ModeManager.getModeType() == EModeType.e5V5Limited)
+			if (GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited)
 			{
 				if (Singleton<TempNetData>.Instance.redAllKills >= Singleton<TempNetData>.Instance.blueAllKills
 				    && Utils.isRed(myEntityId))
@@ -891,7 +890,7 @@ public class UITeam5V5OverController : MonoBehaviour
 		int killed = 0;
 		bool winb = false;
 		long myEntityId = Singleton<TempNetData>.Instance.entityId;
-		if (ModeManager.getModeType() == EModeType.e5V5Limited)
+		if (GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited)
 		{
 			if (Singleton<TempNetData>.Instance.redAllKills >= Singleton<TempNetData>.Instance.blueAllKills
 			    && Utils.isRed(myEntityId))

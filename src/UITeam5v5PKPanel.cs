@@ -334,7 +334,7 @@ public class UITeam5v5PKPanel : MonoBehaviour
 
             //系统分享一直存在
             system.SetActive(true);
-            if (ShareHelper.isSupportShareType(ShareType.SHARE_MESSAGER))
+            if (ShareHelper.isSupportShareType(ShareType.SHARE_MESSENGER))
             {
                 UIEventListener.Get(facebook).onClick = onClickMessagerBtn;
             }
@@ -1214,7 +1214,7 @@ public class UITeam5v5PKPanel : MonoBehaviour
     {
         AudioManager.Instance.playButton();
 
-        ShareHelper.inviteFriends5v5(ShareType.SHARE_MESSAGER);
+        ShareHelper.inviteFriends5v5(ShareType.SHARE_MESSENGER);
         UmengUtils.m_builder.SendMessageByID(GAEventType.INVITE_5V5_MESSAGER);
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameA.Game;
 using LuaFramework;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameA.Game;
 
 /// <summary>
 /// Holds weekend activity state. The flags use 1 for on; anything else counts as off.

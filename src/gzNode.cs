@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using NetConfig;
 using System.Collections.Generic;
-using Json;
 using LitJson;
 
 public class gzNode : MonoBehaviour
