@@ -18,6 +18,13 @@ public class ActivityConstant
     public const int FIVE_ONE_ACTIVITY_TYPE = 5;
     public const int DRAGON_BOAT_ACTIVITY_TYPE = 6; 
 
+    //活动ID（与活动类型取值相同）
+    public const int Activity_Weekend_Id = WEEKEND_ACTIVITY_TYPE;
+    public const int Activity_Chirs_Egg_Id = DOUBLE_ACTIVITY_TYPE;
+    public const int NianShouActivityid = NEW_YEAR_ACTIVITY_TYPE;
+    public const int FiveOneActivityId = FIVE_ONE_ACTIVITY_TYPE;
+    public const int DragonActivityId = DRAGON_BOAT_ACTIVITY_TYPE;
+
     //成就的完成情况-1未达成2已达成，但未领取3已领取
     public const int ACHIEVEMENT_IS_NOT_ARRIVED = 1;
     public const int ACHIEVEMENT_IS_ARRIVED_NO_GET = 2;

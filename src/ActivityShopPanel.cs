@@ -720,8 +720,8 @@ public class ActivityShopPanel : MonoBehaviour
 				Singleton<AudioManager>.Instance.playButton();
 				// When sync is not ready, the loading screen stays up and enterNetType records
 				// this entry. The sync callback finishes the start. Sync states other than
-				// NotReady and SynchronizedFinish do nothing.
-				if (userSyncType == UserSynchroizedType.NotReady)
+				// NoSynchronized and SynchronizedFinish do nothing.
+				if (userSyncType == UserSynchroizedType.NoSynchronized)
 				{
 					UIManager.showLoading(true);
 					UIManager.setLoadingResquestType("301");
@@ -886,7 +886,7 @@ public class ActivityShopPanel : MonoBehaviour
 					UserSynchroizedType userSyncType = Singleton<UserDataManager>.Instance.getUserSynchroizedType();
 					Debugger.Log("on5v5Button: userSyncType   " + (int)userSyncType);
 					Singleton<AudioManager>.Instance.playButton();
-					if (userSyncType == UserSynchroizedType.NotReady)
+					if (userSyncType == UserSynchroizedType.NoSynchronized)
 					{
 						enterNetType = IntoNetEntranceType.Team5v5;
 						UIManager.showLoading(true);

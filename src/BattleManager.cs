@@ -1512,7 +1512,7 @@ public class BattleManager : Singleton<BattleManager> {
             {
                 UserSynchroizedType userSync = Singleton<UserDataManager>.Instance.getUserSynchroizedType();
                 sbLog.Append(", userSyncType is ").Append(userSync);
-                if (userSync == UserSynchroizedType.eNotSynchroized)
+                if (userSync == UserSynchroizedType.NoSynchronized)
                 {
                     // A 203 code resets UserId to -1 before re-syncing the account. A 201 code
                     // re-syncs without clearing the id.
@@ -1534,7 +1534,7 @@ public class BattleManager : Singleton<BattleManager> {
             {
                 UserSynchroizedType userSync = Singleton<UserDataManager>.Instance.getUserSynchroizedType();
                 sbLog.Append(", userSyncType is ").Append(userSync);
-                if (userSync == UserSynchroizedType.eNotSynchroized)
+                if (userSync == UserSynchroizedType.NoSynchronized)
                 {
                     UIManager.showLoading(true);
                     Singleton<UserDataManager>.Instance.checkAccountSync((int state) =>
@@ -1732,7 +1732,7 @@ public class BattleManager : Singleton<BattleManager> {
         UserSynchroizedType userSync = Singleton<UserDataManager>.Instance.getUserSynchroizedType();
         // Account sync is awaited before upload. The marker appended to loginLogStr is sent with
         // that upload's log.
-        if (userSync == UserSynchroizedType.eNotSynchroized)
+        if (userSync == UserSynchroizedType.NoSynchronized)
         {
             Singleton<TempNetData>.Instance.loginLogStr += "0btend";
             Singleton<UserDataManager>.Instance.checkAccountSync((int state) =>

@@ -191,7 +191,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 					jsonData = JsonMapper.ToObject(netData._data);
 				}
 				
-				if (jsonData != null  && jsonData.Contains("data"))
+				if (jsonData != null  && jsonData.ContainsKey("data"))
 				{
 					int num = -1;
 					num = (int)jsonData["data"];
@@ -322,7 +322,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 			Debugger.Log( "匹配回调数据 ==  " + netData._data);
 			Singleton<TempNetData>.Instance.pairJsonData = JsonMapper.ToObject(NetUtil.replaceString(netData._data));
 			JsonData pairJsonData2 = Singleton<TempNetData>.Instance.pairJsonData;
-			if (pairJsonData2.Contains("code"))
+			if (pairJsonData2.ContainsKey("code"))
 			{
 				int num = (int)pairJsonData2 ["code"];
                 UIManager.setLoadingResquestErrorCode("2-" + num);
@@ -367,7 +367,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 				}
 				else if (num == 5000)
 				{
-					if (pairJsonData2.Contains("message"))
+					if (pairJsonData2.ContainsKey("message"))
 					{
 						string text = pairJsonData2["message"].ToString();
 						// With a message present the text is shown and the method returns,
@@ -401,7 +401,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 				}
 				else if (num == 0)
 				{
-					if(pairJsonData2.Contains("data"))
+					if(pairJsonData2.ContainsKey("data"))
 					{
 						Debugger.Log( "start socket"); 
 						UmengUtils.m_builder.SendMessageByID(GAEventType.ChHECKPROCESS, "开始socket服务器");
@@ -545,7 +545,7 @@ public class BattleStartNet : Singleton<BattleStartNet>
 		}
 		// The check-time reply is parsed without a '{' check, unlike the register reply.
 		JsonData jsonData = JsonMapper.ToObject(netData._data);
-		if (jsonData.Contains("data"))
+		if (jsonData.ContainsKey("data"))
 		{
 			Debugger.Log("对时任务回调===" + netData._data);
 			this.sendDelay(GAEventType.CHECKTIME, this.checkTimeDelayTime);

@@ -11,6 +11,10 @@ public class BufferManager
 
     public static bool popUI = false;
 
+    public static DoubleEggAchieveConfig achieveInfo = new DoubleEggAchieveConfig();       //成就任务配置
+
+    public static System.Collections.Generic.List<WeekActivityConfig> weekActivityList = new System.Collections.Generic.List<WeekActivityConfig>();  //周末成就任务配置
+
     /// <summary>
     /// Handles the weekend activity response. weekData is stored before the data null check, so it
     /// can hold a response with no data. doubleEgg is only set when data is present.

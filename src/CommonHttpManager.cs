@@ -96,13 +96,13 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 		if( netData._isSuccess )
 		{
 			JsonData jsonData = JsonMapper.ToObject(netData._data);
-			if(jsonData.Contains("code"))
+			if(jsonData.ContainsKey("code"))
 			{
 				int errCode = (int)jsonData["code"];
 				if(errCode == 0)
 				{
 					JsonData data = jsonData["data"];
-					if(data.Contains("coin"))
+					if(data.ContainsKey("coin"))
 					{
 						string coinNum = data["coin"].ToString();
 						Singleton<UserDataManager>.Instance.CoinNum = int.Parse(coinNum);
@@ -183,7 +183,7 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 		if( netData._isSuccess )
 		{
 			JsonData jsonData = JsonMapper.ToObject(netData._data);
-			if(jsonData.Contains("code"))
+			if(jsonData.ContainsKey("code"))
 			{
 				int errCode = (int)jsonData["code"];
 				if(errCode == 0)
@@ -191,7 +191,7 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 					JsonData data = jsonData["data"];
 					// The coin balance is applied before op_code is examined, so the server's
 					// value replaces the local one even if the purchase itself failed.
-					if(data.Contains("coin"))
+					if(data.ContainsKey("coin"))
 					{
 						string coinNum = data["coin"].ToString();
 						printInfo = "buyCoinSkin:  oldGold:" + Singleton<UserDataManager>.Instance.CoinNum + " curGold:" + coinNum;
@@ -201,12 +201,12 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 					{
 						printInfo = "buyCoinSkin coinData error";
 					}
-					if(data.Contains("op_code"))
+					if(data.ContainsKey("op_code"))
 					{
 						int op_code = (int)data["op_code"];
 						if(op_code == 0)
 						{
-							if(data.Contains("skinId"))
+							if(data.ContainsKey("skinId"))
 							{
 								int skinId = (int)data["skinId"];
 								Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
@@ -243,7 +243,7 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 							}
 							
 							//一定要设置数据
-							if(isSuccess && data.Contains("skinId"))
+							if(isSuccess && data.ContainsKey("skinId"))
 							{
 								int skinId = (int)data["skinId"];
 								Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
@@ -335,13 +335,13 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 		if( netData._isSuccess )
 		{
 			JsonData jsonData = JsonMapper.ToObject(netData._data);
-			if(jsonData.Contains("code"))
+			if(jsonData.ContainsKey("code"))
 			{
 				int errCode = (int)jsonData["code"];
 				if(errCode == 0)
 				{
 					JsonData data = jsonData["data"];
-					if(data.Contains("diamond"))
+					if(data.ContainsKey("diamond"))
 					{
 						string diamondNum = data["diamond"].ToString();
 						printInfo = "buyDiamondSkin:  oldDiamond:" + Singleton<UserDataManager>.Instance.DiamondNum + " curDiamond:" + diamondNum;
@@ -357,12 +357,12 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 					{
 						printInfo = "buyDiamondSkin diamondData error";
 					}
-					if(data.Contains("op_code"))
+					if(data.ContainsKey("op_code"))
 					{
 						int op_code = (int)data["op_code"];
 						if(op_code == 0)
 						{
-							if(data.Contains("skinId"))
+							if(data.ContainsKey("skinId"))
 							{
 								int skinId = (int)data["skinId"];
 								Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
@@ -394,7 +394,7 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 							}
 							
 							//一定要设置数据
-							if(isSuccess && data.Contains("skinId"))
+							if(isSuccess && data.ContainsKey("skinId"))
 							{
 								int skinId = (int)data["skinId"];
 								Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
@@ -458,13 +458,13 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 				if( netData._isSuccess )
 				{
 					JsonData jsonData = JsonMapper.ToObject(netData._data);
-					if(jsonData.Contains("code"))
+					if(jsonData.ContainsKey("code"))
 					{
 						int errCode = (int)jsonData["code"];
 						if(errCode == 0)
 						{
 							JsonData resultData = jsonData["data"];
-							if(resultData.Contains("diamond"))
+							if(resultData.ContainsKey("diamond"))
 							{
 								string diamondNum = resultData["diamond"].ToString();
 								printInfo = "relive:  oldDiamond:" + Singleton<UserDataManager>.Instance.DiamondNum + " curDiamond:" + diamondNum;
@@ -537,13 +537,13 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 				if( netData._isSuccess )
 				{
 					JsonData jsonData = JsonMapper.ToObject(netData._data);
-					if(jsonData.Contains("code"))
+					if(jsonData.ContainsKey("code"))
 					{
 						int errCode = (int)jsonData["code"];
 						if(errCode == 0)
 						{
 							JsonData resultData = jsonData["data"];
-							if(resultData.Contains("coin"))
+							if(resultData.ContainsKey("coin"))
 							{
 								string diamondNum = resultData["coin"].ToString();
 								printInfo = "relive:  oldCoin:" + Singleton<UserDataManager>.Instance.CoinNum + " curCoin:" + diamondNum;
@@ -639,34 +639,34 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 		if( netData._isSuccess )
 		{
 			JsonData jsonData = JsonMapper.ToObject(netData._data);
-			if(jsonData.Contains("code"))
+			if(jsonData.ContainsKey("code"))
 			{
 				int errCode = (int)jsonData["code"];
 				if(errCode == 0)
 				{
 					JsonData data = jsonData["data"];
 					Debugger.Log(  "weekcard responseRefreshWeekCardState :" + data );
-					if(data.Contains("perpetual"))
+					if(data.ContainsKey("perpetual"))
 					{
 						Singleton<NativeDataManager>.Instance.setWeekCardPerpetual((int)data["perpetual"]);
 
 					}
-					if(data.Contains("common"))
+					if(data.ContainsKey("common"))
 					{
 						Singleton<NativeDataManager>.Instance.setWeekCardCommon((int)data["common"]);
 						
 					}
-					if(data.Contains("commonRemain"))
+					if(data.ContainsKey("commonRemain"))
 					{
 						Singleton<NativeDataManager>.Instance.setWeekCardCommonRemain((int)data["commonRemain"]);
 						
 					}
-					if(data.Contains("advance"))
+					if(data.ContainsKey("advance"))
 					{
 						Singleton<NativeDataManager>.Instance.setWeekCardAdvance((int)data["advance"]);
 						
 					}
-					if(data.Contains("advanceRemain"))
+					if(data.ContainsKey("advanceRemain"))
 					{
 						Singleton<NativeDataManager>.Instance.setWeekCardAdvanceRemain((int)data["advanceRemain"]);
 					}
@@ -746,7 +746,7 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 		{
 			Debugger.Log( "weekCard reward success" );
 			JsonData jsonData = JsonMapper.ToObject(netData._data);
-			if(jsonData.Contains("code"))
+			if(jsonData.ContainsKey("code"))
 			{
 				int errCode = (int)jsonData["code"];
 				if(errCode == 0)
@@ -756,12 +756,12 @@ public class CommonHttpManager : Singleton<CommonHttpManager>
 					// "diamond", the balance written below is 0.
 					int rewardGetType = 1; // 默认是钻石
 					int diamondNum = 0;
-					if(data.Contains("diamond"))
+					if(data.ContainsKey("diamond"))
 					{
 						string diamondNum1 = data["diamond"].ToString();
 						diamondNum = int.Parse(diamondNum1);
 					}
-					if(data.Contains("type"))
+					if(data.ContainsKey("type"))
 					{
 						rewardGetType = (int)data["type"];
 					}

@@ -14,6 +14,20 @@ public class DoubleEggAchievementVarDataItem
 	public int achievementId;
 	public string achievementProgress;
 	public int achievementStatus;
+	public DoubleEggAchieveUpLoadItem[] taskList;	//成就下的任务
+
+	//成就积分同步：LastScore 为 -1 表示还没同步过
+	public int Score;
+	public int LastScore = -1;
+
+	public DoubleEggAchievementVarDataItem()
+	{
+	}
+
+	public DoubleEggAchievementVarDataItem(int score)
+	{
+		Score = score;
+	}
 };
 
 public class DoubleEggActivityVarDataManger : Singleton<DoubleEggActivityVarDataManger>

@@ -36,19 +36,19 @@ public class GamePurchaseManager {
 		string tips = null;
 		if(!string.IsNullOrEmpty(arg)) {
 			JsonData data = JsonMapper.ToObject(arg);
-			if(data.Contains("status")) {
+			if(data.ContainsKey("status")) {
 				int status = (int)data["status"];
 				switch(status) {
 
 				case PAY_SUCESSED: {
 					int goldCount = -1;
-					if(data.Contains("count")){
+					if(data.ContainsKey("count")){
 						goldCount = (int)data["count"];
 					}
 					string productId = null;
 					string orderId = null;
 					//service数据复用 用户缓存的diamond数据
-					if(data.Contains("productId") && data.Contains("orderId")) {
+					if(data.ContainsKey("productId") && data.ContainsKey("orderId")) {
 						productId = data["productId"].ToString();
 						orderId = data["orderId"].ToJson();
 					}
@@ -125,14 +125,14 @@ public class GamePurchaseManager {
 				}
 				case PAY_SUCESSED_RECOVERY: {
 					//恢复
-					if(data.Contains("count")) {
+					if(data.ContainsKey("count")) {
 						int goldCount = (int)data["count"];
 						//友盟
                         UmengUtils.m_builder.SendMessageByID(GAEventType.PAYMENT_RETURN_SUCCESS, Singleton<UserDataManager>.Instance.UserId.ToString());
 						//service数据复用 用户缓存的diamond数据
 						string productId = null;
                         string orderId = null;
-						if(data.Contains("productId")) {
+						if(data.ContainsKey("productId")) {
 							productId = data["productId"].ToString();
                             orderId = data["orderId"].ToString();
 						}

@@ -81,7 +81,7 @@ public class GiftPanelManager : MonoBehaviour
 			if(UIManager.GetUI(UIType.UI_newMoneySystem)!=null){
 				// Pops screens until the money-system UI has been popped, stopping at the lobby if
 				// that UI is never on top.
-				while(UIManager.GetStackTopUIType () != UIType.UI_lobby){
+				while(UIManager.GetStackTopUIType () != UIType.UI_Start){
 					if(UIManager.GetStackTopUIType () == UIType.UI_newMoneySystem){
 						UIManager.PopUI ();
 						break;
@@ -160,7 +160,7 @@ public class GiftPanelManager : MonoBehaviour
 				// Records locally that the award has been accepted.
 				Singleton<NativeDataManager>.Instance.setAcceptAward( 1);
 				if(UIManager.GetUI(UIType.UI_newMoneySystem)!=null){
-					while(UIManager.GetStackTopUIType () != UIType.UI_lobby){
+					while(UIManager.GetStackTopUIType () != UIType.UI_Start){
 						if(UIManager.GetStackTopUIType () == UIType.UI_newMoneySystem){
 							UIManager.PopUI ();
 							Singleton<UpdateTipsManager>.Instance.OnStart();

@@ -5,6 +5,12 @@ using UnityEngine;
 /// </summary>
 public class GzAdManager
 {
+    //原生广告位（showAd / closeTuiaDobber 的参数），推啊浮标为 5
+    public enum AdState
+    {
+        Adjump = 5,
+    }
+
     public static bool SHOW_TUIA_AD = false;
     public static bool SHOW_TUIA_AD_2 = false;
 

@@ -16,6 +16,7 @@ public enum ELanguageType
 	eCN_TR=5,//中文繁体
 	eJP = 6,//日文
 	eKR = 7,//韩文
+	eEND,
 }
 
 public class LanguageManager : Singleton<LanguageManager>

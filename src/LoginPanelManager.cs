@@ -3338,7 +3338,7 @@ public partial class LoginPanelManager : MonoBehaviour
                         AllActivityVarSystem.Instance.GetAllActivityVarItemOfKey(syncdata.data.activityList[i].activityId).score = syncdata.data.activityList[i].score;
                     }
                 }
-                SyncActivityDataBase data = syncdata.data;
+                var data = syncdata.data;
 
                 ActivityConstant.CurChooseActivityId = UserDataManager.Instance.GetActivityVarItems()[0].ActivityId;
                 UIManager.CreateUI(UIType.UI_DoubleDenierPanel);
@@ -3458,7 +3458,7 @@ public partial class LoginPanelManager : MonoBehaviour
                 }
 
 
-                SyncActivityDataBase data = syncdata.data;
+                var data = syncdata.data;
                 ActivityConstant.CurChooseActivityId = (int)ActivityConstant.Activity_Weekend_Id;
                 UIManager.CreateUI(UIType.UI_DoubleDenierPanel);
 

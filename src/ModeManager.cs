@@ -14,6 +14,7 @@ public enum EModeType
 	eQualifying, //5V5定位赛模式
     eOneUnlimitedNew,
     eOneUnlimitedRoomNew,
+    eMulti,
 };
 public class ModeManager : MonoBehaviour
 {

@@ -2127,4 +2127,43 @@ public class NetManager : Singleton<NetManager>, SocketListener
             LuaFramework.Util.CallMethod(netData.luaClass, netData.luaFun, new object[]{netData});
 	}
 
+	//DeviceHelper.getNetWorkState() 的返回值
+	public enum NetworkReachability
+	{
+		NotReachable = 0,
+		RequestSlowly = 4,
+	}
+
+	private bool m_bInited = false;
+
+	//初始化网络 (GameManager)
+	public void OnInit()
+	{
+		if (m_bInited)
+			return;
+		m_bInited = true;
+		onStart();
+	}
+
+	// The main-thread half of the network (HTTP replies, socket open/close checks) runs each
+	// frame once OnInit has started the task loops.
+	void Update()
+	{
+		if (m_bInited)
+			onUpdate();
+	}
+
+	//释放网络 (GameManager 销毁时)
+	public void Unload()
+	{
+		if (!m_bInited)
+			return;
+		m_bInited = false;
+		CancelInvoke("_reportDiagnose");
+		cancelCheckNetState();
+		quitTaskLoop(NetConfig.SocketName);
+		m_bExitThread = true;
+		m_thrWs = null;
+	}
+
 }

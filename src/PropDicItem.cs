@@ -29,4 +29,17 @@ public class PropDicItem
 			return 2;
 		return  1;
 	}
+
+	/// <summary>
+	/// Values of propType (道具类型) that callers test by name.
+	/// </summary>
+	public enum PropType
+	{
+		PROP_CHIP = 4,		//碎片
+		PROP_HERO_SKIN = 6,	//英雄皮肤
+		PropType_SkinHeroPiece = 4,	//英雄碎片
+		PropType_Border = 5,	//头像框
+		PropType_Skin = 6,	//皮肤
+		PropType_Local = 99,	//未知道具 (PropDicDataManager's type for unknown ids)
+	}
 }

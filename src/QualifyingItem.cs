@@ -1,4 +1,5 @@
 using UnityEngine;
+using PropType = PropDicItem.PropType;
 using System.Collections.Generic;
 
 /// <summary>

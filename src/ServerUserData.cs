@@ -404,6 +404,16 @@ public class DoubleActivityAchievementContent:Serialize
 	public string achievementProgress;
 	//成就状态 0---未完成，1---完成
 	public int achievementStatus;
+	//成就及其任务
+	public DoubleEggAchievementVarDataItem[] doubleEggAchievement;
+	//成就变量和奖励的积分
+	public List<AchievementVarMap> VarMapList = new List<AchievementVarMap>();
+	public List<AchievementRewardMap> RewardMapList = new List<AchievementRewardMap>();
+
+	public void ResetStatus()
+	{
+		achievementStatus = 0;
+	}
 }
 
 //双蛋活动配置表
@@ -641,6 +651,8 @@ public class NewSyncActivityDataBase:ServerDataBaseContent
 public class NewyncActivityData
 {
 	public NewActivityDataScoond[] activityList; 
+	//成就任务数据
+	public DoubleActivityAchievementContent doubleAchievementInfo;
 }
 
 //同步活动数据返回结构
@@ -663,6 +675,8 @@ public class ActivityDataSecond
 	public ActivityData activityOfChrisAndNewYear;
 	//周末双蛋数据
 	public WeekendData acitivityOfWeekend;
+	//成就变量数据，clazz 为类名，xmlData 为 json
+	public ActivityAchMapItem[] achMap;
 }
 
 public class WeekendData

@@ -574,18 +574,18 @@ public class SettingPanelManager : MonoBehaviour
             // highlighted. Then the new node becomes the reference for the next choice.
             if (defaultLanguageNode && defaultLanguageNode.transform.FindChild("bg_white") != null && defaultLanguageNode.transform.FindChild("bg_red") != null)
             {
-                Transform bg_red = defaultLanguageNode.transform.FindChild("bg_red");
+                bg_red = defaultLanguageNode.transform.FindChild("bg_red");
                 if (bg_red)
                 {
                     bg_red.gameObject.SetActive(false);
                 }
 
-                UILabel tLabel = defaultLanguageNode.transform.FindChild("Label").gameObject.GetComponent<UILabel>();
+                tLabel = defaultLanguageNode.transform.FindChild("Label").gameObject.GetComponent<UILabel>();
                 if (tLabel)
                 {
                     tLabel.color = new Color(1, 1, 1);
                 }
-                Transform bg_white = defaultLanguageNode.transform.FindChild("bg_white");
+                bg_white = defaultLanguageNode.transform.FindChild("bg_white");
                 if (bg_white)
                 {
                     bg_white.gameObject.SetActive(true);

@@ -999,7 +999,7 @@ public class Team5v5Manager: Singleton<Team5v5Manager>
 			}
 			UserSynchroizedType syncType = Singleton<UserDataManager>.Instance.getUserSynchroizedType ();
 			
-			if (syncType == UserSynchroizedType.SynchronizedNo) {
+			if (syncType == UserSynchroizedType.NoSynchronized) {
 				Singleton<UserDataManager>.Instance.checkAccountSync ((int state) => {
 					UIManager.showLoading (false, true);
 					Singleton<GameValues>.Instance.OnNet = true;

@@ -152,7 +152,7 @@ public class TeamRegisterNet : Singleton<TeamRegisterNet>
                 JsonData jsonData = JsonMapper.ToObject(netData._data);
                 Debugger.Log("responseRegister 连接失败 2 code==" + netData._data);
                 UIManager.setLoadingResquestResult("teamregister " + netData._data.ToString());
-                if (jsonData.Contains("data"))
+                if (jsonData.ContainsKey("data"))
                 {
                     int num = -1;
                     num = (int)jsonData["data"];
@@ -272,7 +272,7 @@ public class TeamRegisterNet : Singleton<TeamRegisterNet>
 			return;
 		}
 		JsonData jsonData = JsonMapper.ToObject(netData._data);
-		if (jsonData.Contains("data"))
+		if (jsonData.ContainsKey("data"))
 		{
 			Debugger.Log("对时任务回调===" + netData._data);
 			sendDelay(GAEventType.CHECKTIME, checkTimeDelayTime);

@@ -205,26 +205,26 @@ public class UIBattleRoyaleOverPanel : MonoBehaviour
             if (m_btnInfo != null)
             {
                 //判断状态显示
-                m_btnInfo.gameObject.SetActive(!Singleton<BattleManager>.Instance.OverLimit && Singleton<BattleManager>.Instance.ServerRewardType != RewardType.Diamond);
+                m_btnInfo.gameObject.SetActive(!Singleton<BattleManager>.Instance.OverLimit && Singleton<BattleManager>.Instance.ServerRewardType != RewardType.DIAMOND);
             }
 
             //钻石UI图标
             if (m_sprDiamondIcon != null)
             {
                 //判断状态显示
-                m_sprDiamondIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType == RewardType.Diamond);
+                m_sprDiamondIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType == RewardType.DIAMOND);
             }
             //金币UI图标
             if (m_sprGoldIcon != null)
             {
                 //判断状态显示
-                m_sprGoldIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType != RewardType.Diamond);
+                m_sprGoldIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType != RewardType.DIAMOND);
             }
 
             //奖励前缀设置
             if (m_labelRewardPrefix)
             {
-                m_labelRewardPrefix.text = Singleton<BattleManager>.Instance.ServerRewardType == RewardType.Diamond ? Singleton<LanguageManager>.Instance.getLanguageByTID("result_reward_diamond") : Singleton<LanguageManager>.Instance.getLanguageByTID("Golden");
+                m_labelRewardPrefix.text = Singleton<BattleManager>.Instance.ServerRewardType == RewardType.DIAMOND ? Singleton<LanguageManager>.Instance.getLanguageByTID("result_reward_diamond") : Singleton<LanguageManager>.Instance.getLanguageByTID("Golden");
             }
 
             //奖励文本
@@ -396,7 +396,7 @@ public class UIBattleRoyaleOverPanel : MonoBehaviour
                 return;
             }
             JsonData jsonData = JsonMapper.ToObject(netdata._data);
-            if (jsonData.Contains("code"))
+            if (jsonData.ContainsKey("code"))
             {
                 int code = (int)jsonData["code"];
                 if (code == 0)

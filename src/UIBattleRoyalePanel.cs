@@ -159,7 +159,7 @@ public class UIBattleRoyalePanel : MonoBehaviour
             Debug.Log("haoyu : 匹配数据：" + netdata._data);
         }
         JsonData jsonData = JsonMapper.ToObject(netdata._data);
-        if (jsonData.Contains("code"))
+        if (jsonData.ContainsKey("code"))
         {
             int code = (int)jsonData["code"];
             if (code == 0)

@@ -530,6 +530,34 @@ public class UserDataManager : Singleton<UserDataManager>
     public bool localSyncDataIng = false;
 
     public ChristmasRecvContent ChristmasRecvData { get; private set; }
+
+    //活动成就：玩家的成就任务、组队成就任务（存本地）
+    public List<DoubleEggAchievementVarDataItem> DoubleEggAchevement = new List<DoubleEggAchievementVarDataItem>();
+    const string TEAM_ACHIEVE_DATA_KEY = "TEAM_ACHIEVE_DATA_KEY";
+    TeamAchieveData[] m_teamConfigData;
+    public TeamAchieveData[] TeamConfigData
+    {
+        get
+        {
+            if (m_teamConfigData == null)
+            {
+                string str = PlayerPrefs.GetString(TEAM_ACHIEVE_DATA_KEY);
+                m_teamConfigData = string.IsNullOrEmpty(str) ? new TeamAchieveData[0] : JsonMapper.ToObject<TeamAchieveData[]>(str);
+            }
+            return m_teamConfigData;
+        }
+    }
+    public void SaveTeamAchieveData()
+    {
+        PlayerPrefs.SetString(TEAM_ACHIEVE_DATA_KEY, JsonMapper.ToJson(TeamConfigData));
+    }
+    //成就变量/奖励积分，key 为道具id
+    public DoubleActivityAchievementContent DoubleEggActivityContent;
+    public DoubleActivityAchievementContent SuperManActivityContent;
+    public Dictionary<int, DoubleEggAchievementVarDataItem> DoubleEggActivityVarData = new Dictionary<int, DoubleEggAchievementVarDataItem>();
+    public Dictionary<int, DoubleEggAchievementVarDataItem> DoubleEggActivityRewardData = new Dictionary<int, DoubleEggAchievementVarDataItem>();
+    public Dictionary<int, DoubleEggAchievementVarDataItem> SuperManActivityVarData = new Dictionary<int, DoubleEggAchievementVarDataItem>();
+    public Dictionary<int, DoubleEggAchievementVarDataItem> SuperManActivityRewardData = new Dictionary<int, DoubleEggAchievementVarDataItem>();
     public bool IsAutoOpen { get; set; }
 
     #region UserDataManager

@@ -15,7 +15,7 @@ public class ViewActivityItemBtn : MonoBehaviour {
 		SetTitleSp();
 	}
 
-	public void CloseHardBg(bool isShow) {
+	public void CloseHardBg(bool isShow=true) {
 		closeBg.SetActive(isShow);
 	}
 	/// <summary>

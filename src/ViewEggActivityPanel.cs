@@ -411,7 +411,7 @@ public class ViewEggActivityPanel : MonoBehaviour
 	{
 		UIManager.showLoading (false, true);
 		JsonData jsonData = JsonMapper.ToObject(netData._data);
-		if (jsonData.Contains("code")){
+		if (jsonData.ContainsKey("code")){
 			int code = (int)jsonData["code"];
 			if (code == 0){
 				BiuShopDataContent data = JsonMapper.ToObject<BiuShopDataContent> (netData._data);
@@ -1106,7 +1106,7 @@ public class ViewEggActivityPanel : MonoBehaviour
 	{
 		UIManager.hideLoading ();
 		JsonData jsonData = JsonMapper.ToObject(netData._data);
-		if (jsonData.Contains("code")){
+		if (jsonData.ContainsKey("code")){
 			int code = (int)jsonData["code"];
 			if (code == 0)
 			{
@@ -1213,7 +1213,7 @@ public class ViewEggActivityPanel : MonoBehaviour
 		if (curNetData != null)
 		{
 			JsonData jsonData = JsonMapper.ToObject(curNetData._data);
-			if (jsonData.Contains("code")){
+			if (jsonData.ContainsKey("code")){
 				int code = (int)jsonData["code"];
 				if (code == 0){
 					OpenActivityEggDataBase temp = JsonMapper.ToObject<OpenActivityEggDataBase> (curNetData._data);

@@ -488,7 +488,7 @@ public class gzNode : MonoBehaviour
 		
 		string key = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_REGISTER, node, string.Empty, (NetData netData) =>
 		                                          {
-			ProtocolDataManage.putGetProtocol(HttpTaskType.HttpTaskType_REGISTER,netData._key);
+			ProtocolDataManage.putGetProtocol(NetConfig.HttpTaskType.HttpTaskType_REGISTER,netData._key);
 
 			Debug.LogError("不是特别重要的随机名字");
 			// A failed call returns after only the protocol record above is written.

@@ -1,0 +1,8 @@
+/// <summary>
+/// A named message with an optional body and type.
+/// </summary>
+public interface IMessage {
+    string Name { get; }
+    object Body { get; set; }
+    string Type { get; set; }
+}

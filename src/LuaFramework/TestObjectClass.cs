@@ -1,0 +1,7 @@
+namespace LuaFramework {
+    /// <summary>
+    /// Element type of GameManager's pool callbacks (OnPoolGetElement / OnPoolPushElement).
+    /// </summary>
+    public class TestObjectClass {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 刷新队伍的回复 (TeamManager)
+/// </summary>
+public class TeamDataContent : ServerDataBaseContent
+{
+    public TeamInfoData data;
+}

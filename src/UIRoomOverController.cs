@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 房间结算界面（UIPanels/RoomOverPanel，秒杀单挑结算也用它）：按结束类型显示按钮。
+/// </summary>
+public class UIRoomOverController : MonoBehaviour
+{
+    public UIButton button_return;
+    public UIButton button_again;
+    public UIButton button_match;
+
+    private GameConfigs.GameOverType m_type = GameConfigs.GameOverType.GameOver;
+
+    public void switchType(GameConfigs.GameOverType type)
+    {
+        m_type = type;
+        bool normal = type != GameConfigs.GameOverType.GameOver_5v5Match;
+        if (button_return != null)
+            button_return.gameObject.SetActive(normal);
+        if (button_again != null)
+            button_again.gameObject.SetActive(normal);
+        if (button_match != null)
+            button_match.gameObject.SetActive(!normal);
+    }
+
+    /// <summary>
+    /// 本局可得的活动积分：名次按击杀数排（击杀比自己多的人数 + 1），
+    /// 11 减名次（不小于 0）再加击杀数，同大逃杀结算。
+    /// </summary>
+    public static int getCanGetScore()
+    {
+        List<ScoreData> list = Singleton<NetDataCache>.Instance.getRankList();
+        ScoreData data = null;
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (Singleton<TempNetData>.Instance.entityId == list[i].eid)
+            {
+                data = list[i];
+            }
+        }
+        if (data == null)
+        {
+            return 0;
+        }
+        int rank = 1;
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (list[i].killed > data.killed)
+            {
+                rank++;
+            }
+        }
+        int value = 10 - rank + 1;
+        if (value < 0)
+        {
+            value = 0;
+        }
+        return value + data.killed;
+    }
+}

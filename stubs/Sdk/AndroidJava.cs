@@ -1,0 +1,79 @@
+// Stand-in for Unity's Android bridge (UnityEngine.AndroidJavaObject / AndroidJavaClass): there is no Java VM,
+// so every call is logged and answers the default value of its return type, or the value set in Answers
+// for that method name (the stand-in device has the Google Play store installed).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject : IDisposable
+    {
+        // method name -> value answered by Call<T>/CallStatic<T>
+        public static Dictionary<string, object> Answers = new Dictionary<string, object>
+        {
+            { "isExistGoogleMarket", true },
+        };
+
+        protected readonly string m_className;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            m_className = className;
+        }
+
+        public void Call(string methodName, params object[] args)
+        {
+            log("Call", methodName, args);
+        }
+
+        public T Call<T>(string methodName, params object[] args)
+        {
+            log("Call", methodName, args);
+            return defaultOf<T>(methodName);
+        }
+
+        public void CallStatic(string methodName, params object[] args)
+        {
+            log("CallStatic", methodName, args);
+        }
+
+        public T CallStatic<T>(string methodName, params object[] args)
+        {
+            log("CallStatic", methodName, args);
+            return defaultOf<T>(methodName);
+        }
+
+        // a Java object field (e.g. UnityPlayer.currentActivity) answers another stand-in object, other types their default
+        public T GetStatic<T>(string fieldName)
+        {
+            log("GetStatic", fieldName, null);
+            return defaultOf<T>(fieldName);
+        }
+
+        public void Dispose()
+        {
+        }
+
+        private T defaultOf<T>(string name)
+        {
+            object answer;
+            if (Answers.TryGetValue(name, out answer) && answer is T)
+                return (T)answer;
+            if (typeof(T) == typeof(AndroidJavaObject))
+                return (T)(object)new AndroidJavaObject(m_className + "." + name);
+            return default(T);
+        }
+
+        private void log(string kind, string name, object[] args)
+        {
+            Debug.Log("[AndroidJava] " + kind + " " + m_className + "." + name + "(" + (args == null ? string.Empty : string.Join(", ", args)) + ")");
+        }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className)
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for UnityEngine.Mathf: float maths helpers.
+using System;
+
+namespace UnityEngine
+{
+    public static class Mathf
+    {
+        public const float Rad2Deg = 57.29578f;
+
+        public static float Abs(float f) { return Math.Abs(f); }
+        public static int Abs(int value) { return Math.Abs(value); }
+        public static float Min(float a, float b) { return a < b ? a : b; }
+        public static int Min(int a, int b) { return a < b ? a : b; }
+        public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+        public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
+        public static float Clamp01(float value) { return value < 0f ? 0f : value > 1f ? 1f : value; }
+        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        public static float Floor(float f) { return (float)Math.Floor(f); }
+        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
+        // halves go to the even number, like Unity
+        public static int RoundToInt(float f) { return (int)Math.Round(f); }
+        public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
+        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+    }
+}
