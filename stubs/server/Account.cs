@@ -1,0 +1,225 @@
+// Stands in for the game server's account requests: register (10), game config (63), account sync (40), coin change
+// (106), heartbeat (64), check time (152).
+using System.Text.Json.Nodes;
+
+namespace GameServerStub
+{
+    public partial class GameServer
+    {
+        public const int REGISTER = 10;
+        public const int CONFIG = 63;
+        public const int SYNC_DATA = 40;
+        public const int COIN_CHANGE = 106;
+        public const int USER_ALIVE = 64;
+        public const int CHECK_TIME = 152;
+
+        /// <summary>The game config version the client is told (it stores the config under it).</summary>
+        public int ConfigVersion = 25;
+
+        private void RegisterAccount()
+        {
+            On(REGISTER, OnRegister);
+            On(CONFIG, OnConfig);
+            On(SYNC_DATA, OnSync);
+            On(COIN_CHANGE, OnCoinChange);
+            On(USER_ALIVE, req => Ok(req, new JsonObject()));
+            On(CHECK_TIME, req => Ok(req, NowMs()));
+        }
+
+        /// <summary>{userId, hardid, nickName} -> data: the user id (the known one, or the hardid's, or a new one).</summary>
+        private JsonObject OnRegister(Request req)
+        {
+            int id = req.Int("userId", -1);
+            string hardId = req.Str("hardid");
+            Player p = null;
+            if (id > 0) Players.TryGetValue(id, out p);
+            if (p == null && hardId.Length > 0)
+            {
+                foreach (Player one in Players.Values)
+                {
+                    if (one.HardId == hardId) { p = one; break; }
+                }
+            }
+            if (p == null) p = id > 0 ? PlayerFor(req) : NewPlayer(hardId);
+            if (p.HardId.Length == 0) p.HardId = hardId;
+            string nick = req.Str("nickName");
+            if (nick.Length > 0) p.NickName = nick;
+            return Ok(req, p.UserId);
+        }
+
+        /// <summary>data: {version, skillDatas[], ad timing, home mode, revive and battle-royale values}.</summary>
+        private JsonObject OnConfig(Request req)
+        {
+            JsonArray skills = new JsonArray();
+            for (int type = 1; type <= 10; type++)
+            {
+                JsonObject s = new JsonObject();
+                s["type"] = type;
+                s["ContentID"] = type;
+                s["ModiHit"] = type >= 6 ? 1.1 : 1.0;
+                s["ModiDefence"] = 1.0;
+                s["ModiSpeed"] = 1.0;
+                s["ModiDistance"] = 1.0;
+                s["ModiArrowSpeed"] = 1.0;
+                s["ModiHitInter"] = 1.0;
+                s["ModiHP"] = type <= 5 ? 0.1 * type : 0.0;
+                s["rate"] = 0.1;
+                s["maxLevel"] = 5;
+                s["value1"] = 0.0;
+                s["value2"] = 0.0;
+                s["value3"] = 0.0;
+                s["value4"] = 0.0;
+                s["repel"] = 1.0;
+                s["arrowScale"] = 1.0;
+                s["icon"] = "skill_" + type;
+                s["level"] = 1;
+                s["path"] = string.Empty;
+                s["skillList"] = new JsonArray();
+                skills.Add(s);
+            }
+            JsonObject data = new JsonObject();
+            data["version"] = ConfigVersion;
+            data["skillDatas"] = skills;
+            data["insertScreenInterval"] = 3;
+            data["insertScreenValidTime"] = 3600;
+            data["insertScreenAdOverTime"] = 5;
+            data["homeModeRun"] = 0;
+            data["reliveLevel"] = 1;
+            data["reliveByAdVideoIndex"] = 1;
+            data["reliveTimesInOneRound"] = 1;
+            data["reviveTimeout"] = 10;
+            data["battleRoyaleCDTime"] = 30;
+            return Ok(req, data);
+        }
+
+        /// <summary>
+        /// The client sends its account (SendUserDataContent); the server keeps its own coins, diamonds, skins and
+        /// props, takes the arena records and the new-user flag, and answers with the account (RecvUserDataContent).
+        /// </summary>
+        private JsonObject OnSync(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            JsonObject arena = req.Content["arenaData"] as JsonObject;
+            if (arena != null && arena["list"] is JsonArray list)
+                p.Arena = (JsonArray)list.DeepClone();
+            p.IsNewUser = req.Int("isNewUser", p.IsNewUser);
+            int skin = req.Int("currentSkinId", -1);
+            if (skin > 0 && p.Skins.Contains(skin)) p.CurrentSkinId = skin;
+            return Ok(req, AccountData(p));
+        }
+
+        /// <summary>The RecvUserDataContent fields the sync handler reads.</summary>
+        public JsonObject AccountData(Player p)
+        {
+            JsonObject game = new JsonObject();
+            game["coin"] = p.Coin;
+            game["diamond"] = p.Diamond;
+            game["arenaList"] = string.Empty;
+            game["skinList"] = p.SkinList();
+
+            JsonArray skinData = new JsonArray();
+            foreach (string id in p.SkinList().Split(','))
+            {
+                JsonObject s = new JsonObject();
+                s["id"] = int.Parse(id);
+                s["unlock"] = 1;
+                skinData.Add(s);
+            }
+
+            JsonObject d = new JsonObject();
+            d["gamedata"] = game;
+            d["arenaData"] = p.Arena.DeepClone();
+            d["skinData"] = skinData;
+            d["firstCharge"] = p.FirstCharge;
+            if (DoubleRecharge) d["rechargeDouble"] = new JsonObject { ["rechargeIsActive"] = 1, ["panelIsActive"] = 1 };   // Store.cs
+            d["isFirstLogin"] = 0;
+            d["commonRemain"] = 0;
+            d["advanceRemain"] = 0;
+            d["boxTimeOver"] = 0;
+            d["videoTimeOver"] = 0;
+            d["levelLimit"] = 0;
+            d["perpetual"] = 0;
+            d["common"] = 0;
+            d["advance"] = 0;
+            d["isNewUser"] = p.IsNewUser;
+            d["adDiamondNum"] = 2;
+            d["limitHeroToday"] = 0;
+            d["limitHeroRemainSecond"] = 0;
+            d["limitHeroProductCode"] = string.Empty;
+            d["limitHeroStatus"] = 0;
+            d["loginRewardTimesDiamond"] = 0;
+            d["loginRewardTimesCoin"] = 0;
+            d["loginRewardTimesOffer"] = 0;
+            d["qualifyingOpenTime"] = "0";
+            d["qualifyingScoreRank"] = "0";
+            d["qualifyingGameScoreDan"] = "[[0,100,200,300],[400,600,800,1000],[1200,1500,1800,2100]]";
+            d["qualifyingGameSeasonReward"] = "[]";
+            d["qualifyingGameMatchTimeOut"] = 15000;
+            d["qualifyingScore"] = p.QualifyingScore;
+            d["canReceiveSeasonReward"] = 0;
+            d["qualifyingKilledNum"] = 0;
+            d["qualifyingUserCount"] = 10;
+            d["qualifyingSettleSecond"] = 0;
+            d["battleReviveType"] = 0;
+            d["reviveNumEveryBattle"] = 1;
+            d["revivePow"] = 1.5;
+            d["reviveBaseDiamond"] = 10.5;
+            d["reviveBaseCoin"] = 25;
+            d["settlementCoinMultiple"] = 3;
+            d["sevenLoginConfigs"] = "[]";
+            d["userSevenLoginCount"] = 7;
+            d["userSevenDrawLoginCount"] = 0;
+            d["userSevenDrawLoginRecord"] = 0;
+            d["summerOpen"] = 0;
+            d["propAllStr"] = p.PropAllStr();
+            d["boxIsActive"] = 0;
+            d["battleRewardStarRemaining"] = 0;
+            return d;
+        }
+
+        /// <summary>
+        /// CoinChangeData: type 2 only asks for the balance; otherwise operateType 2001 (unlock a skin with coins,
+        /// business {"skinId"}) spends num coins. data: {coin, op_code (0, -1 not enough, -2 already owned), skinId}.
+        /// </summary>
+        private JsonObject OnCoinChange(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            JsonObject data = new JsonObject();
+            int type = req.Int("type");
+            int op = 0;
+            if (type != 2)
+            {
+                int num = req.Int("num");
+                int skinId = BusinessInt(req, "skinId");
+                if (skinId > 0)
+                {
+                    data["skinId"] = skinId;
+                    if (p.Skins.Contains(skinId)) op = -2;
+                }
+                if (op == 0 && type == 1)
+                    p.Coin += num;
+                else if (op == 0 && p.Coin < num)
+                    op = -1;
+                else if (op == 0)
+                {
+                    p.Coin -= num;
+                    if (skinId > 0) p.Skins.Add(skinId);
+                }
+            }
+            data["coin"] = p.Coin;
+            data["diamond"] = p.Diamond;
+            data["op_code"] = op;
+            return Ok(req, data);
+        }
+
+        /// <summary>A number from the request's "business" field, itself a JSON text.</summary>
+        public static int BusinessInt(Request req, string name)
+        {
+            Request inner = new Request();
+            inner.Content = ParseContent(req.Str("business"));
+            return inner.Int(name);
+        }
+    }
+}
