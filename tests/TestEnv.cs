@@ -18,6 +18,11 @@ public static class TestEnv
 
     public static string Fresh()
     {
+        // as a new process: the last start's network threads would take this start's replies, and the last scene's
+        // objects would still listen to the game's events
+        NetManager net = (NetManager)UnityEngine.Object.FindObjectOfType(typeof(NetManager));
+        if (net != null) net.Unload();
+        EventDispatcher.instance = new EventDispatcher();
         EngineLoop.Reset();
         Resources.RootPath = Path.Combine(RepoRoot, "Resources");
         string dir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));

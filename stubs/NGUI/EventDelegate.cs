@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
-    MonoBehaviour mTarget;
-    string mMethodName;
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
     Callback mCallback;
 
     public EventDelegate(Callback call) { mCallback = call; }
@@ -19,7 +20,7 @@ public class EventDelegate
         mMethodName = methodName;
     }
 
-    // Runs the callback, or the target's parameterless method of that name (any visibility).
+    // Runs the callback, or the target's method of that name (any visibility; parameters get null).
     public bool Execute()
     {
         if (mCallback != null)
@@ -32,9 +33,19 @@ public class EventDelegate
         for (System.Type t = mTarget.GetType(); t != null; t = t.BaseType)
         {
             MethodInfo m = t.GetMethod(mMethodName, flags | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+            object[] args = null;
+            if (m == null)
+            {
+                // a method with parameters (e.g. OnX(GameObject go)): NGUI passes the inspector's parameter values,
+                // null where none is set
+                foreach (MethodInfo one in t.GetMethods(flags | BindingFlags.DeclaredOnly))
+                    if (one.Name == mMethodName) { m = one; args = new object[one.GetParameters().Length]; break; }
+            }
             if (m != null)
             {
-                m.Invoke(mTarget, null);
+                // the method's own exception, as a direct call would throw it
+                try { m.Invoke(mTarget, args); }
+                catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
                 return true;
             }
         }

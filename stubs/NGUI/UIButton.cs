@@ -6,9 +6,9 @@ public class UIButton : UIButtonColor
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
-    string mNormalSprite;
-    string mHoverSprite;
-    string mPressedSprite;
+    [SerializeField] string mNormalSprite;
+    [SerializeField] string mHoverSprite;
+    [SerializeField] string mPressedSprite;
 
     // enabled and its collider (if it has one) enabled; setting it switches the collider, or the button without one
     public bool isEnabled

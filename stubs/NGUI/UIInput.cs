@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIInput: keeps the typed value (cut to characterLimit); a change runs onChange, Submit runs onSubmit.
+// Stand-in for NGUI's UIInput: keeps the typed value (cut to characterLimit) and shows it on its label; a change runs onChange, Submit runs onSubmit.
 // A host "type" command sets value and then calls Submit().
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,10 +8,12 @@ public class UIInput : MonoBehaviour
     public string defaultText = "";
     public int characterLimit;
     public bool isSelected;
+    /// <summary>The label that shows the value (the default text while empty and not selected).</summary>
+    public UILabel label;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
-    string mValue = "";
+    [SerializeField] string mValue = "";
 
     public string value
     {
@@ -22,6 +24,7 @@ public class UIInput : MonoBehaviour
             if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
             if (mValue == value) return;
             mValue = value;
+            if (label != null) label.text = mValue.Length == 0 && !isSelected ? defaultText : mValue;
             EventDelegate.Execute(onChange);
         }
     }

@@ -19,7 +19,7 @@ public class UILabel : UIWidget
         ResizeHeight,
     }
 
-    string mText = "";
+    [SerializeField] string mText = "";
 
     public int fontSize = 16;
     public FontStyle fontStyle = FontStyle.Normal;

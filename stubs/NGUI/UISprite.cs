@@ -8,7 +8,7 @@ public class UISprite : UIWidget
     public Color gradientTop = Color.white;
     public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f);
 
-    float mFillAmount = 1f;
+    [SerializeField] float mFillAmount = 1f;
 
     public float fillAmount
     {

@@ -9,7 +9,7 @@ public class UISpriteAnimation : MonoBehaviour
     public bool loop = true;
     public bool snap = true;
 
-    string mPrefix = "";
+    [SerializeField] string mPrefix = "";
     List<string> mNames = new List<string>();
     UISprite mSprite;
     float mDelta;

@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-    Color mColor = Color.white;
-    int mWidth = 100;
-    int mHeight = 100;
+    [SerializeField] Color mColor = Color.white;
+    [SerializeField] int mWidth = 100;
+    [SerializeField] int mHeight = 100;
 
     public Color color
     {

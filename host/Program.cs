@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// dotnet run --project host [-- --data DIR] [--screen WxH]: starts the game (GameHost), runs its first frames, then reads commands
+/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | step [N] | quit. PATH is an active object's path,
+/// e.g. "UI Root/LoginPanel/Container/unlock/startButton".
+/// </summary>
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        string data = Path.Combine(AppContext.BaseDirectory, "data");
+        for (int i = 0; i + 1 < args.Length; i++)
+            if (args[i] == "--data") data = Path.GetFullPath(args[i + 1]);
+            else if (args[i] == "--screen")   // WxH: the screen size, known before anything starts
+            {
+                string[] wh = args[i + 1].Split('x');
+                Screen.width = int.Parse(wh[0]);
+                Screen.height = int.Parse(wh[1]);
+            }
+        Directory.CreateDirectory(data);
+        GameHost.Start(data);
+        Step(15);
+
+        string line;
+        while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+        {
+            string[] p = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            if (p.Length == 0) continue;
+            string arg = p.Length > 1 ? p[1] : "";
+            switch (p[0])
+            {
+                case "click":
+                {
+                    GameObject go = GameObject.Find(arg);
+                    Console.WriteLine(go == null ? "no active object " + arg : UICamera.Click(go) ? "clicked " + arg : "click not delivered to " + arg);
+                    Step(1);
+                    break;
+                }
+                case "type":
+                {
+                    // the path is the shortest leading part of the line that names an object with a UIInput, the rest
+                    // the text (none: an empty text); NGUI keeps the input selected while it is typed into
+                    UIInput input = null;
+                    int sp = -1;
+                    while (input == null && sp < arg.Length)
+                    {
+                        sp = arg.IndexOf(' ', sp + 1);
+                        if (sp < 0) sp = arg.Length;
+                        GameObject go = GameObject.Find(arg.Substring(0, sp));
+                        input = go == null ? null : go.GetComponent<UIInput>();
+                    }
+                    if (input == null) { Console.WriteLine("no UIInput in " + arg); break; }
+                    input.isSelected = true;
+                    input.value = sp < arg.Length ? arg.Substring(sp + 1) : "";
+                    Step(1);
+                    input.Submit();
+                    input.isSelected = false;
+                    Console.WriteLine("typed \"" + input.value + "\"");
+                    break;
+                }
+                case "show":
+                {
+                    GameObject go = GameObject.Find(arg.Length > 0 ? arg : "UI Root");
+                    if (go == null) Console.WriteLine("no active object " + arg);
+                    else Show(go.transform, "");
+                    break;
+                }
+                case "set":
+                {
+                    // the inspector: a public field of a component on an active object, e.g. set GzTools GzToolsManager.clearSkin true
+                    string[] s = arg.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                    GameObject go = s.Length < 3 ? null : GameObject.Find(s[0]);
+                    int dot = go == null ? -1 : s[1].LastIndexOf('.');
+                    Component c = dot < 0 ? null : go.GetComponent(PrefabLoader.FindType(s[1].Substring(0, dot)));
+                    System.Reflection.FieldInfo f = c == null ? null : c.GetType().GetField(s[1].Substring(dot + 1));
+                    if (f == null) { Console.WriteLine("no field " + arg); break; }
+                    f.SetValue(c, Convert.ChangeType(s[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    Step(1);
+                    break;
+                }
+                case "step":
+                    Step(arg.Length > 0 ? int.Parse(arg) : 1);
+                    break;
+                default:
+                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | step [N] | quit");
+                    break;
+            }
+        }
+        Environment.Exit(0);   // as quitting the app: the game's network threads end with it
+    }
+
+    static void Step(int n)
+    {
+        for (int i = 0; i < n; i++) EngineLoop.RunFrame();
+    }
+
+    // the active objects under t, with their label texts, input values and sprite names
+    static void Show(Transform t, string indent)
+    {
+        if (!t.gameObject.activeSelf) return;
+        string line = indent + t.name;
+        UILabel label = t.GetComponent<UILabel>();
+        if (label != null) line += "  \"" + label.text + "\"";
+        UIInput input = t.GetComponent<UIInput>();
+        if (input != null) line += "  input \"" + input.value + "\"";
+        UISprite sprite = t.GetComponent<UISprite>();
+        if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) line += "  [" + sprite.spriteName + "]";
+        if (t.localPosition != Vector3.zero) line += "  pos=" + Xyz(t.localPosition);
+        if (t.localScale != Vector3.one) line += "  scale=" + Xyz(t.localScale);
+        Console.WriteLine(line);
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
+    }
+
+    static string Xyz(Vector3 v)
+    {
+        System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
+        return "(" + v.x.ToString("0.###", c) + "," + v.y.ToString("0.###", c) + "," + v.z.ToString("0.###", c) + ")";
+    }
+}
