@@ -24,6 +24,7 @@ public static class GameHost
         {
             NetConfig.HttpUrl = NetConfig.messageServerHttpUrl = NetConfig.ReportUrl = Server.Url;
             NetConfig.SocketUrl = "ws" + Server.Url.Substring(Server.Url.IndexOf(':'));
+            GzHotUpdateConst.WebUrl = Server.Url + "/";   // the hot-update files come from the same server
         }
         Application.persistentDataPath = dataDir;
         Application.streamingAssetsPath = Path.Combine(dataDir, "StreamingAssets");
@@ -52,6 +53,7 @@ public static class GameHost
         new GameObject("Data").AddComponent<DataManager>();
         new GameObject("DeviceListener").AddComponent<DeviceListener>();   // receives the Java side's callbacks (billing)
         new GameObject("GzTK").AddComponent<GzTK>();                        // starts TalkingData (TKInitTK)
+        new GameObject("GzPayData").AddComponent<GzPayData>();              // the store's price list GzTK's purchase reports read
         new GameObject("AdsManager").AddComponent<AdsManager>();            // starts the ad SDKs in the cloud config's order
         new GameObject("DebugLogController").AddComponent<DebugLogController>();   // sends exceptions on
         new GameObject("GameManager");

@@ -3,8 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// GDPR 同意管理 (CMP): 初始化原生 CMP, 查询是否处于强制 GDPR 的国家, 记录玩家的同意状态。
+/// 原生 CMP 的同意弹窗把玩家的选择用 UnitySendMessage 发回 "CMPGDPRUtils" 物体的 onGDPRAgree。
 /// </summary>
-public class CMPGDPRUtils
+public class CMPGDPRUtils : MonoBehaviour
 {
     public static CMPGDPRUtils Instance { get; private set; }
 
@@ -13,15 +14,15 @@ public class CMPGDPRUtils
 
     private AndroidJavaClass m_cmp;
 
-    private CMPGDPRUtils()
-    {
-        m_cmp = new AndroidJavaClass("com.cmcm.cmp.CMPGDPRUtils");
-    }
-
     public static void Initialize()
     {
         if (Instance == null)
-            Instance = new CMPGDPRUtils();
+        {
+            GameObject go = new GameObject("CMPGDPRUtils");
+            DontDestroyOnLoad(go);
+            Instance = go.AddComponent<CMPGDPRUtils>();
+            Instance.m_cmp = new AndroidJavaClass("com.cmcm.cmp.CMPGDPRUtils");
+        }
         Instance.m_cmp.CallStatic("initialize");
     }
 
@@ -33,5 +34,16 @@ public class CMPGDPRUtils
     public void setGDPRAgreedAdStayInformed(bool agreed)
     {
         m_cmp.CallStatic("setGDPRAgreedAdStayInformed", agreed);
+    }
+
+    //同意弹窗的结果 ("true" 同意): 记下已同意与是否允许收集数据, 再通知游戏
+    public void onGDPRAgree(string agreed)
+    {
+        bool agree = bool.Parse(agreed);
+        if (agree)
+            PlayerPrefs.SetInt("GDPR_HAD_AGREED", 1);
+        PlayerPrefs.SetInt("GDPR_AGREED_COLLECT_DATA", agree ? 1 : 0);
+        if (onAgreeCallBack != null)
+            onAgreeCallBack(agree);
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Sits on the scene's "Data" object. Start2 runs once the hot update is over (GzLogic): it starts
-/// the user data, the language and the sound, then opens the lobby.
+/// the user data, the language, the sound and the hero table (hero_skin_config), then opens the lobby.
 /// </summary>
 public class DataManager : MonoBehaviour
 {
@@ -11,6 +11,7 @@ public class DataManager : MonoBehaviour
         Singleton<UserDataManager>.Instance.OnStart();
         Singleton<LanguageManager>.Instance.OnStart();
         Singleton<SoundManager>.Instance.OnStart();
+        Singleton<HeroSkinManager>.Instance.initData();
         UIManager.CreateUI(UIType.UI_Start);
     }
 }

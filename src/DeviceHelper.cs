@@ -1,3 +1,4 @@
+#define Use_Google_Play
 using UnityEngine;
 using System;
 using System.Web;

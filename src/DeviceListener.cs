@@ -216,7 +216,7 @@ public class DeviceListener : MonoBehaviour {
             JsonData dt = JsonMapper.ToObject(json);
 
             int appid = 0;
-            string url = "https://feedback.example/report";
+            string url = NetConfig.ReportUrl + "/feedback/report";
             Debugger.Log("feedback appid: " + appid + "..." + url);
             form.AddField("app_id", appid);
             form.AddField("chanel", "0");

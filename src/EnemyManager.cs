@@ -180,7 +180,7 @@ public class EnemyManager : Singleton<EnemyManager>
     }
 
     /// <summary>
-    /// 玩家死亡: removes the local hero once and starts the death countdown.
+    /// 玩家死亡: removes the local hero once and starts the death countdown (timed modes) or opens the revive panel.
     /// </summary>
     public void playPlayerDead()
     {
@@ -202,9 +202,14 @@ public class EnemyManager : Singleton<EnemyManager>
             {
                 GameLogic.UITimeController.start5V5DeadTime();
             }
-            else
+            else if (GameLogic.ModeManager.getModeLimited())
             {
                 GameLogic.UITimeController.startDeadTime();
+            }
+            else
+            {
+                // 无尽模式: 复活界面 (钻石/金币/视频复活, 或放弃结束本局)
+                UIManager.CreateUI(Singleton<TempNetData>.Instance.battleReviveType == 2 ? UIType.UI_RelivePanel2 : UIType.UI_RelivePanel);
             }
         }
     }

@@ -127,6 +127,11 @@ public class GameValues : Singleton<GameValues>
         createPlayer(false);
         showMoveJoy(true);
         showArrowJoy(true);
+        // 房间倒计时 (联网) / 隐藏 (单机)
+        if (GameLogic.UITimeController != null)
+        {
+            GameLogic.UITimeController.startTime();
+        }
     }
 
     // 复活后继续

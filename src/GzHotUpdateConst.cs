@@ -28,7 +28,7 @@ public class GzHotUpdateConst
     /// Changing this at runtime redirects every later GetWebUrl call; the const variants are
     /// alternatives to assign here.
     /// </summary>
-    public static string WebUrl = "http://resource.example/downloadFile/arrow/hotupdate/arrow1.5.0/";//根路径
+    public static string WebUrl = NetConfig.HttpUrl + "/";//根路径: 与服务器地址同一设置 (GAME_SERVER)
     public const string FILE_TYPE_RELEASE = "FILE_TYPE_RELEASE";
     //测试环境外网访问路径
     public const string WebUrl_PUBLIC_TEST = "http://test.example/gameres/lua_arrow/arrow1.5.0_public/";//当前版本

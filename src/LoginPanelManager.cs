@@ -162,6 +162,7 @@ public partial class LoginPanelManager : MonoBehaviour
         gameObject.transform.Find("ViewLoginPanel").gameObject.AddComponent<LuaFramework.LuaBehaviour>().enabled = true;
 
         GzFightTkManager.Instance.HandleFightTkOnStart();
+        PushManager.Instance.onStart();
 
         battleArcDesc = gameObject.transform.Find("Container/BattleRoyale_button/BattleRoyale_label/activityIng/Label").transform.GetComponent<UILabel>();
         v5ArcDesc = gameObject.transform.Find("Container/5v5_button/5v5_label/activityIng/Label").transform.GetComponent<UILabel>();
@@ -1250,6 +1251,7 @@ public partial class LoginPanelManager : MonoBehaviour
             ReportedNickName();
         }
         goldUpdate();
+        skinIconUpdate();
         activityUpdate();
         if (TempNetData.Instance.BattleRoyaleCDTime > 0)
         {

@@ -207,11 +207,11 @@ public class NativeDataManager : Singleton<NativeDataManager>
 
     #region 广告
     public void SetLoginVideoCount(int count) { PlayerPrefs.SetInt(KEY_HOME_VIDEO_COUNT, count); }
-    public int GetLoginVideoCount() { return PlayerPrefs.GetInt(KEY_HOME_VIDEO_COUNT, 0); }
+    public int GetLoginVideoCount() { return PlayerPrefs.GetInt(KEY_HOME_VIDEO_COUNT, AdsManager.loginVideoMaxNum); }
     public void SetInsertScreenValidNum(int num) { PlayerPrefs.SetInt(KEY_INSERTSCREEN_AD, num); }
     public int GetInsertScreenValidNum() { return PlayerPrefs.GetInt(KEY_INSERTSCREEN_AD, 0); }
     public void SetInsertScreenCount(int num) { PlayerPrefs.SetInt(KEY_INSERTSCREEN_AD_NUM, num); }
-    public int GetInsertScreenCount() { return PlayerPrefs.GetInt(KEY_INSERTSCREEN_AD_NUM, 0); }
+    public int GetInsertScreenCount() { return PlayerPrefs.GetInt(KEY_INSERTSCREEN_AD_NUM, AdsManager.insertScreenMax); }
     public void setInnerPushGameOverCount(int count) { PlayerPrefs.SetInt(KEY_INNERPUSH_GAMEOVER_COUNT, count); }
     public int getInnerPushGameOverCount() { return PlayerPrefs.GetInt(KEY_INNERPUSH_GAMEOVER_COUNT, 0); }
     public void setInnerPushResultShowCount(int count) { PlayerPrefs.SetInt(KEY_INNERPUSH_RESULT_SHOW_COUNT, count); }

@@ -233,6 +233,7 @@ public class SettingPanelManager : MonoBehaviour
         UIEventListener.Get(Btn_DeleteData.gameObject).onClick = OnButtonClick;
         UIEventListener.Get(Btn_DontCollect.gameObject).onClick = OnButtonClick;
         UIEventListener.Get(Btn_Cancel.gameObject).onClick = OnButtonClick;
+        UIEventListener.Get(Btn_Restart.gameObject).onClick = OnButtonClick;
 
         RestartTipCon.SetActive(false);
 

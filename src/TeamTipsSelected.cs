@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// 二次确认弹板（UIPanels/TeamTips2）：setTips 选择显示的提示，按钮点击交给 setButtonCallback
-/// 设置的回调，参数为 (提示类型, 按钮)；按钮 0 取消，弹板自行关闭；按钮 1 确认，由回调决定
-/// 是否关闭；看完免费视频后回调按钮 2。
+/// 设置的回调，参数为 (提示类型, 按钮)；按钮 0 取消、按钮 1 确认，弹板都先自行关闭再回调
+/// (买皮肤确认的回调会再开一个弹板，去商店的回调 PopUI 关的是弹板下面的界面)；看完免费视频后回调按钮 2。
 /// </summary>
 public class TeamTipsSelected : MonoBehaviour
 {
@@ -48,6 +48,7 @@ public class TeamTipsSelected : MonoBehaviour
 
     public void OnClickConfirm()
     {
+        UIManager.PopUI();
         doCallback(1);
     }
 

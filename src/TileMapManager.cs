@@ -120,17 +120,17 @@ public class TileMapManager : Singleton<TileMapManager> {
 	}
 	
 	/// <summary>
-	/// Inverse of the spawn mapping: 0.32 with tilewidth 64 gives x = (20.48-32)/64+20 = 19.82,
-	/// which truncates to 19.
+	/// Inverse of the spawn mapping in cell units: 0.32 with tilewidth 64 gives x = 32/64+20 = 20.5,
+	/// which truncates to the spawn's cell 20.
 	/// </summary>
 	public  Vector2 getXYByPosition(float x,float y){
 		
-		x=x*tilewidth;
+		x=x*100;
 		
-		x=(x-tilewidth/2)/tilewidth+20;
+		x=x/tilewidth+20;
 		
-		y=y*tilewidth;
-		y=20-(y+tilewidth/2)/tilewidth;
+		y=y*100;
+		y=20-y/tilewidth;
 		
 		return new Vector2(x,y);
 	}

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Android bridge (UnityEngine.AndroidJavaObject / AndroidJavaClass): there is no Java VM,
 // so every call is logged and answers the default value of its return type, or the value set in Answers
-// for that method name (the stand-in device has the Google Play store installed).
+// for that call ("method(arg1, arg2)", as logged) or else that method name (the stand-in device is online and has the Google Play store installed); the activity's
+// billing methods (CMP*) go to GooglePlayBilling.
 using System;
 using System.Collections.Generic;
 
@@ -12,6 +13,7 @@ namespace UnityEngine
         public static Dictionary<string, object> Answers = new Dictionary<string, object>
         {
             { "isExistGoogleMarket", true },
+            { "getNetWorkState", (int)NetworkReachability.ReachableViaLocalAreaNetwork },
         };
 
         protected readonly string m_className;
@@ -24,12 +26,13 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             log("Call", methodName, args);
+            GooglePlayBilling.Handle(methodName, args);
         }
 
         public T Call<T>(string methodName, params object[] args)
         {
             log("Call", methodName, args);
-            return defaultOf<T>(methodName);
+            return defaultOf<T>(methodName, args);
         }
 
         public void CallStatic(string methodName, params object[] args)
@@ -40,7 +43,7 @@ namespace UnityEngine
         public T CallStatic<T>(string methodName, params object[] args)
         {
             log("CallStatic", methodName, args);
-            return defaultOf<T>(methodName);
+            return defaultOf<T>(methodName, args);
         }
 
         // a Java object field (e.g. UnityPlayer.currentActivity) answers another stand-in object, other types their default
@@ -54,9 +57,11 @@ namespace UnityEngine
         {
         }
 
-        private T defaultOf<T>(string name)
+        private T defaultOf<T>(string name, object[] args = null)
         {
             object answer;
+            if (args != null && Answers.TryGetValue(name + "(" + string.Join(", ", args) + ")", out answer) && answer is T)
+                return (T)answer;
             if (Answers.TryGetValue(name, out answer) && answer is T)
                 return (T)answer;
             if (typeof(T) == typeof(AndroidJavaObject))

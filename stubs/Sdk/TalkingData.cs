@@ -1,5 +1,5 @@
 // Stand-in for the TalkingData Game Analytics Unity plugin (TalkingDataGA, TDGAAccount, TDGAVirtualCurrency):
-// events and charges are logged, nothing is sent.
+// events (with their parameters) and charges are logged, nothing is sent.
 using System.Collections.Generic;
 
 public static class TalkingDataGA
@@ -11,7 +11,11 @@ public static class TalkingDataGA
 
     public static void OnEvent(string actionId, Dictionary<string, object> parameters)
     {
-        UnityEngine.Debug.Log("[TalkingData] event " + actionId);
+        List<string> items = new List<string>();
+        if (parameters != null)
+            foreach (KeyValuePair<string, object> kv in parameters)
+                items.Add(kv.Key + "=" + kv.Value);
+        UnityEngine.Debug.Log("[TalkingData] event " + actionId + " {" + string.Join(", ", items) + "}");
     }
 }
 

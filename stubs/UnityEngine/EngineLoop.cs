@@ -3,7 +3,7 @@
 //                                       runs are repeatable), then Start for new components, Update, due Invokes,
 //                                       coroutines (null / WaitForSeconds / WWW / nested ones...), LateUpdate,
 //                                       WaitForEndOfFrame coroutines, and last the pending Destroys.
-//   UnityEngine.EngineLoop.Reset()      clears the scene, queues, invokes, coroutines, Time and Random's seed, and
+//   UnityEngine.EngineLoop.Reset()      clears the scene (OnDestroy runs), queues, invokes, coroutines, Time and Random's seed, and
 //                                       makes PlayerPrefs read its file again (tests start fresh).
 // The rest of this class is the bookkeeping the Unity stand-in types share: scene roots, the MonoBehaviour
 // life cycle (Awake/OnEnable/Start/OnDisable/OnDestroy found by reflection), invokes, coroutines and destroys.
@@ -32,19 +32,13 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in s_Roots.ToArray()) MarkDestroyed(go);
+            // the scene unloads: OnDestroy for every awoken script (e.g. event listeners removed), as in Unity
+            foreach (GameObject go in s_Roots.ToArray()) DestroyTree(go);
             s_Roots.Clear(); s_Behaviours.Clear(); s_StartQueue.Clear(); s_Invokes.Clear();
             s_Coroutines.Clear(); s_Destroys.Clear();
             Time.Reset();
             Random.Reset();
             PlayerPrefs.Forget();
-        }
-
-        static void MarkDestroyed(GameObject go)
-        {
-            go.m_Destroyed = true;
-            foreach (Component c in go.m_Components) c.m_Destroyed = true;
-            foreach (Transform t in go.transform.m_Children) MarkDestroyed(t.gameObject);
         }
 
         public static void RunFrame()

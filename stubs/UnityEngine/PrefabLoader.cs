@@ -1,6 +1,6 @@
 // Part of the Unity stand-in: builds a GameObject tree from a plain-text .prefab file (what Resources.Load returns
 // for "X" when Resources/X.prefab exists). One statement a line; blank lines and lines starting with # are skipped.
-// <path> is a child path below the root ("a/b/c", "." = the root); every statement may appear in any order.
+// <path> is a child path below the root ("a/b/c", "." = the root; names may hold spaces); every statement may appear in any order.
 //   name <RootName>                                   name of the root object (default: the file name)
 //   child <path> [inactive]                           creates the object (and missing parents) at that path;
 //                                                     "inactive" makes it start with SetActive(false)
@@ -9,9 +9,11 @@
 //                                                     text, number, true/false, enum name, "x,y,z" (Vector3),
 //                                                     "x,y" (Vector2), "r,g,b[,a]" (Color), or @<path> = that object's
 //                                                     GameObject / Transform / component of the member's type;
+//                                                     res:<path> = the asset Resources.Load(path) gives (a prefab the inspector links);
 //                                                     arrays and List<> take the items separated by ';'
 //   onClick <path> = <targetPath>:<Type>.<Method>     adds EventDelegate(target component, "Method") to the
 //                                                     UIButton.onClick list of that object (the UIButton is added if absent)
+//   onChange <path> = <targetPath>:<Type>.<Method>    the same for the UIToggle.onChange list of that object
 // The tree is an asset (outside the scene, no Awake) until Instantiate / NGUITools.AddChild copies it.
 using System;
 using System.Collections;
@@ -56,14 +58,14 @@ namespace UnityEngine
                     break;
                 case "child":
                 {
-                    string[] p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                    GameObject go = Node(root, p[0], true);
-                    if (p.Length > 1 && p[1] == "inactive") go.m_ActiveSelf = false;
+                    bool inactive = rest.EndsWith(" inactive", StringComparison.Ordinal);
+                    GameObject go = Node(root, inactive ? rest.Substring(0, rest.Length - 9).Trim() : rest, true);
+                    if (inactive) go.m_ActiveSelf = false;
                     break;
                 }
                 case "component":
                 {
-                    string[] p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] p = LastWord(rest);
                     Node(root, p[0], false).AddComponent(FindType(p[1]));
                     break;
                 }
@@ -72,13 +74,14 @@ namespace UnityEngine
                     int eq = rest.IndexOf(" = ", StringComparison.Ordinal);
                     string left = eq < 0 ? rest.TrimEnd('=', ' ') : rest.Substring(0, eq);
                     string value = eq < 0 ? "" : rest.Substring(eq + 3);
-                    string[] p = left.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] p = LastWord(left);
                     int dot = p[1].LastIndexOf('.');
                     Component c = Comp(Node(root, p[0], false), p[1].Substring(0, dot));
                     SetMember(root, c, p[1].Substring(dot + 1), value);
                     break;
                 }
                 case "onClick":
+                case "onChange":
                 {
                     int eq = rest.IndexOf('=');
                     GameObject go = Node(root, rest.Substring(0, eq).Trim(), false);
@@ -87,15 +90,23 @@ namespace UnityEngine
                     string typeAndMethod = target.Substring(colon + 1);
                     int dot = typeAndMethod.LastIndexOf('.');
                     Component t = Comp(Node(root, target.Substring(0, colon), false), typeAndMethod.Substring(0, dot));
-                    Type buttonType = FindType("UIButton");
+                    Type buttonType = FindType(word == "onClick" ? "UIButton" : "UIToggle");
                     Component button = go.GetComponent(buttonType) ?? go.AddComponent(buttonType);
-                    IList onClick = (IList)buttonType.GetField("onClick").GetValue(button);
+                    IList onClick = (IList)buttonType.GetField(word).GetValue(button);
                     onClick.Add(Activator.CreateInstance(FindType("EventDelegate"), t, typeAndMethod.Substring(dot + 1)));
                     break;
                 }
                 default:
                     throw new FormatException("unknown statement '" + word + "'");
             }
+        }
+
+        // "<path> <word>": the path may hold spaces ("bg/Scroll View/Label"), the word may not
+        static string[] LastWord(string s)
+        {
+            s = s.Trim();
+            int sp = s.LastIndexOf(' ');
+            return new[] { s.Substring(0, sp).Trim(), s.Substring(sp + 1) };
         }
 
         static GameObject Node(GameObject root, string path, bool create)
@@ -178,6 +189,7 @@ namespace UnityEngine
                 if (c == null) throw new FormatException("no " + type.Name + " on '" + value + "'");
                 return c;
             }
+            if (value.StartsWith("res:")) return Resources.Load(value.Substring(4), type);
             if (type == typeof(string)) return value;
             if (type.IsEnum) return Enum.Parse(type, value.Trim());
             if (type == typeof(Vector3) || type == typeof(Vector2) || type == typeof(Color))

@@ -83,11 +83,11 @@ namespace GameServerStub
             data["insertScreenInterval"] = 3;
             data["insertScreenValidTime"] = 3600;
             data["insertScreenAdOverTime"] = 5;
-            data["homeModeRun"] = 0;
+            data["homeModeRun"] = 1;   // the start button plays the online endless mode (eOneUnlimited)
             data["reliveLevel"] = 1;
             data["reliveByAdVideoIndex"] = 1;
             data["reliveTimesInOneRound"] = 1;
-            data["reviveTimeout"] = 10;
+            data["reviveTimeout"] = 60;   // s; the revive panel allows ReviveTimeout - 30 s to choose online
             data["battleRoyaleCDTime"] = 30;
             return Ok(req, data);
         }
@@ -134,20 +134,16 @@ namespace GameServerStub
             d["firstCharge"] = p.FirstCharge;
             if (DoubleRecharge) d["rechargeDouble"] = new JsonObject { ["rechargeIsActive"] = 1, ["panelIsActive"] = 1 };   // Store.cs
             d["isFirstLogin"] = 0;
-            d["commonRemain"] = 0;
-            d["advanceRemain"] = 0;
             d["boxTimeOver"] = 0;
             d["videoTimeOver"] = 0;
             d["levelLimit"] = 0;
-            d["perpetual"] = 0;
-            d["common"] = 0;
-            d["advance"] = 0;
+            WeekCardFields(p, d);   // perpetual, common, commonRemain, advance, advanceRemain (Store.cs)
             d["isNewUser"] = p.IsNewUser;
             d["adDiamondNum"] = 2;
-            d["limitHeroToday"] = 0;
-            d["limitHeroRemainSecond"] = 0;
-            d["limitHeroProductCode"] = string.Empty;
-            d["limitHeroStatus"] = 0;
+            d["limitHeroToday"] = LimitHeroToday;
+            d["limitHeroRemainSecond"] = LimitHeroToday > 0 ? 3600 : 0;
+            d["limitHeroProductCode"] = LimitHeroToday > 0 ? "hero_" + LimitHeroToday : string.Empty;
+            d["limitHeroStatus"] = LimitHeroToday > 0 ? 1 : 0;
             d["loginRewardTimesDiamond"] = 0;
             d["loginRewardTimesCoin"] = 0;
             d["loginRewardTimesOffer"] = 0;

@@ -282,7 +282,7 @@ namespace GameServerStub
             w.Write(upTimestamp);
             foreach (Hero h in room.Heros)
             {
-                if (h.Socket == null) continue;
+                if (h.Socket == null || h.Hp <= 0) continue;   // a dead hero is out of the room until revived (Match.cs)
                 w.Write((byte)0x45);
                 w.Write((byte)0x6E);
                 w.Write((byte)0x00);

@@ -14,19 +14,19 @@ namespace GameServerStub
 
         private void RegisterDebug()
         {
-            // {propId, num} -> the player gets num of the prop; data: the props after it
+            // {propId, num} -> the player gets num of the prop (the client reads nothing of the reply)
             On(TEST_BUY, req =>
             {
                 Player p = PlayerFor(req);
                 if (p == null) return Reply(req.Key, -22, null, "no user");
                 AddProp(p, req.Int("propId"), req.Int("num"));
-                return Ok(req, new JsonObject { ["propAllStr"] = p.PropAllStr() });
+                return Ok(req, new JsonObject());
             });
-            // {user, index}: recorded, answered with the index
+            // {user, index}: recorded
             On(TEST_216, req =>
             {
                 Test216Indexes.Add(req.Str("index"));
-                return Ok(req, new JsonObject { ["index"] = req.Str("index") });
+                return Ok(req, new JsonObject());
             });
         }
     }

@@ -80,6 +80,7 @@ namespace GameServerStub
             RegisterDebug();
             RegisterBattleRoyale();
             RegisterHeroes();
+            RegisterMatch();
         }
 
         protected void On(int key, Func<Request, JsonObject> handler)

@@ -1,6 +1,6 @@
 // Stands in for the game server's hero requests: combine a skin from its shards (143), by the game's
-// CSV/skin_piece_config table (skinId, pieceId, pieceNum). Buying a skin with coins (106) or diamonds (107) is in
-// Account.cs / Store.cs.
+// CSV/skin_piece_config table (skinId, pieceId, pieceNum); today's limited-time hero, sent with the account sync
+// (Account.cs). Buying a skin with coins (106) or diamonds (107) is in Account.cs / Store.cs.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json.Nodes;
@@ -10,6 +10,10 @@ namespace GameServerStub
     public partial class GameServer
     {
         public const int SYNTHESIS_SKIN = 143;
+
+        /// <summary>Today's limited-time hero (a skin id sold only for money, buy 4 in skin_config; product "hero_&lt;id&gt;"),
+        /// offered for an hour from each account sync; 0 = no offer.</summary>
+        public int LimitHeroToday;
 
         /// <summary>Shard prop id -> (skin id, shards needed).</summary>
         public readonly Dictionary<int, int[]> SkinPieces = new Dictionary<int, int[]>();

@@ -1,5 +1,5 @@
-// Stands in for the game server's notice board (137) and update tips (114): the notices under a version, and the
-// newest client version with its tips. Registered after Misc's defaults, which these replace.
+// Stands in for the game server's notice board (137), update tips (114) and marquee (115): the notices under a
+// version, the newest client version with its tips, the marquee line. Registered after Misc's defaults.
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
 
@@ -26,10 +26,14 @@ namespace GameServerStub
         public string UpdateContent = "A new version is out.";
         public string UpdateDownloadUrl = "http://127.0.0.1/download";
 
+        /// <summary>The marquee line ({lan, key "pmd"}: data {value}), empty for none.</summary>
+        public string MarqueeText = string.Empty;
+
         private void RegisterNotice()
         {
             On(NEW_NOTICE, OnNotice);
             On(UPDATE_TIPS2, OnUpdateTips);
+            On(MARQUEE, req => Ok(req, new JsonObject { ["value"] = MarqueeText }));
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace GameServerStub
         /// <summary>Coins a gift box gives (twice that after a video).</summary>
         public int GiftBoxCoin = 20;
         /// <summary>Diamonds of the one-time new money-system award.</summary>
-        public int AwardDiamond = 100;
+        public int AwardDiamond = 200;
         /// <summary>Diamonds a week card gives a day (common, advanced).</summary>
         public int WeekCardCommonDiamond = 20;
         public int WeekCardAdvanceDiamond = 50;
@@ -77,36 +77,26 @@ namespace GameServerStub
             return Ok(req, new JsonObject { ["diamond"] = p.Diamond });
         }
 
-        /// <summary>data {perpetual, common, commonRemain, advance, advanceRemain}: owned flags and days left.</summary>
+        /// <summary>data {perpetual, common, commonRemain, advance, advanceRemain} (Store.cs WeekCardFields).</summary>
         private JsonObject OnWeekCardState(Request req)
         {
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
-            return Ok(req, new JsonObject
-            {
-                ["perpetual"] = 0, ["common"] = p.WeekCardCommonDays > 0 ? 1 : 0, ["commonRemain"] = p.WeekCardCommonDays,
-                ["advance"] = p.WeekCardAdvanceDays > 0 ? 1 : 0, ["advanceRemain"] = p.WeekCardAdvanceDays
-            });
+            JsonObject d = new JsonObject();
+            WeekCardFields(p, d);
+            return Ok(req, d);
         }
 
-        /// <summary>{userId, type (1 common, 2 advanced)}: a day of the card's diamonds; data {diamond, type}, code -1 without the card.</summary>
+        /// <summary>{userId, type (1 common, 2 advanced)}: today's diamonds of the card; data {diamond, type}, code -1 without the
+        /// card or once taken today.</summary>
         private JsonObject OnWeekCardReward(Request req)
         {
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
-            int type = req.Int("type");
-            if (type == 2 && p.WeekCardAdvanceDays > 0)
-            {
-                p.WeekCardAdvanceDays--;
-                p.Diamond += WeekCardAdvanceDiamond;
-            }
-            else if (type != 2 && p.WeekCardCommonDays > 0)
-            {
-                p.WeekCardCommonDays--;
-                p.Diamond += WeekCardCommonDiamond;
-            }
-            else
-                return Reply(req.Key, -1, null, "no week card");
+            int type = req.Int("type") == 2 ? 2 : 1;
+            if (!ClaimWeekCard(p, type))   // Store.cs: once a day while the card has days left
+                return Reply(req.Key, -1, null, "no week card reward today");
+            p.Diamond += type == 2 ? WeekCardAdvanceDiamond : WeekCardCommonDiamond;
             return Ok(req, new JsonObject { ["diamond"] = p.Diamond, ["type"] = type });
         }
     }

@@ -1,7 +1,8 @@
 // Stands in for the game server's diamond operations (107): buy coins with diamonds, the ad reward, unlock a skin,
-// revive with diamonds; the free videos left today (110); the coin products it sells (the game's CSV/gold_config table); a free-video reward uses up one of
+// revive with diamonds; the coin products it sells (the game's CSV/gold_config table); a free-video reward uses up one of
 // today's videos (AdVideoTimes, Misc.cs); the new-player trial card (131);
-// the double-recharge switch the sync reply carries.
+// the double-recharge switch the sync reply carries; the week cards' state and daily reward (Rewards.cs answers
+// 129/130 with it).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,11 +78,50 @@ namespace GameServerStub
         /// and the store's packs carry their bonus labels.</summary>
         public bool DoubleRecharge;
 
+        /// <summary>Week cards whose reward was taken today: "userId:type" (1 common, 2 advanced).</summary>
+        private readonly HashSet<string> m_weekCardClaimed = new HashSet<string>();
+
+        /// <summary>A paid order of a week card (1 common, 2 advanced), as the billing server records it: 7 daily rewards.</summary>
+        public void BuyWeekCard(Player p, int type)
+        {
+            lock (Lock)
+            {
+                if (type == 2) p.WeekCardAdvanceDays = 7;
+                else p.WeekCardCommonDays = 7;
+                m_weekCardClaimed.Remove(p.UserId + ":" + type);
+            }
+        }
+
+        /// <summary>Takes today's reward of a card: false without days left or once taken today.</summary>
+        private bool ClaimWeekCard(Player p, int type)
+        {
+            if ((type == 2 ? p.WeekCardAdvanceDays : p.WeekCardCommonDays) <= 0 || !m_weekCardClaimed.Add(p.UserId + ":" + type))
+                return false;
+            if (type == 2) p.WeekCardAdvanceDays--;
+            else p.WeekCardCommonDays--;
+            return true;
+        }
+
+        /// <summary>
+        /// The week cards as the client reads them (sync and 129): common/advance 1 while today's reward may be taken;
+        /// commonRemain/advanceRemain the days left after today's reward, -1 when the card is not owned (it may be bought).
+        /// </summary>
+        public void WeekCardFields(Player p, JsonObject d)
+        {
+            d["perpetual"] = 0;
+            for (int type = 1; type <= 2; type++)
+            {
+                int days = type == 2 ? p.WeekCardAdvanceDays : p.WeekCardCommonDays;
+                bool taken = m_weekCardClaimed.Contains(p.UserId + ":" + type);
+                string name = type == 2 ? "advance" : "common";
+                d[name] = days > 0 && !taken ? 1 : 0;
+                d[name + "Remain"] = taken ? days : days > 0 ? days - 1 : -1;
+            }
+        }
+
         private void RegisterStore()
         {
             On(OPERATE_DIAMOND, OnOperateDiamond);
-            // the free videos left today: data {a_times, utc}
-            On(GET_VEDIO_COUNT_DOWN, req => Ok(req, new JsonObject { ["a_times"] = AdVideoTimes, ["utc"] = NowMs() }));
             // the repo's table, found from this source file's place (stubs/server/Store.cs)
             string table = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "gold_config");
             if (File.Exists(table)) LoadGoldConfig(table);

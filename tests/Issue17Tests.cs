@@ -1,0 +1,150 @@
+using System;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 17: the debug tools from the start — the debug panel a test device opens from the settings, the lobby's test
+/// hooks, the inspector tools and the request timing records.
+/// </summary>
+public class Issue17Tests : IDisposable
+{
+    public void Dispose()
+    {
+        NetManager.Instance.Unload();
+        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
+        TestEnv.Frames(1);
+        UIManager.m_stack.Clear();
+        if (LuaManager.instance != null) LuaManager.instance.Close();
+        Debug.logger.logEnabled = true;
+        Debugger.ifStartUIShowTesting = false;
+        Debugger.ifLog = false;
+        Debugger.ifShowSkill = false;
+    }
+
+    // the game started on a device the server stand-in knows as that account (0: a new device)
+    static void Start(int account)
+    {
+        string dir = TestEnv.Fresh();
+        NativeDataManager.Instance.saveNewUser(true);
+        UserDataManager.Instance.setCurDayFirstInGame();
+        GameHost.Start(dir);
+        string hardId = DeviceHelper.getDeviceId();
+        foreach (GameServerStub.Player one in GameHost.Server.Players.Values)
+            if (one.HardId == hardId) one.HardId = string.Empty;
+        if (account != 0) GameHost.Server.Players[account] = new GameServerStub.Player { UserId = account, HardId = hardId };
+        TestEnv.Frames(30);
+        Until(() => UserDataManager.Instance.IsSyncFinished());
+    }
+
+    static void Click(string path)
+    {
+        Assert.True(UICamera.Click(GameObject.Find(path)), path);
+        TestEnv.Frames(2);
+    }
+
+    // frames until the server stand-in (its own threads) has done its part
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            TestEnv.Frames(1);
+            System.Threading.Thread.Sleep(10);
+        }
+    }
+
+    static string Label(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void TestDevice_OpensTheDebugPanelFromSettings_SwitchesTheTestAccountAndShowsRequestTimes()
+    {
+        Start(711855722);   // one of SettingPanelManager.isTestDevice's accounts
+        Click("UI Root/LoginPanel/settingButtonContainer/settingButton");
+        Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
+        Assert.True(Debug.logger.logEnabled);
+        Assert.NotNull(GameObject.Find("Reporter"));
+
+        Click("UI Root/gzNode/testLogin");
+        Assert.Equal("帐号", Label("UI Root/gzNode/testLogin/functionList/fun2/Label"));
+        Click("UI Root/gzNode/testLogin/functionList/fun2");
+        Click("UI Root/gzNode/buttongroup/fun1");
+        Click("UI Root/gzNode/buttongroup/fun1");
+        Assert.Equal("2", Label("UI Root/gzNode/buttongroup/fun3/Label"));
+        Click("UI Root/gzNode/buttongroup/fun2");
+        Assert.Equal(1, PlayerPrefs.GetInt(GzCreateTestUser.EMAG_TEST_CREATE_TEST_USER));
+
+        // 协议: the message area shows the request records on the panel's 10-second loop
+        Click("UI Root/gzNode/testLogin/functionList/fun1");
+        TestEnv.Frames(300);
+        Assert.Contains("key10共收到", Label("UI Root/gzNode/bg/Label"));
+        Assert.NotEmpty(ProtocolDataManage.Instance.getProtocolDataSystem(10).allGet);   // the register request and its reply
+
+        Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
+        Assert.Null(GameObject.Find("UI Root/gzNode"));
+        Assert.False(Debug.logger.logEnabled);
+    }
+
+    [Fact]
+    public void OtherDevices_HaveNoLogButton()
+    {
+        Start(0);
+        Click("UI Root/LoginPanel/settingButtonContainer/settingButton");
+
+        Assert.Null(GameObject.Find("UI Root/SetingPanel(Clone)/moveContainer2/Button_log"));
+        Assert.Null(GameObject.Find("UI Root/gzNode"));
+    }
+
+    [Fact]
+    public void LobbyTestHooksAndSkillWidgets_WithTheDebugSwitchesOn_ToggleTestingSendTheTestRequestsAndHideTheInput()
+    {
+        Debugger.ifStartUIShowTesting = true;   // as a debug build has them
+        Debugger.ifShowSkill = true;
+        Start(0);
+        Click("UI Root/LoginPanel/testObj/testButton");
+        Assert.Equal("testing", Label("UI Root/LoginPanel/testObj/testButton/SkillLabel"));
+        Assert.True(NativeDataManager.Instance.getTesting());
+
+        Click("UI Root/LoginPanel/testObj/addNumsButton");
+        GameServerStub.Player player = GameHost.Server.Players[UserDataManager.Instance.UserId];
+        Until(() => player.Props.ContainsKey(500));
+        Assert.Equal(20, player.Props[500]);
+
+        // the 216 test's button stays hidden in this build (IS_TEST_216_PROTOCOL is off): its handler, as the button runs it
+        LoginPanelManager lobby = GameObject.Find("UI Root/LoginPanel").GetComponent<LoginPanelManager>();
+        lobby.transform.Find("Container/testProtocolBtn/input216protocol").GetComponent<UIInput>().value = "3";
+        lobby.Click216Logic(null);
+        Until(() => GameHost.Server.Test216Indexes.Contains("3"));
+        Assert.Contains("3", GameHost.Server.Test216Indexes);
+
+        // the skill test input: outside a match (no skill controller) a typed skill stays in the box
+        GameObject.Find("GzTools/skillInput").GetComponent<UIInput>().value = "3";
+        Click("GzTools/skillInput/sendButton");
+        Assert.Equal("3", GameObject.Find("GzTools/skillInput").GetComponent<UIInput>().value);
+        Click("GzTools/missButton");
+        Assert.Null(GameObject.Find("GzTools/skillInput"));
+        Assert.Equal("显示", Label("GzTools/missButton/Label"));
+    }
+
+    [Fact]
+    public void InspectorTools_UnlockAndClearSkinsAndWipeTheConfig_TheChecklistListsASwitchLeftOn()
+    {
+        Debugger.ifLog = true;
+        Start(0);
+        Assert.Contains("debuggeriflog没关", Label("GzTools/testPackage"));
+
+        Assert.True(PlayerPrefs.HasKey("key_game_config_version"));   // the start stored the server's game config
+        GzToolsManager tools = GameObject.Find("GzTools").GetComponent<GzToolsManager>();
+        tools.hero_id = 7;
+        tools.buySkin = true;
+        TestEnv.Frames(1);
+        Assert.True(PlayerPrefs.HasKey("skinIdlock7"));
+        tools.clearSkin = true;
+        tools.clearAll = true;
+        TestEnv.Frames(1);
+        Assert.False(PlayerPrefs.HasKey("skinIdlock7"));
+        Assert.False(PlayerPrefs.HasKey("key_game_config_version"));
+    }
+}
