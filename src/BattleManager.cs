@@ -747,7 +747,7 @@ public class BattleManager : Singleton<BattleManager> {
             Singleton<NetManager>.Instance.outPlayer();
         }
 
-        if (GameLogic.ModeManager.getModeType() == EModeType.eOneLimited || GameLogic.ModeManager.getModeType() == EModeType.eTeamLimited || GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedNew
+        if (GameLogic.ModeManager.getModeType() == EModeType.eOneLimited || GameLogic.ModeManager.getModeType() == EModeType.eTeamLimited || GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedNew || GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimited
                               || GameLogic.ModeManager.getModeType() == EModeType.eOneUnlimitedRoomNew || GameLogic.ModeManager.getModeType() == EModeType.e5V5Limited || GameLogic.ModeManager.getModeType() == EModeType.eBattleRoyale
                               || GameLogic.ModeManager.getModeType() == EModeType.eQualifying)
         {

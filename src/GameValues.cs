@@ -123,8 +123,12 @@ public class GameValues : Singleton<GameValues>
     // 开始一局
     public void playAgain()
     {
-        reset();
-        createPlayer(false);
+        // 联网时英雄已按服务器数据创建 (BattleManager.onCreateHeros -> EnemyManager.createPlayer)
+        if (!OnNet)
+        {
+            reset();
+            createPlayer(false);
+        }
         showMoveJoy(true);
         showArrowJoy(true);
         // 房间倒计时 (联网) / 隐藏 (单机)

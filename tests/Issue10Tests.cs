@@ -1,16 +1,20 @@
 using System;
 using System.Linq;
 using System.Threading;
+using GameServerStub;
 using LuaFramework;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Xunit;
 
 /// <summary>
-/// Issue 10: a match from the lobby's start button to the results, with the battle stream from the server stand-in.
+/// Issue 10: an online match from the lobby's start button to the results, the battle stream coming from the server
+/// stand-in's WebSocket: level-up skills, death and the revive panel, the chest and the results.
 /// </summary>
 public class Issue10Tests : IDisposable
 {
+    const string Relive = "UI Root/ResurrectionPanel(Clone)/bg/";
+
     public void Dispose()
     {
         NetManager.Instance.Unload();
@@ -20,7 +24,8 @@ public class Issue10Tests : IDisposable
         if (LuaManager.instance != null) LuaManager.instance.Close();
     }
 
-    static void Start()
+    // the lobby of a returning player, then the start button: in the match with the own hero
+    static Player StartMatch()
     {
         string dir = TestEnv.Fresh();
         if (GameHost.Server != null) GameHost.Server.Players.Clear();
@@ -29,8 +34,13 @@ public class Issue10Tests : IDisposable
         GameHost.Start(dir);
         TestEnv.Frames(30);
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
+        GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
+        Click("UI Root/LoginPanel/Container/unlock/startButton");
+        Until(() => BattleManager.Instance.getMainPlay() != null);
+        return GameHost.Server.Players[UserDataManager.Instance.UserId];
     }
 
+    // frames until the condition holds (replies and snapshots come from the server's threads)
     static void Until(Func<bool> done)
     {
         for (int i = 0; i < 600 && !done(); i++)
@@ -47,17 +57,69 @@ public class Issue10Tests : IDisposable
         TestEnv.Frames(2);
     }
 
-    static void Dump(Transform t, string ind) { if (!t.gameObject.activeSelf) return; Console.WriteLine(ind + t.name + (t.GetComponent<UILabel>() != null ? " \"" + t.GetComponent<UILabel>().text + "\"" : "")); for (int i = 0; i < t.childCount; i++) Dump(t.GetChild(i), ind + "  "); }
+    static string Label(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    // the server's hero of the player (another player's hit or the food it ate, as the server decides)
+    static void OnHero(Player p, Action<Hero> change)
+    {
+        lock (GameHost.Server.Lock)
+            foreach (Hero h in GameHost.Server.Rooms.Values.SelectMany(r => r.Heros).Where(h => h.UserId == p.UserId))
+                change(h);
+    }
 
     [Fact]
-    public void OnlineMatch_StartButton_PairsConnectsAndCreatesHeroes()
+    public void OnlineMatch_LevelUpSkills_ReviveWithDiamonds_GiveUp_ChestAndResults()
     {
-        Start();
-        GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
-        Click("UI Root/LoginPanel/Container/unlock/startButton");
-        for (int i = 0; i < 200 && TempNetData.Instance.gameState != GameState.E_Game_In_Game; i++) { TestEnv.Frames(1); Thread.Sleep(5); }
-        Console.WriteLine("state " + TempNetData.Instance.gameState + " sync " + UserDataManager.Instance.getUserSynchroizedType());
-        Dump(GameObject.Find("UI Root").transform, "");
-        Assert.Equal(GameState.E_Game_In_Game, TempNetData.Instance.gameState);
+        Player p = StartMatch();
+        Until(() => Label("UI Root/UITimeController/Time_BG/Label_time") == "02:59");
+
+        // level 3 on the server: two skills are offered from the weight pool and one is learned
+        OnHero(p, h => h.Level = 3);
+        Until(() => LevelManager.Instance.getLevel() == 3 && SkillManager.Instance.SkillObject.activeSelf);
+        SkillController skills = GameValues.Instance.m_skillController;
+        Assert.All(new[] { skills.m_ran9[2], skills.m_ran9[5], skills.m_ran9[8] }, s => Assert.InRange(s, 1, 10));
+        skills.switchSkillType(skills.m_ran9[2]);
+        Assert.Equal(skills.m_ran9[2], TempNetData.Instance.learnSkillId);
+
+        // killed: the revive panel; diamonds revive (the server takes 10 of 100) and the hero is back
+        OnHero(p, h => h.Hp = 0);
+        Until(() => Label(Relive + "reliveBtn/cost") == "10.5");
+        Click(Relive + "reliveBtn");
+        Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
+        Assert.Equal(90, p.Diamond);
+
+        // killed again: the price has grown; give up after 5 s -> the chest with the level's coins -> the results
+        OnHero(p, h => h.Hp = 0);
+        Until(() => Label(Relive + "reliveBtn/cost") == "15.75");
+        Until(() => GameObject.Find(Relive + "Return") != null);
+        Click(Relive + "Return");
+        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "8");   // online level 3: 3 * 4 - 4
+        Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/getRewardButton");
+        Until(() => Label("UI Root/GameOverPanel(Clone)/reward/reward") == "+8");
+        Assert.Equal(508, p.Coin);
+        Assert.Equal("Online", Label("UI Root/GameOverPanel(Clone)/onlineLabel"));
+
+        Click("UI Root/GameOverPanel(Clone)/button_return");
+        Until(() => GameObject.Find("UI Root/LoginPanel(Clone)") != null || GameObject.Find("UI Root/LoginPanel") != null);
+    }
+
+    [Fact]
+    public void Revive_TooFewDiamonds_IsRefusedAndTheMatchEnds()
+    {
+        Player p = StartMatch();
+        p.Diamond = 5;
+        UserDataManager.Instance.DiamondNum = 5;
+        OnHero(p, h => h.Hp = 0);
+        Until(() => Label(Relive + "reliveBtn/cost") == "10.5");
+        Click(Relive + "reliveBtn");
+        Assert.Contains("Not enough gems to revive", GameObject.Find("UI Root/TipsPanel").GetComponentsInChildren<UILabel>().Select(l => l.text));
+        Until(() => GameObject.Find("UI Root/BoxPanel(Clone)") != null);
+        Assert.Null(GameObject.Find("UI Root/ResurrectionPanel(Clone)"));
+        Assert.Equal(5, p.Diamond);
+        Assert.Equal(0, TempNetData.Instance.ReliveTimes);
     }
 }

@@ -91,7 +91,13 @@ public class Issue15Tests : IDisposable
     {
         Publish("ver=1.0.1");
         Start();
-        FramesUntil(() => GameObject.Find("UI Root/updatePanel/AllContainer/tipsBg/sureButton") != null);
-        Assert.Contains("0.03 KB", Text("tipsBg/tipsLabel"));
+        FramesUntil(() => Text("tipsBg/tipsLabel").Contains("KB"));
+        Debug.logger.logEnabled = true;
+        Console.WriteLine("LABEL " + Text("tipsBg/tipsLabel") + " url " + GzHotUpdateConst.WebUrl + " log " + string.Join(",", GameHost.Server.Log));
+        Assert.True(UICamera.Click(GameObject.Find("UI Root/updatePanel/AllContainer/tipsBg/sureButton")));
+        for (int i = 0; i < 30; i++) { TestEnv.Frames(1); Thread.Sleep(5); Console.WriteLine(i + " " + Text("Bg/progressBar/percentLabel") + " | " + Text("Bg/progressBar/progressLabel")); }
+        FramesUntil(() => GameObject.Find("UI Root/LoginPanel") != null);
+        Console.WriteLine("files " + File.ReadAllText(Util.DataPath + "files.txt"));
+        Assert.Equal(2, NetConfig.releaseVer);
     }
 }

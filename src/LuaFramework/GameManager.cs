@@ -504,6 +504,7 @@ namespace LuaFramework {
             if (www.error != null) {
                 yield break;
             }
+            Directory.CreateDirectory(Path.GetDirectoryName(localfile));    //子目录 (lua/Logic, prefab) 解包时并未建出
             File.WriteAllBytes(localfile, www.bytes);
             HotUpdateUIEvent.UpdateTotalBytesOfFile(fileSize);
             downloadedFiles.Add(localfile);

@@ -134,8 +134,8 @@ namespace GameServerStub
             d["firstCharge"] = p.FirstCharge;
             if (DoubleRecharge) d["rechargeDouble"] = new JsonObject { ["rechargeIsActive"] = 1, ["panelIsActive"] = 1 };   // Store.cs
             d["isFirstLogin"] = 0;
-            d["boxTimeOver"] = 0;
-            d["videoTimeOver"] = 0;
+            d["boxTimeOver"] = 10;   // after-battle chests left today
+            d["videoTimeOver"] = 3;   // chest videos left today
             d["levelLimit"] = 0;
             WeekCardFields(p, d);   // perpetual, common, commonRemain, advance, advanceRemain (Store.cs)
             d["isNewUser"] = p.IsNewUser;

@@ -74,6 +74,7 @@ namespace GameServerStub
             RegisterTeam();
             RegisterMail();
             RegisterMisc();
+            RegisterTeamMates();
             RegisterNotice();
             RegisterQualifying();
             RegisterRewards();

@@ -1,5 +1,5 @@
-// Stands in for the game server's side of a hero's death and revive in a battle room: a hero with no HP left is out
-// of the room's snapshots (the client sees its own hero gone and opens the revive panel); a paid revive - diamonds
+// Stands in for the game server's side of a hero's death and revive in a battle room: a hero with no HP left (Hero.Hp)
+// is out of the room's snapshots (the client sees its own hero gone and opens the revive panel); a paid revive - diamonds
 // (107, operateType 2003) or coins (106) while the hero is dead - brings it back with full HP in the next snapshot.
 using System;
 using System.Linq;
@@ -29,14 +29,6 @@ namespace GameServerStub
                 foreach (Hero h in Rooms.Values.SelectMany(r => r.Heros).Where(h => h.UserId == p.UserId && h.Hp <= 0))
                     h.Hp = h.HpMax;
             return reply;
-        }
-
-        /// <summary>A hero of the player is killed (another player's hit): out of the snapshots until revived.</summary>
-        public void Kill(int userId)
-        {
-            lock (Lock)
-                foreach (Hero h in Rooms.Values.SelectMany(r => r.Heros).Where(h => h.UserId == userId))
-                    h.Hp = 0;
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for the game server's teams: the 3-player team battle (102 create/poll, 103 join/kick/quit, 104 start)
-// and the 5v5 team (119 create, 120 start pairing, 121 pairing poll, 122 cancel, 123 poll, 124 join/quit/kick).
+// and the 5v5 team (119 create, 120 start pairing, 121 pairing poll, 122 cancel, 123 poll, 124 join/quit/kick),
+// the recent teammates (118), invitations (117 send, 116 the invitee's poll).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -21,6 +22,16 @@ namespace GameServerStub
         public readonly Dictionary<int, int[]> Looks = new Dictionary<int, int[]>();
         /// <summary>The battle room once the team started.</summary>
         public Room Room;
+        /// <summary>When the 5v5 team reached its pairing state (ms).</summary>
+        public long StateSince;
+    }
+
+    /// <summary>An invitation waiting for the invitee's next 116 poll.</summary>
+    public class Invitation
+    {
+        public int FromUser;
+        public string FromUserName;
+        public string FromTeamId;
     }
 
     public partial class GameServer
@@ -36,13 +47,24 @@ namespace GameServerStub
         public const int DISSOLVE_5V5TEAM = 124;
 
         // TeamManager.TEAM_STATE
-        const int TEAM_NONE = -2, TEAM_HAS_BEGIN = 2, TEAM_DISSOLVE = 4;
+        const int TEAM_GATHER = 0, TEAM_FULL = 1, TEAM_HAS_BEGIN = 2, TEAM_DISSOLVE = 4;
         // Team5v5Manager.TEAM_STATE
-        const int T5_CONCENTRATE = 0, T5_PAIRING_MATE = 1, T5_IN_GAME = 5;
+        const int T5_CONCENTRATE = 0, T5_PAIRING_MATE = 1, T5_PAIRING_ENEMY = 2, T5_COUNT_DOWN = 3, T5_IN_GAME = 5, T5_END = 6;
+        // the client's join/quit refusals: -11 pairing, -12 in game, -21 no such team, -24 full
+        const int E_PAIRING = -11, E_IN_GAME = -12, E_NO_TEAM = -21, E_FULL = -24;
 
         public int TeamSize = 3;
         public int Team5Size = 5;
+        /// <summary>5v5 pairing: ms until the other mates are found (a full team skips it), ms to find the enemy
+        /// team, ms of the countdown (the client counts 10 s) before the battle room opens.</summary>
+        public int Pair5v5MateMs = 3000, Pair5v5EnemyMs = 2000, Pair5v5CountDownMs = 11000;
         public readonly Dictionary<string, Team> Teams = new Dictionary<string, Team>();
+        /// <summary>Who played in a team with whom (user id -> mates, latest last).</summary>
+        public readonly Dictionary<int, List<int>> RecentMates = new Dictionary<int, List<int>>();
+        /// <summary>Invitations per invitee, taken by the invitee's 116 poll.</summary>
+        public readonly Dictionary<int, List<Invitation>> Invitations = new Dictionary<int, List<Invitation>>();
+        /// <summary>Last heartbeat (64) state per user: 0 home, 1 in a 5v5/battle.</summary>
+        public readonly Dictionary<int, int> AliveState = new Dictionary<int, int>();
         private int m_nextTeamId = 1;
 
         private void RegisterTeam()
@@ -58,6 +80,20 @@ namespace GameServerStub
             On(DISSOLVE_5V5TEAM, OnTeam5Op);
         }
 
+        /// <summary>Registered after Misc: its 116/117/118/64 are plain defaults.</summary>
+        private void RegisterTeamMates()
+        {
+            On(RECENT_MATE, OnRecentMate);
+            On(SEND_INVITE_MATE, OnSendInvite);
+            On(MESSAGE_LIST, OnMessageList);
+            On(USER_ALIVE, req =>
+            {
+                Player p = PlayerFor(req);
+                if (p != null) AliveState[p.UserId] = req.Int("state");
+                return Ok(req, new JsonObject());
+            });
+        }
+
         private Team NewTeam(Player leader, bool five, int roomType, Request req)
         {
             Team t = new Team();
@@ -66,7 +102,7 @@ namespace GameServerStub
             t.LeaderUserId = leader.UserId;
             t.RoomType = roomType;
             t.CreateTime = NowMs();
-            t.State = five ? T5_CONCENTRATE : TEAM_NONE;
+            t.State = five ? T5_CONCENTRATE : TEAM_GATHER;
             Teams[t.Id] = t;
             AddMember(t, leader, req);
             return t;
@@ -74,8 +110,31 @@ namespace GameServerStub
 
         private void AddMember(Team t, Player p, Request req)
         {
-            if (!t.Members.Contains(p.UserId)) t.Members.Add(p.UserId);
+            if (!t.Members.Contains(p.UserId))
+            {
+                foreach (int uid in t.Members)
+                {
+                    AddMate(uid, p.UserId);
+                    AddMate(p.UserId, uid);
+                }
+                t.Members.Add(p.UserId);
+            }
             t.Looks[p.UserId] = new[] { req.Int("skinId", p.CurrentSkinId), req.Int("headId") };
+            if (!t.Five && t.State == TEAM_GATHER && t.Members.Count >= TeamSize) t.State = TEAM_FULL;
+        }
+
+        private void RemoveMember(Team t, int uid)
+        {
+            t.Members.Remove(uid);
+            if (!t.Five && t.State == TEAM_FULL && t.Members.Count < TeamSize) t.State = TEAM_GATHER;
+        }
+
+        private void AddMate(int uid, int mate)
+        {
+            List<int> list;
+            if (!RecentMates.TryGetValue(uid, out list)) RecentMates[uid] = list = new List<int>();
+            list.Remove(mate);
+            list.Add(mate);
         }
 
         private Team FindTeam(Request req, string field)
@@ -133,35 +192,38 @@ namespace GameServerStub
             if (groupId.Length == 0)
                 return Ok(req, TeamJson(NewTeam(p, false, req.Int("roomType"), req)));
             Team t = FindTeam(req, "groupId");
-            if (t == null) return Reply(req.Key, -13, null, "no team");
+            if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
             return Ok(req, TeamOrRoom(t, TEAM_HAS_BEGIN));
         }
 
-        /// <summary>{userId, groupId, opType: 1 join, 2 kick (kickUid), 3 quit (the leader dissolves)}.</summary>
+        /// <summary>
+        /// {userId, groupId, opType: 1 join, 2 kick (kickUid), 3 quit (the leader dissolves: the team stays with state 4
+        /// so that the members' polls see it; a join then counts as no team)}.
+        /// </summary>
         private JsonObject OnJoinTeam(Request req)
         {
             Player p = PlayerFor(req);
-            if (p == null) return Reply(req.Key, -22, null, "no user");
+            if (p == null) return Reply(req.Key, -13, null, "no user");
             Team t = FindTeam(req, "groupId");
-            if (t == null) return Reply(req.Key, -13, null, "no team");
+            if (t == null || (t.State == TEAM_DISSOLVE && req.Int("opType") == 1)) return Reply(req.Key, E_NO_TEAM, null, "no team");
             switch (req.Int("opType"))
             {
                 case 1:
-                    if (!t.Members.Contains(p.UserId) && t.Members.Count >= TeamSize) return Reply(req.Key, -13, null, "team full");
+                    if (t.Room != null) return Reply(req.Key, E_NO_TEAM, null, "team started");
+                    if (!t.Members.Contains(p.UserId) && t.Members.Count >= TeamSize) return Reply(req.Key, E_FULL, null, "team full");
                     AddMember(t, p, req);
                     return Ok(req, TeamJson(t));
                 case 2:
                     if (p.UserId != t.LeaderUserId) return Reply(req.Key, -1, null, "not the leader");
-                    t.Members.Remove(req.Int("kickUid"));
+                    RemoveMember(t, req.Int("kickUid"));
                     return Ok(req, TeamJson(t));
                 default:
                     if (p.UserId == t.LeaderUserId)
                     {
                         t.State = TEAM_DISSOLVE;
-                        Teams.Remove(t.Id);
                         return Ok(req, TeamJson(t));
                     }
-                    t.Members.Remove(p.UserId);
+                    RemoveMember(t, p.UserId);
                     return Ok(req, true);
             }
         }
@@ -172,7 +234,7 @@ namespace GameServerStub
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
             Team t = FindTeam(req, "groupId");
-            if (t == null || p.UserId != t.LeaderUserId) return Reply(req.Key, -13, null, "no team");
+            if (t == null || t.State == TEAM_DISSOLVE || p.UserId != t.LeaderUserId) return Reply(req.Key, E_NO_TEAM, null, "no team");
             StartTeamRoom(t, req.Int("pairType", 3));
             t.State = TEAM_HAS_BEGIN;
             return Ok(req, RoomData(t.Room));
@@ -195,8 +257,15 @@ namespace GameServerStub
 
         private JsonObject Team5Reply(Request req, Team t)
         {
-            if (t == null) return Reply(req.Key, -13, null, "no team");
-            return Ok(req, TeamOrRoom(t, T5_IN_GAME));
+            if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
+            if (t.Room != null) return Ok(req, TeamOrRoom(t, T5_IN_GAME));
+            JsonObject data = TeamJson(t);
+            if (t.State == T5_COUNT_DOWN)
+            {
+                data["countDownTime"] = t.StateSince + Pair5v5CountDownMs;
+                data["wariDiffTime"] = (int)((t.StateSince + Pair5v5CountDownMs - NowMs()) / 1000);
+            }
+            return Ok(req, data);
         }
 
         /// <summary>{userId, roomType, skinId}: the player's open 5v5 team, or a new one.</summary>
@@ -204,40 +273,70 @@ namespace GameServerStub
         {
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
-            Team t = Teams.Values.FirstOrDefault(x => x.Five && x.Room == null && x.Members.Contains(p.UserId));
+            Team t = Teams.Values.FirstOrDefault(x => x.Five && x.Room == null && x.State != T5_END && x.Members.Contains(p.UserId));
             if (t == null) t = NewTeam(p, true, req.Int("roomType", 2), req);
             return Ok(req, TeamJson(t));
         }
 
-        /// <summary>{userId, teamId}: the leader starts pairing; data true.</summary>
+        /// <summary>{userId, teamId}: the leader starts pairing (state 1); data true, false for anyone else.</summary>
         private JsonObject OnStartPair5v5(Request req)
         {
+            Player p = PlayerFor(req);
             Team t = FindTeam(req, "teamId");
-            if (t == null) return Reply(req.Key, -13, null, "no team");
-            t.State = T5_PAIRING_MATE;
+            if (t == null || t.State == T5_END) return Reply(req.Key, E_NO_TEAM, null, "no team");
+            if (p == null || p.UserId != t.LeaderUserId || t.State != T5_CONCENTRATE) return Ok(req, false);
+            SetState(t, T5_PAIRING_MATE);
             return Ok(req, true);
         }
 
-        /// <summary>{userId, teamId, pairType, tid, ttid, skinId}: a pairing team goes into its battle room (state 5).</summary>
+        private void SetState(Team t, int state)
+        {
+            t.State = state;
+            t.StateSince = NowMs();
+        }
+
+        /// <summary>
+        /// {userId, teamId, pairType, tid, ttid, skinId}: the pairing poll moves the team on with time: mates found
+        /// (Pair5v5MateMs, or at once when the team is full) -> enemy team (state 2) -> countdown (state 3) -> the battle
+        /// room (state 5, the pairing data).
+        /// </summary>
         private JsonObject OnPair5v5(Request req)
         {
             Team t = FindTeam(req, "teamId");
-            if (t == null) return Reply(req.Key, -13, null, "no team");
-            if (t.State == T5_PAIRING_MATE || t.State == T5_IN_GAME)
+            if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
+            long since = NowMs() - t.StateSince;
+            if (t.State == T5_PAIRING_MATE && (t.Members.Count >= Team5Size || since >= Pair5v5MateMs)) SetState(t, T5_PAIRING_ENEMY);
+            else if (t.State == T5_PAIRING_ENEMY && since >= Pair5v5EnemyMs) SetState(t, T5_COUNT_DOWN);
+            else if (t.State == T5_COUNT_DOWN && since >= Pair5v5CountDownMs)
             {
+                Player p = PlayerFor(req);
+                if (p != null && t.Looks.ContainsKey(p.UserId)) t.Looks[p.UserId][0] = req.Int("skinId", t.Looks[p.UserId][0]);
                 StartTeamRoom(t, req.Int("pairType", 4));
                 t.State = T5_IN_GAME;
             }
             return Team5Reply(req, t);
         }
 
-        /// <summary>{userId, teamId}: back to gathering (state 0).</summary>
+        /// <summary>{userId, teamId, operatorType: 1 cancel (leader) -> gathering, 2 a member leaves the pairing team}.</summary>
         private JsonObject OnCancelPair5v5(Request req)
         {
+            Player p = PlayerFor(req);
             Team t = FindTeam(req, "teamId");
-            if (t == null) return Reply(req.Key, -13, null, "no team");
-            if (t.Room == null) t.State = T5_CONCENTRATE;
+            if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
+            if (t.Room == null)
+            {
+                SetState(t, T5_CONCENTRATE);
+                if (req.Int("operatorType") == 2 && p != null) Leave5(t, p.UserId);
+            }
             return Team5Reply(req, t);
+        }
+
+        /// <summary>A member leaves: the next member leads; the last one ends the team.</summary>
+        private void Leave5(Team t, int uid)
+        {
+            t.Members.Remove(uid);
+            if (t.Members.Count == 0) t.State = T5_END;
+            else if (t.LeaderUserId == uid) t.LeaderUserId = t.Members[0];
         }
 
         /// <summary>{userId, teamId, opType: 1 join (invited), 2 quit, 3 kick (kickUid)}.</summary>
@@ -246,23 +345,78 @@ namespace GameServerStub
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
             Team t = FindTeam(req, "teamId");
-            if (t == null) return Reply(req.Key, -13, null, "no team");
+            if (t == null || t.State == T5_END) return Reply(req.Key, E_NO_TEAM, null, "no team");
             switch (req.Int("opType"))
             {
                 case 1:
-                    if (!t.Members.Contains(p.UserId) && t.Members.Count >= Team5Size) return Reply(req.Key, -13, null, "team full");
+                    if (t.Room != null) return Reply(req.Key, E_IN_GAME, null, "in game");
+                    if (t.State != T5_CONCENTRATE && !t.Members.Contains(p.UserId)) return Reply(req.Key, E_PAIRING, null, "pairing");
+                    if (!t.Members.Contains(p.UserId) && t.Members.Count >= Team5Size) return Reply(req.Key, E_FULL, null, "team full");
+                    string nick = req.Str("nickname");
+                    if (nick.Length > 0 && string.IsNullOrEmpty(p.NickName)) p.NickName = nick;
                     AddMember(t, p, req);
                     return Ok(req, TeamJson(t));
                 case 3:
-                    if (p.UserId != t.LeaderUserId) return Reply(req.Key, -1, null, "not the leader");
+                    if (p.UserId != t.LeaderUserId) return Ok(req, false);
                     t.Members.Remove(req.Int("kickUid"));
-                    return Ok(req, TeamJson(t));
+                    return Ok(req, true);
                 default:
-                    t.Members.Remove(p.UserId);
-                    if (t.Members.Count == 0) Teams.Remove(t.Id);
-                    else if (t.LeaderUserId == p.UserId) t.LeaderUserId = t.Members[0];
+                    if (t.State != T5_CONCENTRATE && t.State != T5_PAIRING_MATE) return Reply(req.Key, E_PAIRING, null, "pairing");
+                    Leave5(t, p.UserId);
                     return Ok(req, true);
             }
+        }
+
+        /// <summary>{userid, idType}: the player's recent teammates, latest first; state 0 free, 1 in a 5v5 team or battle, -1 offline.</summary>
+        private JsonObject OnRecentMate(Request req)
+        {
+            int uid = req.Int("userid", req.Int("userId"));
+            Player me;
+            if (!Players.TryGetValue(uid, out me)) me = PlayerFor(req);
+            JsonArray list = new JsonArray();
+            List<int> mates;
+            if (me != null && RecentMates.TryGetValue(me.UserId, out mates))
+                for (int i = mates.Count - 1; i >= 0; i--)
+                {
+                    Player m;
+                    if (!Players.TryGetValue(mates[i], out m)) continue;
+                    int alive;
+                    int state = !AliveState.TryGetValue(m.UserId, out alive) ? -1
+                        : alive == 1 || Teams.Values.Any(t => t.Five && t.State != T5_END && t.Members.Contains(m.UserId)) ? 1 : 0;
+                    JsonObject o = new JsonObject();
+                    o["uid"] = m.UserId;
+                    o["uname"] = m.NickName;
+                    o["icon"] = m.CurrentSkinId;
+                    o["state"] = state;
+                    list.Add(o);
+                }
+            return Ok(req, new JsonObject { ["r_teams"] = list.ToJsonString() });
+        }
+
+        /// <summary>{toUser, fromUser, fromUserName, fromTeamId}: kept for the invitee's next 116 poll.</summary>
+        private JsonObject OnSendInvite(Request req)
+        {
+            int to = req.Int("toUser");
+            if (!Players.ContainsKey(to)) return Reply(req.Key, -22, null, "no user");
+            List<Invitation> list;
+            if (!Invitations.TryGetValue(to, out list)) Invitations[to] = list = new List<Invitation>();
+            list.Add(new Invitation { FromUser = req.Int("fromUser"), FromUserName = req.Str("fromUserName"), FromTeamId = req.Str("fromTeamId") });
+            return Ok(req, true);
+        }
+
+        /// <summary>(&user=): the invitations sent to the player since the last poll (msessage, a JSON list in a string).</summary>
+        private JsonObject OnMessageList(Request req)
+        {
+            Player p = PlayerFor(req);
+            JsonArray list = new JsonArray();
+            List<Invitation> inv;
+            if (p != null && Invitations.TryGetValue(p.UserId, out inv))
+            {
+                foreach (Invitation i in inv)
+                    list.Add(new JsonObject { ["fromUser"] = i.FromUser, ["fromUserName"] = i.FromUserName, ["fromTeamId"] = i.FromTeamId });
+                inv.Clear();
+            }
+            return Ok(req, new JsonObject { ["msessage"] = list.Count == 0 ? string.Empty : list.ToJsonString() });
         }
     }
 }
