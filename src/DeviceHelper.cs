@@ -1,4 +1,3 @@
-#define Use_Google_Play
 using UnityEngine;
 using System;
 using System.Web;

@@ -32,6 +32,7 @@ public class Issue10Tests : IDisposable
         NativeDataManager.Instance.saveNewUser(true);       // a returning player: the lobby, no first-game guide
         UserDataManager.Instance.setCurDayFirstInGame();   // no daily pop-ups
         GameHost.Start(dir);
+        GameHost.Server.SnapshotInterval = 20;            // the battle stream 5 times faster than the game's 100 ms
         TestEnv.Frames(30);
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
@@ -98,7 +99,7 @@ public class Issue10Tests : IDisposable
         Until(() => GameObject.Find(Relive + "Return") != null);
         Click(Relive + "Return");
         Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "8");   // online level 3: 3 * 4 - 4
-        Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/getRewardButton");
+        Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");   // "just take it" (not the video)
         Until(() => Label("UI Root/GameOverPanel(Clone)/reward/reward") == "+8");
         Assert.Equal(508, p.Coin);
         Assert.Equal("Online", Label("UI Root/GameOverPanel(Clone)/onlineLabel"));

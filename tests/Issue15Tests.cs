@@ -39,6 +39,8 @@ public class Issue15Tests : IDisposable
         return BitConverter.ToString(MD5.HashData(b)).Replace("-", "").ToLowerInvariant();
     }
 
+    string m_size, m_bundleMd5;
+
     // files.txt of version 1.0.1 (the packaged list is 1.0.0): a new InitDataProtocalManager.lua (releaseVer 2) and a
     // gzipped bundle; served is what the server's folder holds, listed the md5s of what it should hold
     void Publish(string firstLine, byte[] servedLua = null)
@@ -59,17 +61,18 @@ public class Issue15Tests : IDisposable
         list.Append("\nlua/Logic/InitDataProtocalManager.lua|" + Md5(lua) + "|" + lua.Length + "|0");
         list.Append("\nprefab/test.unity3d|" + Md5(bundle) + "|" + bundle.Length + "|" + gz.Length + "|NEED_UPDATE|" + Md5(gz.ToArray()));
         File.WriteAllText(Path.Combine(m_list, "files.txt"), list.ToString());
+        m_size = string.Format("{0:0.00} KB", (lua.Length + gz.Length) / 1024.0);
+        m_bundleMd5 = Md5(bundle);
     }
 
-    string Start()
+    void Start()
     {
-        string dir = TestEnv.Fresh();
+        TestEnv.Fresh();
         NativeDataManager.Instance.saveNewUser(true);
         UserDataManager.Instance.setCurDayFirstInGame();
         AppConst.UpdateMode = true;
-        GameHost.Start(dir);
+        GameHost.Start(Application.persistentDataPath);
         GameHost.Server.FilesRoot = m_files;
-        return dir;
     }
 
     static void FramesUntil(Func<bool> done)
@@ -81,23 +84,86 @@ public class Issue15Tests : IDisposable
         }
     }
 
+    static bool Shown(string path)
+    {
+        return GameObject.Find("UI Root/" + path) != null;
+    }
+
+    static Transform View(string path)
+    {
+        return GameObject.Find("UI Root/updatePanel").transform.Find("AllContainer/" + path);
+    }
+
     static string Text(string path)
     {
-        return GameObject.Find("UI Root/updatePanel/AllContainer/" + path).GetComponent<UILabel>().text;
+        return View(path).GetComponent<UILabel>().text;
     }
 
     [Fact]
-    public void Update_AsksDownloadsChecksUnzipsAndStartsTheLobbyWithTheNewLua()
+    public void Update_AsksDownloadsChecksUnzipsThenTheLobbyRunsTheNewLua()
     {
         Publish("ver=1.0.1");
         Start();
         FramesUntil(() => Text("tipsBg/tipsLabel").Contains("KB"));
-        Debug.logger.logEnabled = true;
-        Console.WriteLine("LABEL " + Text("tipsBg/tipsLabel") + " url " + GzHotUpdateConst.WebUrl + " log " + string.Join(",", GameHost.Server.Log));
-        Assert.True(UICamera.Click(GameObject.Find("UI Root/updatePanel/AllContainer/tipsBg/sureButton")));
-        for (int i = 0; i < 30; i++) { TestEnv.Frames(1); Thread.Sleep(5); Console.WriteLine(i + " " + Text("Bg/progressBar/percentLabel") + " | " + Text("Bg/progressBar/progressLabel")); }
-        FramesUntil(() => GameObject.Find("UI Root/LoginPanel") != null);
-        Console.WriteLine("files " + File.ReadAllText(Util.DataPath + "files.txt"));
+        Assert.Equal("The game needs an update of " + m_size + ". Update now?", Text("tipsBg/tipsLabel"));
+        Assert.False(Shown("updatePanel/AllContainer/tipsBg/cancelButton"));
+
+        UICamera.Click(GameObject.Find("UI Root/updatePanel/AllContainer/tipsBg/sureButton"));
+        FramesUntil(() => Text("Bg/progressBar/percentLabel") == "100%");
+        Assert.Equal("Updating(2/2)", Text("Bg/progressBar/progressLabel"));
+        FramesUntil(() => Shown("LoginPanel"));
+
+        Assert.False(Shown("updatePanel/AllContainer"));
+        Assert.Equal(2, NetConfig.releaseVer);   // GzLogic read it from the downloaded InitDataProtocalManager.lua
+        Assert.Equal("bundle", File.ReadAllText(Util.DataPath + "prefab/test.unity3d"));   // unzipped, the .gzip gone
+        Assert.False(File.Exists(Util.DataPath + "prefab/test.unity3d.gzip"));
+        Assert.Contains("prefab/test.unity3d|" + m_bundleMd5 + "|6|", File.ReadAllText(Util.DataPath + "files.txt"));
+        Assert.Contains("|HOT_UPDATE|", File.ReadAllText(Util.DataPath + "files.txt"));
+    }
+
+    [Fact]
+    public void Update_AFileNotMatchingItsMd5_ShowsTheCheckFailedPanel()
+    {
+        Publish("ver=1.0.1", Encoding.UTF8.GetBytes("-- broken"));
+        Start();
+        FramesUntil(() => Text("tipsBg/tipsLabel").Contains("KB"));
+        UICamera.Click(GameObject.Find("UI Root/updatePanel/AllContainer/tipsBg/sureButton"));
+        FramesUntil(() => Text("tipsBg/tipsLabel") == "Checking the game data failed");
+
+        Assert.Equal("Checking the game data failed", Text("tipsBg/tipsLabel"));
+        Assert.False(Shown("updatePanel/AllContainer/tipsBg/sureButton"));
+        Assert.False(File.Exists(Util.DataPath + "lua/Logic/InitDataProtocalManager.lua"));   // deleted, to download again
+        TestEnv.Frames(20);
+        Assert.False(Shown("LoginPanel"));
+    }
+
+    [Fact]
+    public void ReviewBuild_ListNamingThisVersion_DownloadsWithoutAskingOrBars()
+    {
+        Publish("ver=1.0.1|shenhe:" + Resources.Load<TextAsset>("res/files").text.Split('\n')[0].Substring(4).Trim());
+        Start();
+        FramesUntil(() => Shown("LoginPanel"));
+
+        Assert.True(GameManager.IS_SHEN_HE_VERSION);
         Assert.Equal(2, NetConfig.releaseVer);
+        Assert.False(View("tipsBg").gameObject.activeSelf);
+        Assert.False(View("Bg/progressBar").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void NothingNew_StraightToTheLobby_ListNotReachable_TheLobbyWithoutTheUpdate()
+    {
+        File.WriteAllText(Path.Combine(m_list, "files.txt"), Resources.Load<TextAsset>("res/files").text);
+        Start();
+        FramesUntil(() => Shown("LoginPanel"));
+        Assert.True(HotUpdateSta.IsHotUpdateOver);
+        Assert.False(Directory.Exists(Util.DataPath + "lua"));
+        Dispose();
+
+        File.Delete(Path.Combine(m_list, "files.txt"));
+        Start();
+        FramesUntil(() => Shown("LoginPanel"));
+        Assert.False(HotUpdateSta.IsHotUpdateOver);   // GzLogic.StartGameOfUpdateFail
+        Assert.False(Shown("updatePanel/AllContainer"));
     }
 }

@@ -14,6 +14,7 @@
 //   onClick <path> = <targetPath>:<Type>.<Method>     adds EventDelegate(target component, "Method") to the
 //                                                     UIButton.onClick list of that object (the UIButton is added if absent)
 //   onChange <path> = <targetPath>:<Type>.<Method>    the same for the UIToggle.onChange list of that object
+//   onFinished <path> = <targetPath>:<Type>.<Method>  the same for the onFinished list of that object's UITweener
 // The tree is an asset (outside the scene, no Awake) until Instantiate / NGUITools.AddChild copies it.
 using System;
 using System.Collections;
@@ -82,6 +83,7 @@ namespace UnityEngine
                 }
                 case "onClick":
                 case "onChange":
+                case "onFinished":
                 {
                     int eq = rest.IndexOf('=');
                     GameObject go = Node(root, rest.Substring(0, eq).Trim(), false);
@@ -90,7 +92,7 @@ namespace UnityEngine
                     string typeAndMethod = target.Substring(colon + 1);
                     int dot = typeAndMethod.LastIndexOf('.');
                     Component t = Comp(Node(root, target.Substring(0, colon), false), typeAndMethod.Substring(0, dot));
-                    Type buttonType = FindType(word == "onClick" ? "UIButton" : "UIToggle");
+                    Type buttonType = FindType(word == "onClick" ? "UIButton" : word == "onChange" ? "UIToggle" : "UITweener");
                     Component button = go.GetComponent(buttonType) ?? go.AddComponent(buttonType);
                     IList onClick = (IList)buttonType.GetField(word).GetValue(button);
                     onClick.Add(Activator.CreateInstance(FindType("EventDelegate"), t, typeAndMethod.Substring(dot + 1)));

@@ -150,10 +150,10 @@ namespace GameServerStub
             d["qualifyingOpenTime"] = "0";
             d["qualifyingScoreRank"] = "0";
             d["qualifyingGameScoreDan"] = "[[0,100,200,300],[400,600,800,1000],[1200,1500,1800,2100]]";
-            d["qualifyingGameSeasonReward"] = "[]";
+            d["qualifyingGameSeasonReward"] = QualifyingSeasonRewardTable;
             d["qualifyingGameMatchTimeOut"] = 15000;
             d["qualifyingScore"] = p.QualifyingScore;
-            d["canReceiveSeasonReward"] = 0;
+            d["canReceiveSeasonReward"] = QualifyingSeasonRewardDue.Contains(p.UserId) ? 1 : 0;
             d["qualifyingKilledNum"] = 0;
             d["qualifyingUserCount"] = 10;
             d["qualifyingSettleSecond"] = 0;

@@ -1,5 +1,6 @@
 // Stands in for the game server's ranked (qualifying) matches: 146 create team, 147 start matching, 148 cancel,
 // 149 status poll (matching -> countdown -> in game with the room's pairing data), 150 settlement, 151 season reward.
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -21,6 +22,19 @@ namespace GameServerStub
         public int QualifyingWinScore = 20;
         /// <summary>Coins a ranked battle gives.</summary>
         public int QualifyingCoin = 50;
+        /// <summary>How many polls (the client polls once a second) a matched team counts down (the hero select) before its room starts.</summary>
+        public int QualifyingCountDownPolls = 3;
+        private readonly Dictionary<string, int> m_qCountDown = new Dictionary<string, int>();
+        /// <summary>Players whose last season is still to be settled (sync: canReceiveSeasonReward; 146 answers -205).</summary>
+        public readonly HashSet<int> QualifyingSeasonRewardDue = new HashSet<int>();
+        /// <summary>What claiming the season reward box (151) gives.</summary>
+        public int QualifyingSeasonCoin = 300, QualifyingSeasonDiamond = 20;
+        /// <summary>The season reward table the sync sends (qualifyingGameSeasonReward, the ready screen's reward list).</summary>
+        public string QualifyingSeasonRewardTable =
+            "[{\"minScore\":0,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"300\"}]}," +
+            "{\"minScore\":400,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"600\"},{\"type\":\"2\",\"diamondNum\":\"20\"}]}]";
+        /// <summary>Each player's settled result per ranked room ("room:user"), so the client's repeated 150 polls count once.</summary>
+        private readonly Dictionary<string, JsonObject> m_qSettled = new Dictionary<string, JsonObject>();
 
         private void RegisterQualifying()
         {
@@ -29,6 +43,12 @@ namespace GameServerStub
             On(Q_CANCEL_MATCH, req => QTeamOp(req, t =>
             {
                 if (t.Room == null) t.State = Q_CREATE;
+                // 2 (EXIST): the player leaves; the team goes with its last member
+                if (req.Int("operatorType") == 2 && t.Room == null)
+                {
+                    t.Members.Remove(req.Int("userId"));
+                    if (t.Members.Count == 0) Teams.Remove(t.Id);
+                }
                 return new JsonObject { ["operatorType"] = req.Int("operatorType") };
             }));
             On(Q_POLLING, OnQPolling);
@@ -37,6 +57,9 @@ namespace GameServerStub
             {
                 Player p = PlayerFor(req);
                 if (p == null) return Reply(req.Key, -22, null, "no user");
+                if (!QualifyingSeasonRewardDue.Remove(p.UserId)) return Reply(req.Key, -206, null, "no season reward");
+                p.Coin += QualifyingSeasonCoin;
+                p.Diamond += QualifyingSeasonDiamond;
                 return Ok(req, new JsonObject
                 {
                     ["coin"] = p.Coin, ["diamond"] = p.Diamond, ["skin"] = string.Empty, ["score"] = p.QualifyingScore,
@@ -68,6 +91,7 @@ namespace GameServerStub
         {
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
+            if (QualifyingSeasonRewardDue.Contains(p.UserId)) return Reply(req.Key, -205, null, "season to settle");
             Team t = Teams.Values.FirstOrDefault(x => x.Id.StartsWith("Q") && x.Room == null && x.Members.Contains(p.UserId));
             if (t == null)
             {
@@ -107,7 +131,10 @@ namespace GameServerStub
                 data = new JsonObject { ["status"] = Q_NONE, ["dataList"] = new JsonArray() };
                 return Ok(req, data);
             }
-            if (t.State == Q_COUNTDOWN)
+            // the skin the player picked in the hero select goes into the room
+            int[] look;
+            if (t.Room == null && t.Looks.TryGetValue(req.Int("userId"), out look) && req.Int("skinId") > 0) look[0] = req.Int("skinId");
+            if (t.State == Q_COUNTDOWN && --m_qCountDown[t.Id] <= 0)
             {
                 StartTeamRoom(t, req.Int("pairType", 7));
                 t.State = Q_IN_GAME;
@@ -115,10 +142,11 @@ namespace GameServerStub
             else if (t.State == Q_MATCH_MEMBER)
             {
                 t.State = Q_COUNTDOWN;
+                m_qCountDown[t.Id] = QualifyingCountDownPolls;
             }
             data = t.Room != null && t.State == Q_IN_GAME ? RoomData(t.Room) : new JsonObject();
             data["status"] = t.State;
-            data["waitDiffTime"] = 0;
+            data["waitDiffTime"] = t.State == Q_COUNTDOWN ? m_qCountDown[t.Id] : 0;
             data["operatorType"] = 0;
             data["playerCount"] = t.Members.Count;
             data["websocketUrl"] = "ws://127.0.0.1:" + Port + "/ws";
@@ -131,15 +159,26 @@ namespace GameServerStub
             return Ok(req, data);
         }
 
-        /// <summary>{userId, isWin, skinId}: score and coins after a ranked battle.</summary>
+        /// <summary>
+        /// {userId, isWin, skinId}: score and coins after the player's ranked battle, counted once a room (the client asks
+        /// up to three times); without a ranked room the current values.
+        /// </summary>
         private JsonObject OnQSettlement(Request req)
         {
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
-            bool win = req.Int("isWin") == 1 || req.Str("isWin") == "true";
-            p.QualifyingScore = System.Math.Max(0, p.QualifyingScore + (win ? QualifyingWinScore : -QualifyingWinScore / 2));
-            p.Coin += QualifyingCoin;
-            return Ok(req, new JsonObject { ["coin"] = p.Coin, ["score"] = p.QualifyingScore });
+            Team t = Teams.Values.LastOrDefault(x => x.Id.StartsWith("Q") && x.Room != null && x.Members.Contains(p.UserId));
+            if (t == null) return Ok(req, new JsonObject { ["coin"] = p.Coin, ["score"] = p.QualifyingScore });
+            string key = t.Room.RoomId + ":" + p.UserId;
+            JsonObject done;
+            if (!m_qSettled.TryGetValue(key, out done))
+            {
+                bool win = req.Int("isWin") == 1 || req.Str("isWin") == "true";
+                p.QualifyingScore = System.Math.Max(0, p.QualifyingScore + (win ? QualifyingWinScore : -QualifyingWinScore / 2));
+                p.Coin += QualifyingCoin;
+                done = m_qSettled[key] = new JsonObject { ["coin"] = p.Coin, ["score"] = p.QualifyingScore };
+            }
+            return Ok(req, (JsonObject)done.DeepClone());
         }
     }
 }

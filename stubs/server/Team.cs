@@ -22,8 +22,9 @@ namespace GameServerStub
         public readonly Dictionary<int, int[]> Looks = new Dictionary<int, int[]>();
         /// <summary>The battle room once the team started.</summary>
         public Room Room;
-        /// <summary>When the 5v5 team reached its pairing state (ms).</summary>
+        /// <summary>When the 5v5 team reached its pairing state (ms), and the leader's pairing polls since.</summary>
         public long StateSince;
+        public int Polls;
     }
 
     /// <summary>An invitation waiting for the invitee's next 116 poll.</summary>
@@ -55,9 +56,10 @@ namespace GameServerStub
 
         public int TeamSize = 3;
         public int Team5Size = 5;
-        /// <summary>5v5 pairing: ms until the other mates are found (a full team skips it), ms to find the enemy
-        /// team, ms of the countdown (the client counts 10 s) before the battle room opens.</summary>
-        public int Pair5v5MateMs = 3000, Pair5v5EnemyMs = 2000, Pair5v5CountDownMs = 11000;
+        /// <summary>5v5 pairing, counted in the leader's pairing polls (the client polls once a second of game time):
+        /// until the other mates are found (a full team skips it), until the enemy team is found, and the countdown (the
+        /// client counts 10 s) before the battle room opens.</summary>
+        public int Pair5v5MatePolls = 3, Pair5v5EnemyPolls = 2, Pair5v5CountDownPolls = 11;
         public readonly Dictionary<string, Team> Teams = new Dictionary<string, Team>();
         /// <summary>Who played in a team with whom (user id -> mates, latest last).</summary>
         public readonly Dictionary<int, List<int>> RecentMates = new Dictionary<int, List<int>>();
@@ -258,12 +260,17 @@ namespace GameServerStub
         private JsonObject Team5Reply(Request req, Team t)
         {
             if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
-            if (t.Room != null) return Ok(req, TeamOrRoom(t, T5_IN_GAME));
+            if (t.Room != null && NowMs() >= t.Room.CreateTime + RoomOpenTime * 1000L) t.State = T5_END;   // its battle is over
+            if (t.Room != null && t.State != T5_END) return Ok(req, TeamOrRoom(t, T5_IN_GAME));
             JsonObject data = TeamJson(t);
+            // the teams of the pairing (Team5v5Manager.getTeamId finds the player's own team in it)
+            JsonArray members = new JsonArray();
+            foreach (KeyValuePair<string, JsonNode> m in (JsonObject)data["m_mapMembers"]) members.Add(m.Value.DeepClone());
+            data["m_teamList"] = new JsonArray { new JsonObject { ["teamId"] = t.Id, ["teamMembers"] = members } };
             if (t.State == T5_COUNT_DOWN)
             {
-                data["countDownTime"] = t.StateSince + Pair5v5CountDownMs;
-                data["wariDiffTime"] = (int)((t.StateSince + Pair5v5CountDownMs - NowMs()) / 1000);
+                data["countDownTime"] = t.StateSince + Pair5v5CountDownPolls * 1000L;
+                data["wariDiffTime"] = Pair5v5CountDownPolls - t.Polls;
             }
             return Ok(req, data);
         }
@@ -293,24 +300,25 @@ namespace GameServerStub
         {
             t.State = state;
             t.StateSince = NowMs();
+            t.Polls = 0;
         }
 
         /// <summary>
         /// {userId, teamId, pairType, tid, ttid, skinId}: the pairing poll moves the team on with time: mates found
-        /// (Pair5v5MateMs, or at once when the team is full) -> enemy team (state 2) -> countdown (state 3) -> the battle
+        /// (Pair5v5MatePolls, or at once when the team is full) -> enemy team (state 2) -> countdown (state 3) -> the battle
         /// room (state 5, the pairing data).
         /// </summary>
         private JsonObject OnPair5v5(Request req)
         {
             Team t = FindTeam(req, "teamId");
             if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
-            long since = NowMs() - t.StateSince;
-            if (t.State == T5_PAIRING_MATE && (t.Members.Count >= Team5Size || since >= Pair5v5MateMs)) SetState(t, T5_PAIRING_ENEMY);
-            else if (t.State == T5_PAIRING_ENEMY && since >= Pair5v5EnemyMs) SetState(t, T5_COUNT_DOWN);
-            else if (t.State == T5_COUNT_DOWN && since >= Pair5v5CountDownMs)
+            Player p = PlayerFor(req);
+            if (p != null && t.Looks.ContainsKey(p.UserId)) t.Looks[p.UserId][0] = req.Int("skinId", t.Looks[p.UserId][0]);   // the skin picked
+            if (p != null && p.UserId == t.LeaderUserId) t.Polls++;
+            if (t.State == T5_PAIRING_MATE && (t.Members.Count >= Team5Size || t.Polls >= Pair5v5MatePolls)) SetState(t, T5_PAIRING_ENEMY);
+            else if (t.State == T5_PAIRING_ENEMY && t.Polls >= Pair5v5EnemyPolls) SetState(t, T5_COUNT_DOWN);
+            else if (t.State == T5_COUNT_DOWN && t.Polls >= Pair5v5CountDownPolls)
             {
-                Player p = PlayerFor(req);
-                if (p != null && t.Looks.ContainsKey(p.UserId)) t.Looks[p.UserId][0] = req.Int("skinId", t.Looks[p.UserId][0]);
                 StartTeamRoom(t, req.Int("pairType", 4));
                 t.State = T5_IN_GAME;
             }
