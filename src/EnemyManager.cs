@@ -109,11 +109,14 @@ public class EnemyManager : Singleton<EnemyManager>
     }
 
     /// <summary>
-    /// 更新玩家: HP, level, experience and the skills the server lists for the local hero.
+    /// 更新玩家: HP, level, experience (the online score) and the skills the server lists for the local hero.
     /// </summary>
     public void onPlayerUpdate(SocketHeroData data)
     {
         Singleton<LevelManager>.Instance.setLevel(data.level, data.exp);
+        // 联网的等级和得分 (得分 = 累计经验, 同单机的 LevelManager.totalCount)
+        Singleton<TempNetData>.Instance.playerLevel = data.level;
+        Singleton<TempNetData>.Instance.score = Singleton<LevelManager>.Instance.totalCount;
         GameObject player = Singleton<GameValues>.Instance.player;
         if (player == null)
         {
@@ -205,6 +208,11 @@ public class EnemyManager : Singleton<EnemyManager>
             else if (GameLogic.ModeManager.getModeLimited())
             {
                 GameLogic.UITimeController.startDeadTime();
+            }
+            else if (mode == EModeType.eBattleRoyale)
+            {
+                // 大逃杀只有一条命: 本局结束, 按名次结算 (GameConfigs.BattleRoyaleOver)
+                GameConfigs.GameOver(GameConfigs.GameOverType.GameOver_BattleRoyale);
             }
             else
             {

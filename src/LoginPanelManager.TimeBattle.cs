@@ -6,13 +6,16 @@ using UnityEngine;
 /// </summary>
 public partial class LoginPanelManager
 {
+    bool m_bBattleRoyaleCDTicking;
+
     /// <summary>
     /// 大逃杀冷却还没结束时每秒倒数一次，到 0 时刷新按钮。
     /// </summary>
     void checkTimeBattle()
     {
         CancelInvoke("tickBattleRoyaleCD");
-        if (TempNetData.Instance.BattleRoyaleCDTime > 0)
+        m_bBattleRoyaleCDTicking = TempNetData.Instance.BattleRoyaleCDTime > 0;
+        if (m_bBattleRoyaleCDTicking)
         {
             InvokeRepeating("tickBattleRoyaleCD", 1f, 1f);
         }
@@ -25,6 +28,7 @@ public partial class LoginPanelManager
         {
             TempNetData.Instance.BattleRoyaleCDTime = 0;
             CancelInvoke("tickBattleRoyaleCD");
+            m_bBattleRoyaleCDTicking = false;
         }
         onUpdateBattleRoyaleUI(null);
     }
@@ -33,6 +37,11 @@ public partial class LoginPanelManager
     {
         bool inCD = TempNetData.Instance.BattleRoyaleCDTime > 0;
         bool syncing = UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedIng;
+        // 冷却时间来自配置(63)，可能在 Start 之后才到：此时开始倒数
+        if (inCD && !m_bBattleRoyaleCDTicking)
+        {
+            checkTimeBattle();
+        }
 
         if (m_btnBattleRoyaleStart != null)
         {

@@ -27,9 +27,16 @@ public class UIRootController : MonoBehaviour
         updateWifiNetState(Singleton<NetManager>.Instance.getDelay());
     }
 
+    /// <summary>
+    /// 联网战斗结束: closes the battle socket (the next match connects anew) and hides the icons.
+    /// </summary>
     public void endCommonBattleOnline()
     {
         Singleton<NetManager>.Instance.cancelCheckNetState();
+        if (Singleton<GameValues>.Instance.OnNet)
+        {
+            Singleton<NetManager>.Instance.quitTaskLoop(NetConfig.SocketName);
+        }
         showWifi(null);
     }
 

@@ -76,9 +76,10 @@ public class Issue10Tests : IDisposable
     public void OnlineMatch_LevelUpSkills_ReviveWithDiamonds_GiveUp_ChestAndResults()
     {
         Player p = StartMatch();
+        int room = BattleManager.Instance.RoomId;
         Until(() => Label("UI Root/UITimeController/Time_BG/Label_time") == "02:59");
 
-        // level 3 on the server: two skills are offered from the weight pool and one is learned
+        // level 3 on the server: the skill choice offers three skills of the weight pool; one is learned
         OnHero(p, h => h.Level = 3);
         Until(() => LevelManager.Instance.getLevel() == 3 && SkillManager.Instance.SkillObject.activeSelf);
         SkillController skills = GameValues.Instance.m_skillController;
@@ -102,10 +103,13 @@ public class Issue10Tests : IDisposable
         Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");   // "just take it" (not the video)
         Until(() => Label("UI Root/GameOverPanel(Clone)/reward/reward") == "+8");
         Assert.Equal(508, p.Coin);
-        Assert.Equal("Online", Label("UI Root/GameOverPanel(Clone)/onlineLabel"));
+        Assert.Equal("25", Label("UI Root/GameOverPanel(Clone)/score"));        // level 3: 10 + 15 exp
+        Assert.Equal("50", Label("UI Root/GameOverPanel(Clone)/finalscore"));   // online x2
 
-        Click("UI Root/GameOverPanel(Clone)/button_return");
-        Until(() => GameObject.Find("UI Root/LoginPanel(Clone)") != null || GameObject.Find("UI Root/LoginPanel") != null);
+        // replay: registers and pairs again, a new hero in a match
+        Click("UI Root/GameOverPanel(Clone)/button_again");
+        Until(() => BattleManager.Instance.getMainPlay() != null && BattleManager.Instance.RoomId != room);
+        Assert.Null(GameObject.Find("UI Root/GameOverPanel(Clone)"));
     }
 
     [Fact]

@@ -26,6 +26,7 @@ public class Issue15Tests : IDisposable
     public void Dispose()
     {
         AppConst.UpdateMode = false;
+        NetConfig.releaseVer = 1;
         if (GameHost.Server != null) GameHost.Server.FilesRoot = null;
         NetManager.Instance.Unload();
         UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
@@ -65,12 +66,12 @@ public class Issue15Tests : IDisposable
         m_bundleMd5 = Md5(bundle);
     }
 
-    void Start()
+    void Start(bool updateMode = true)
     {
         TestEnv.Fresh();
         NativeDataManager.Instance.saveNewUser(true);
         UserDataManager.Instance.setCurDayFirstInGame();
-        AppConst.UpdateMode = true;
+        AppConst.UpdateMode = updateMode;
         GameHost.Start(Application.persistentDataPath);
         GameHost.Server.FilesRoot = m_files;
     }
@@ -165,5 +166,57 @@ public class Issue15Tests : IDisposable
         FramesUntil(() => Shown("LoginPanel"));
         Assert.False(HotUpdateSta.IsHotUpdateOver);   // GzLogic.StartGameOfUpdateFail
         Assert.False(Shown("updatePanel/AllContainer"));
+    }
+
+    // the channel's row in CSV/client_channel_cdn_config with CDN on (supportType 1), its path on the server stand-in;
+    // the shipped table has only the base rows, CDN off
+    void StartWithCdn(string cdnText)
+    {
+        File.WriteAllText(Path.Combine(m_files, "arrow_gp_every_day.txt"), cdnText);
+        Start(false);
+        GzChannelCdnSupportItem row = GzChannelCdnSupportManager.Instance.getCurCdnSupportItem();
+        row.supportType = 1;
+        row.path = GameHost.Server.Url + "/arrow_gp_every_day.txt";
+        FramesUntil(() => UserDataManager.Instance.IsSyncFinished());
+    }
+
+    [Fact]
+    public void Cdn_TheChannelsConfigIsReadBeforeTheSync_ABrokenOneKeepsTheDefaults()
+    {
+        StartWithCdn("{\"protocol_63_read_type\":2,\"protocol_63_version\":99,\"inCreaseToutiaoRatio\":5}");
+        Assert.True(UserDataManager.Instance.IsSyncFinished());
+        Assert.Equal(99, GzCdnManager.Instance.getCdnData().protocol_63_version);
+        Assert.Equal(5, GzCdnManager.Instance.getCdnData().inCreaseToutiaoRatio);
+        Dispose();
+
+        StartWithCdn("<html>502</html>");
+        Assert.True(UserDataManager.Instance.IsSyncFinished());
+        Assert.Equal(33, GzCdnManager.Instance.getCdnData().protocol_63_version);
+    }
+
+    [Fact]
+    public void UpdateTips_TheCloudNamesThisVersion_TheStartButtonAsksForTheStoreUpdate()
+    {
+        AndroidJavaObject.Answers["getCloudData(2, section_update)"] = "{\"version\":\"4.1.0\",\"url\":\"market://details?id=arrow\"}";
+        try
+        {
+            Start(false);
+            FramesUntil(() => UserDataManager.Instance.IsSyncFinished());
+            UIType lobby = UIManager.GetStackTopUIType();
+            UICamera.Click(GameObject.Find("UI Root/LoginPanel/Container/unlock/startButton"));
+            TestEnv.Frames(2);
+
+            Assert.Equal(UIType.UI_UpdateTips, UIManager.GetStackTopUIType());
+            Assert.Equal("market://details?id=arrow", GameLogic.UpdateUrl);
+            Assert.Equal("Please update to the latest version", GameObject.Find("UI Root/UpdateTips(Clone)/bg/Label_Content").GetComponent<UILabel>().text);
+            UICamera.Click(GameObject.Find("UI Root/UpdateTips(Clone)/bg/Button_Cancel"));
+            TestEnv.Frames(1);
+            Assert.Equal(lobby, UIManager.GetStackTopUIType());   // no match started
+            Assert.Null(GameObject.Find("UI Root/UpdateTips(Clone)"));
+        }
+        finally
+        {
+            AndroidJavaObject.Answers.Remove("getCloudData(2, section_update)");
+        }
     }
 }

@@ -50,8 +50,12 @@ public class Issue16Tests : IDisposable
         AdsManager ads = AdsManager.Instance;
         Assert.Equal(new[] { AdsManager.ADChannel.ID_JINSHAN_VEDIO, AdsManager.ADChannel.ID_Supersonic }, ads.curVideoChannelList);
 
-        UIManager.CreateUI(UIType.UI_DiamondStore);   // the lobby's diamond button opens it once the account is synced
+        // once the account is synced (its reply opens the lobby's pop-ups), the lobby's diamond button opens the store
+        for (int i = 0; i < 300 && !Sent("TK_TIME_CONSUME_PROTOCOL40"); i++) { TestEnv.Frames(1); System.Threading.Thread.Sleep(5); }
         TestEnv.Frames(5);
+        UIManager.CreateUI(UIType.UI_DiamondStore);
+        TestEnv.Frames(5);
+        Assert.Equal(UIType.UI_DiamondStore, UIManager.GetStackTopUIType());
         Assert.True(ads.loginVideoIsCanShow());
         Assert.True(ads.showLoginVideo(true));       // the store's free-diamond button
         TestEnv.Frames(2);                            // IronSource rewards on the next frame, through DeviceListener

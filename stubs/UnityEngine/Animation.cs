@@ -19,6 +19,9 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) { m_Bools[name] = value; }
 
+        // like Unity's Animator, a disabled one starts over from its default state and parameters (EngineLoop.TurnOff)
+        internal void ResetOnDisable() { m_Bools.Clear(); }
+
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             List<string> on = new List<string>();

@@ -144,6 +144,7 @@ namespace UnityEngine
         {
             if (b == null || !b.m_IsOn) return;
             b.m_IsOn = false;
+            if (b is Animator) ((Animator)b).ResetOnDisable();
             MonoBehaviour m = b as MonoBehaviour;
             if (m == null) return;
             Call(m, "OnDisable", null);

@@ -88,7 +88,7 @@ namespace GameServerStub
             data["reliveByAdVideoIndex"] = 1;
             data["reliveTimesInOneRound"] = 1;
             data["reviveTimeout"] = 60;   // s; the revive panel allows ReviveTimeout - 30 s to choose online
-            data["battleRoyaleCDTime"] = 30;
+            data["battleRoyaleCDTime"] = BattleRoyaleCDTime;   // BattleRoyale.cs
             return Ok(req, data);
         }
 
@@ -169,7 +169,7 @@ namespace GameServerStub
             d["userSevenDrawLoginRecord"] = 0;
             d["summerOpen"] = 0;
             d["propAllStr"] = p.PropAllStr();
-            d["boxIsActive"] = 0;
+            EventFields(p, d);   // boxIsActive, boxContent, petBoxContent (Events.cs)
             d["battleRewardStarRemaining"] = 0;
             return d;
         }

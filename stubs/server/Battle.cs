@@ -255,7 +255,11 @@ namespace GameServerStub
             foreach (Hero to in targets)
             {
                 byte[] frame;
-                lock (Lock) frame = Snapshot(room, to.UpTimestamp);
+                lock (Lock)
+                {
+                    frame = Snapshot(room, to.UpTimestamp);
+                    if (room.PairType == PAIR_TYPE_BATTLE_ROYALE) frame = RoyaleFrame(room, to, frame);   // BattleRoyale.cs
+                }
                 if (!to.SendLock.Wait(0)) continue;
                 try
                 {

@@ -1,7 +1,11 @@
 // Stands in for the game server's battle royale: 125 the matching poll (waiting list, then the room), 127 leave the
-// queue, 128 the after-battle gift.
+// queue, 128 the after-battle gift (coins up to the day's battle limit, the event score); in the royale's battle frames
+// the kill feed, the kill ranking and the alive count / own place.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.Json.Nodes;
 
 namespace GameServerStub
@@ -14,12 +18,26 @@ namespace GameServerStub
         /// <summary>EModeType.eBattleRoyale, the pairType of its rooms.</summary>
         public const int PAIR_TYPE_BATTLE_ROYALE = 5;
 
-        /// <summary>Polls of the first waiting player before the queue goes into a room (or when it is full).</summary>
+        /// <summary>Polls of the waiting players before the queue goes into a room (or when it is full).</summary>
         public int BattleRoyalePolls = 2;
         public int BattleRoyaleSize = 10;
         public int BattleRoyaleGold = 30;
+        /// <summary>The config's battleRoyaleCDTime: seconds the lobby's royale button stays locked after the start.</summary>
+        public int BattleRoyaleCDTime = 30;
+        /// <summary>The event that royale places score for (0: none), and the score a player may win from it a day.</summary>
+        public int RoyaleActivityId;
+        public int RoyaleScoreDayLimit = 30;
 
-        /// <summary>Waiting players in order, with the polls the first one has made.</summary>
+        /// <summary>Kills of each royale hero (entityId), and the place a hero finished at when it died.</summary>
+        public readonly Dictionary<long, int> RoyaleKills = new Dictionary<long, int>();
+        public readonly Dictionary<long, int> RoyalePlace = new Dictionary<long, int>();
+        private readonly Dictionary<int, int> m_royaleScoreToday = new Dictionary<int, int>();
+        private readonly Dictionary<int, int> m_royaleScore = new Dictionary<int, int>();
+        /// <summary>Kill broadcasts of each room (in the frame's form), and how many of them each hero has been sent.</summary>
+        private readonly Dictionary<Room, List<byte[]>> m_royaleFeed = new Dictionary<Room, List<byte[]>>();
+        private readonly Dictionary<Hero, int> m_royaleFeedSent = new Dictionary<Hero, int>();
+
+        /// <summary>Waiting players in order.</summary>
         public readonly List<int> RoyaleQueue = new List<int>();
         private readonly Dictionary<int, int[]> m_royaleLooks = new Dictionary<int, int[]>();
         private readonly Dictionary<int, Room> m_royaleRoomOf = new Dictionary<int, Room>();
@@ -36,11 +54,7 @@ namespace GameServerStub
                 if (RoyaleQueue.Count == 0) m_royalePolls = 0;
                 return Ok(req, new JsonObject());
             });
-            On(BATTLE_ROYALE_GIFT_INFO, req => Ok(req, new JsonObject
-            {
-                ["isHave"] = 1, ["gold"] = BattleRoyaleGold, ["session"] = "br" + m_royaleSession++,
-                ["changeScore"] = 0, ["scoreLimit"] = 0, ["finalScore"] = 0, ["activityId"] = 0
-            }));
+            On(BATTLE_ROYALE_GIFT_INFO, OnBattleRoyaleGift);
         }
 
         /// <summary>
@@ -63,7 +77,7 @@ namespace GameServerStub
             }
             if (!RoyaleQueue.Contains(p.UserId)) RoyaleQueue.Add(p.UserId);
             m_royaleLooks[p.UserId] = new[] { req.Int("skinId", p.CurrentSkinId), req.Int("headId") };
-            if (RoyaleQueue[0] == p.UserId) m_royalePolls++;
+            m_royalePolls++;
             if (m_royalePolls > BattleRoyalePolls || RoyaleQueue.Count >= BattleRoyaleSize)
             {
                 room = NewRoom(PAIR_TYPE_BATTLE_ROYALE);
@@ -93,6 +107,121 @@ namespace GameServerStub
                 });
             }
             return Ok(req, new JsonObject { ["state"] = 1, ["team"] = team });
+        }
+
+        /// <summary>
+        /// {userId, roomId, rank, ...}: the place's coins (BattleRoyaleGold, up to what is left of the day's battle limit,
+        /// added to the account) and a session; with an event running, its score for the place and the kills
+        /// (11 - rank, at least 0, plus the kills), up to what is left of the day's event score.
+        /// </summary>
+        private JsonObject OnBattleRoyaleGift(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            int today;
+            m_battleCoinToday.TryGetValue(p.UserId, out today);
+            int gold = Math.Max(0, Math.Min(BattleRoyaleGold, BattleDayLimit - today));
+            p.Coin += gold;
+            m_battleCoinToday[p.UserId] = today + gold;
+            JsonObject data = new JsonObject
+            {
+                ["isHave"] = 1, ["gold"] = gold, ["session"] = "br" + m_royaleSession++,
+                ["changeScore"] = 0, ["scoreLimit"] = 0, ["finalScore"] = 0, ["activityId"] = RoyaleActivityId
+            };
+            if (RoyaleActivityId != 0)
+            {
+                Room room;
+                Rooms.TryGetValue(req.Int("roomId"), out room);
+                int kills = room == null ? 0 : room.Heros.Where(h => h.UserId == p.UserId).Sum(h => RoyaleKills.TryGetValue(h.EntityId, out int k) ? k : 0);
+                int scoreToday, score;
+                m_royaleScoreToday.TryGetValue(p.UserId, out scoreToday);
+                m_royaleScore.TryGetValue(p.UserId, out score);
+                int change = Math.Max(0, Math.Min(Math.Max(0, 11 - req.Int("rank")) + kills, RoyaleScoreDayLimit - scoreToday));
+                m_royaleScoreToday[p.UserId] = scoreToday + change;
+                m_royaleScore[p.UserId] = score + change;
+                data["changeScore"] = change;
+                data["scoreLimit"] = RoyaleScoreDayLimit - scoreToday - change;
+                data["finalScore"] = score + change;
+            }
+            return Ok(req, data);
+        }
+
+        /// <summary>
+        /// A royale hero is out: its place is the number still alive, the killer (null: the poison) gets the kill, and
+        /// every player of the room is told in the kill feed.
+        /// </summary>
+        public void RoyaleKill(Hero victim, Hero killer)
+        {
+            lock (Lock)
+            {
+                Room room = Rooms.Values.FirstOrDefault(r => r.Heros.Contains(victim));
+                if (room == null || victim.Hp <= 0) return;
+                RoyalePlace[victim.EntityId] = room.Heros.Count(h => h.Hp > 0);
+                victim.Hp = 0;
+                MemoryStream ms = new MemoryStream();
+                BinaryWriter w = new BinaryWriter(ms);
+                w.Write(victim.EntityId);
+                WriteName(w, victim.NickName);
+                w.Write((byte)(killer != null ? 1 : 5));
+                if (killer != null)
+                {
+                    RoyaleKills[killer.EntityId] = (RoyaleKills.TryGetValue(killer.EntityId, out int k) ? k : 0) + 1;
+                    w.Write(killer.EntityId);
+                    WriteName(w, killer.NickName);
+                }
+                w.Flush();
+                if (!m_royaleFeed.ContainsKey(room)) m_royaleFeed[room] = new List<byte[]>();
+                m_royaleFeed[room].Add(ms.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// A royale room's frame for one hero: after the heroes, the kill broadcasts it has not had yet (0x11 0x12), the
+        /// kill ranking ("sl": eid, kills, skin, name) and "s`" the alive count and the hero's place, then the end.
+        /// </summary>
+        private byte[] RoyaleFrame(Room room, Hero to, byte[] frame)
+        {
+            MemoryStream ms = new MemoryStream();
+            ms.Write(frame, 0, frame.Length - 2);
+            BinaryWriter w = new BinaryWriter(ms);
+            List<byte[]> feed;
+            int sent;
+            m_royaleFeedSent.TryGetValue(to, out sent);
+            if (m_royaleFeed.TryGetValue(room, out feed) && feed.Count > sent)
+            {
+                w.Write((byte)0x11);
+                w.Write((byte)0x12);
+                w.Write((byte)(feed.Count - sent));
+                for (int i = sent; i < feed.Count; i++) w.Write(feed[i]);
+                m_royaleFeedSent[to] = feed.Count;
+            }
+            List<Hero> ranking = room.Heros.OrderByDescending(h => RoyaleKills.TryGetValue(h.EntityId, out int k) ? k : 0).ToList();
+            w.Write((byte)0x73);
+            w.Write((byte)0x6c);
+            w.Write((byte)ranking.Count);
+            foreach (Hero h in ranking)
+            {
+                w.Write(h.EntityId);
+                w.Write((short)(RoyaleKills.TryGetValue(h.EntityId, out int k) ? k : 0));
+                w.Write((byte)h.SkinId);
+                WriteName(w, h.NickName);
+            }
+            int alive = room.Heros.Count(h => h.Hp > 0);
+            w.Write((byte)0x73);
+            w.Write((byte)0x60);
+            w.Write((byte)alive);
+            w.Write((byte)(to.Hp > 0 ? alive : RoyalePlace.TryGetValue(to.EntityId, out int place) ? place : alive + 1));
+            w.Write((byte)0);
+            w.Write((byte)0);
+            w.Flush();
+            return ms.ToArray();
+        }
+
+        private static void WriteName(BinaryWriter w, string name)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(name ?? string.Empty);
+            w.Write(bytes, 0, Math.Min(bytes.Length, 99));
+            w.Write((byte)0);
         }
     }
 }

@@ -82,6 +82,7 @@ namespace GameServerStub
             RegisterBattleRoyale();
             RegisterHeroes();
             RegisterMatch();
+            RegisterEvents();
         }
 
         protected void On(int key, Func<Request, JsonObject> handler)

@@ -22,9 +22,13 @@ namespace GameServerStub
         public int QualifyingWinScore = 20;
         /// <summary>Coins a ranked battle gives.</summary>
         public int QualifyingCoin = 50;
-        /// <summary>How many polls (the client polls once a second) a matched team counts down (the hero select) before its room starts.</summary>
-        public int QualifyingCountDownPolls = 3;
-        private readonly Dictionary<string, int> m_qCountDown = new Dictionary<string, int>();
+        /// <summary>
+        /// Polls (the client polls once a second) a team stays matching before the countdown, and counts down (the hero
+        /// select) before its room starts.
+        /// </summary>
+        public int QualifyingMatchPolls = 1, QualifyingCountDownPolls = 3;
+        /// <summary>The polls left in a team's matching / countdown.</summary>
+        private readonly Dictionary<string, int> m_qPollsLeft = new Dictionary<string, int>();
         /// <summary>Players whose last season is still to be settled (sync: canReceiveSeasonReward; 146 answers -205).</summary>
         public readonly HashSet<int> QualifyingSeasonRewardDue = new HashSet<int>();
         /// <summary>What claiming the season reward box (151) gives.</summary>
@@ -39,7 +43,7 @@ namespace GameServerStub
         private void RegisterQualifying()
         {
             On(Q_CREATE_TEAM, OnQCreateTeam);
-            On(Q_START_MATCH, req => QTeamOp(req, t => { t.State = Q_MATCH_MEMBER; return null; }));
+            On(Q_START_MATCH, req => QTeamOp(req, t => { t.State = Q_MATCH_MEMBER; m_qPollsLeft[t.Id] = QualifyingMatchPolls; return null; }));
             On(Q_CANCEL_MATCH, req => QTeamOp(req, t =>
             {
                 if (t.Room == null) t.State = Q_CREATE;
@@ -134,19 +138,25 @@ namespace GameServerStub
             // the skin the player picked in the hero select goes into the room
             int[] look;
             if (t.Room == null && t.Looks.TryGetValue(req.Int("userId"), out look) && req.Int("skinId") > 0) look[0] = req.Int("skinId");
-            if (t.State == Q_COUNTDOWN && --m_qCountDown[t.Id] <= 0)
+            if (t.State == Q_MATCH_MEMBER || t.State == Q_COUNTDOWN)
             {
-                StartTeamRoom(t, req.Int("pairType", 7));
-                t.State = Q_IN_GAME;
-            }
-            else if (t.State == Q_MATCH_MEMBER)
-            {
-                t.State = Q_COUNTDOWN;
-                m_qCountDown[t.Id] = QualifyingCountDownPolls;
+                int left;
+                m_qPollsLeft.TryGetValue(t.Id, out left);
+                m_qPollsLeft[t.Id] = left - 1;
+                if (left <= 0 && t.State == Q_COUNTDOWN)
+                {
+                    StartTeamRoom(t, req.Int("pairType", 7));
+                    t.State = Q_IN_GAME;
+                }
+                else if (left <= 0)
+                {
+                    t.State = Q_COUNTDOWN;
+                    m_qPollsLeft[t.Id] = QualifyingCountDownPolls;
+                }
             }
             data = t.Room != null && t.State == Q_IN_GAME ? RoomData(t.Room) : new JsonObject();
             data["status"] = t.State;
-            data["waitDiffTime"] = t.State == Q_COUNTDOWN ? m_qCountDown[t.Id] : 0;
+            data["waitDiffTime"] = t.State == Q_COUNTDOWN ? m_qPollsLeft[t.Id] : 0;
             data["operatorType"] = 0;
             data["playerCount"] = t.Members.Count;
             data["websocketUrl"] = "ws://127.0.0.1:" + Port + "/ws";

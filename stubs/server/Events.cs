@@ -1,0 +1,380 @@
+// Stands in for the game server's events: the capsule draw (pools sent with the account sync, draws 133/134, buying
+// tokens 142), by the game's CSV/box_limit_config and CSV/pet_box_config tables (token prop, free draws, prices);
+// the point events (weekend 1, double egg 2: sent with the sync, their points 132, the event shop 140) by
+// CSV/integral_config (what each exchange costs and gives).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServerStub
+{
+    /// <summary>One capsule pool: a row of box_limit_config (eggType 1) or pet_box_config (eggType 2).</summary>
+    public class EggBox
+    {
+        public int BoxId;
+        public int EggType = 1;
+        /// <summary>Open when true and the server's clock is between Start and End.</summary>
+        public bool Active = true;
+        public DateTime Start = DateTime.Now.Date.AddDays(-1);
+        public DateTime End = DateTime.Now.Date.AddDays(7);
+        /// <summary>The prop spent on a draw (500 for the capsules, 501/502 for the pet pools).</summary>
+        public int TokenId = 500;
+        public int CostTokens = 1;
+        /// <summary>Free draws a day by video and by coins.</summary>
+        public int AdvLimit;
+        public int CoinLimit;
+        /// <summary>Diamonds a token; coins a coin draw; the shop id that sells this pool's tokens.</summary>
+        public int DiamondNum;
+        public int CoinEggNum;
+        public int ShopId;
+
+        public bool IsOpen()
+        {
+            DateTime now = DateTime.Now;
+            return Active && now >= Start && now <= End;
+        }
+    }
+
+    /// <summary>A point event: its points are spent in its shop; activityGame is the mode that earns them.</summary>
+    public class PointEvent
+    {
+        public int Id;
+        public bool Active = true;
+        public bool ExchangeActive = true;
+        public DateTime Start = DateTime.Now.Date.AddDays(-1);
+        public DateTime End = DateTime.Now.Date.AddDays(7);
+        public int ScoreLimit = 1000;
+        public int Game;
+
+        public bool IsOpen()
+        {
+            DateTime now = DateTime.Now;
+            return Active && now >= Start && now <= End;
+        }
+    }
+
+    /// <summary>A row of integral_config: pay Price points (prop PriceProp) for PropNum of PropId, LimitNum times.</summary>
+    public class PointExchange
+    {
+        public int Id;
+        public int PriceProp;
+        public int Price;
+        public int PropId;
+        public int PropNum;
+        public int LimitType;
+        public int LimitNum;
+        public int ActivityId;
+    }
+
+    public partial class GameServer
+    {
+        public const int GET_ACTIVITY_DATA = 132;
+        public const int EXCHANGE_PROP = 140;
+
+        /// <summary>The weekend event (mode 9, the battle royale) and the double egg event (mode 3, the timed battle).</summary>
+        public readonly List<PointEvent> PointEvents = new List<PointEvent> { new PointEvent { Id = 1, Game = 9 }, new PointEvent { Id = 2, Game = 3 } };
+        public readonly List<PointExchange> PointExchanges = new List<PointExchange>();
+        /// <summary>Points: "userId:activityId" -> score; exchanges taken: "userId:exchangeId" -> count.</summary>
+        public readonly Dictionary<string, int> EventScores = new Dictionary<string, int>();
+        private readonly Dictionary<string, int> m_exchanged = new Dictionary<string, int>();
+
+        public int EventScore(Player p, int activityId)
+        {
+            int score;
+            EventScores.TryGetValue(p.UserId + ":" + activityId, out score);
+            return score;
+        }
+
+        public int Exchanged(Player p, int exchangeId)
+        {
+            int n;
+            m_exchanged.TryGetValue(p.UserId + ":" + exchangeId, out n);
+            return n;
+        }
+
+        public void LoadPointExchanges(string path)
+        {
+            if (!File.Exists(path)) return;
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] c = lines[i].TrimEnd('\r').Split('\t');
+                if (c.Length < 8 || c[0].Length == 0) continue;
+                PointExchanges.Add(new PointExchange
+                {
+                    Id = int.Parse(c[0]), PriceProp = int.Parse(c[1]), Price = int.Parse(c[2]), PropId = int.Parse(c[3]),
+                    PropNum = int.Parse(c[4]), LimitType = int.Parse(c[5]), LimitNum = int.Parse(c[6]), ActivityId = int.Parse(c[7])
+                });
+            }
+        }
+
+        /// <summary>The sync's activityList: each point event with its dates, switches, the player's points and its shop.</summary>
+        public JsonArray ActivityList(Player p)
+        {
+            JsonArray list = new JsonArray();
+            foreach (PointEvent e in PointEvents)
+            {
+                JsonObject o = new JsonObject();
+                o["activityId"] = e.Id;
+                o["activityType"] = e.Id;
+                o["activityIsActive"] = e.IsOpen() ? 1 : 0;
+                o["exchangeIsActive"] = e.ExchangeActive ? 1 : 0;
+                o["score"] = EventScore(p, e.Id);
+                o["scoreLimit"] = e.ScoreLimit;
+                o["activityGame"] = e.Game;
+                o["startDate"] = e.Start.ToString("yyyy-MM-dd HH:mm:ss");
+                o["endDate"] = e.End.ToString("yyyy-MM-dd HH:mm:ss");
+                o["exchangeStartDate"] = e.Start.ToString("yyyy-MM-dd HH:mm:ss");
+                o["exchangeEndDate"] = e.End.ToString("yyyy-MM-dd HH:mm:ss");
+                JsonArray shop = new JsonArray();
+                foreach (PointExchange x in PointExchanges.Where(x => x.ActivityId == e.Id))
+                {
+                    int taken = Exchanged(p, x.Id);
+                    shop.Add(new JsonObject
+                    {
+                        ["exchangeId"] = x.Id, ["exchangePropId"] = x.PriceProp, ["exchangePropNum"] = x.Price,
+                        ["propId"] = x.PropId, ["propNum"] = x.PropNum, ["limitType"] = x.LimitType, ["limitNum"] = x.LimitNum,
+                        ["exchangeNum"] = taken, ["exchangeStatus"] = taken >= x.LimitNum ? 2 : 1
+                    });
+                }
+                o["exchangeContent"] = shop;
+                list.Add(o);
+            }
+            return list;
+        }
+
+        /// <summary>{user}. data: {activityList: [{activityId, score}]}.</summary>
+        private JsonObject OnGetActivityData(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            JsonArray list = new JsonArray();
+            foreach (PointEvent e in PointEvents)
+                list.Add(new JsonObject { ["activityId"] = e.Id, ["score"] = EventScore(p, e.Id) });
+            return Ok(req, new JsonObject { ["activityList"] = list });
+        }
+
+        /// <summary>
+        /// {user, exchangeId, activityId}: pays the exchange's points for its reward. data: {code (1 done; 0 the shop is
+        /// closed, too few points or the limit reached), activityId, exchangeId, totalNum (taken so far), exchangeStatus
+        /// (1 more may be taken, 2 the limit is reached), curScore, changeValue, finalValue}.
+        /// </summary>
+        private JsonObject OnExchangeProp(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            int activityId = req.Int("activityId");
+            PointEvent e = PointEvents.FirstOrDefault(x => x.Id == activityId);
+            PointExchange ex = PointExchanges.FirstOrDefault(x => x.Id == req.Int("exchangeId") && x.ActivityId == activityId);
+            if (e == null || ex == null) return Reply(req.Key, -1005, null, "no such exchange");
+            int score = EventScore(p, activityId);
+            int taken = Exchanged(p, ex.Id);
+            JsonObject data = new JsonObject();
+            data["activityId"] = activityId;
+            data["exchangeId"] = ex.Id;
+            if (!e.ExchangeActive || score < ex.Price || taken >= ex.LimitNum)
+                data["code"] = 0;
+            else
+            {
+                score -= ex.Price;
+                EventScores[p.UserId + ":" + activityId] = score;
+                m_exchanged[p.UserId + ":" + ex.Id] = ++taken;
+                AddProp(p, ex.PropId, ex.PropNum);
+                data["code"] = 1;
+                data["changeValue"] = ex.PropId + ":" + ex.PropNum;
+            }
+            data["totalNum"] = taken;
+            data["exchangeStatus"] = taken >= ex.LimitNum ? 2 : 1;
+            data["curScore"] = score;
+            data["finalValue"] = p.PropAllStr();
+            return Ok(req, data);
+        }
+
+        public const int USE_ACTIVITY_EGG = 133;
+        public const int USE_ACTIVITY_PET_EGG = 134;
+        public const int BUY_SHOP = 142;
+
+        /// <summary>The capsule event's switch (boxIsActive) and its pools.</summary>
+        public bool EggEventOpen = true;
+        public readonly List<EggBox> EggBoxes = new List<EggBox>();
+        /// <summary>What the draws give, in turn ("propId:num").</summary>
+        public readonly List<string> EggPrizes = new List<string> { "401:100", "402:5", "401:50" };
+
+        /// <summary>Free draws used today: "userId:eggType:boxId:adv|coin" -> count; the day they count for.</summary>
+        private readonly Dictionary<string, int> m_eggFreeUsed = new Dictionary<string, int>();
+        private DateTime m_eggDay = DateTime.Now.Date;
+        private readonly Dictionary<int, int> m_eggDraws = new Dictionary<int, int>();
+
+        private void RegisterEvents()
+        {
+            On(USE_ACTIVITY_EGG, req => OnUseEgg(req, 1));
+            On(USE_ACTIVITY_PET_EGG, req => OnUseEgg(req, 2));
+            On(BUY_SHOP, OnBuyShop);
+            On(GET_ACTIVITY_DATA, OnGetActivityData);
+            On(EXCHANGE_PROP, OnExchangeProp);
+            string dir = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV");
+            LoadEggBoxes(Path.Combine(dir, "box_limit_config"), 1);
+            LoadEggBoxes(Path.Combine(dir, "pet_box_config"), 2);
+            LoadPointExchanges(Path.Combine(dir, "integral_config"));
+        }
+
+        /// <summary>Columns as the client reads them: 0 boxId, 2 token prop, 4 video draws, 5 coin draws,
+        /// 6 tokens a draw, 9 diamonds a token, 10 coins a coin draw, 11 shopId.</summary>
+        public void LoadEggBoxes(string path, int eggType)
+        {
+            if (!File.Exists(path)) return;
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] c = lines[i].TrimEnd('\r').Split('\t');
+                if (c.Length < 12 || c[0].Length == 0) continue;
+                EggBox b = new EggBox();
+                b.EggType = eggType;
+                b.BoxId = int.Parse(c[0]);
+                b.TokenId = int.Parse(c[2]);
+                b.AdvLimit = int.Parse(c[4]);
+                b.CoinLimit = int.Parse(c[5]);
+                b.CostTokens = int.Parse(c[6]);
+                b.DiamondNum = int.Parse(c[9]);
+                b.CoinEggNum = int.Parse(c[10]);
+                b.ShopId = int.Parse(c[11]);
+                // the pet pools stay closed until a test or the host opens them
+                b.Active = eggType == 1 && b.BoxId == 1;
+                EggBoxes.Add(b);
+            }
+        }
+
+        public EggBox FindEggBox(int boxId, int eggType)
+        {
+            return EggBoxes.FirstOrDefault(b => b.BoxId == boxId && b.EggType == eggType);
+        }
+
+        /// <summary>Free draws of a kind ("adv" or "coin") left today.</summary>
+        public int EggFreeLeft(Player p, EggBox b, string kind)
+        {
+            if (m_eggDay != DateTime.Now.Date) { m_eggFreeUsed.Clear(); m_eggDay = DateTime.Now.Date; }
+            int used;
+            m_eggFreeUsed.TryGetValue(p.UserId + ":" + b.EggType + ":" + b.BoxId + ":" + kind, out used);
+            return Math.Max(0, (kind == "adv" ? b.AdvLimit : b.CoinLimit) - used);
+        }
+
+        /// <summary>The sync's event fields: boxIsActive, boxContent and petBoxContent (the open pools).</summary>
+        public void EventFields(Player p, JsonObject d)
+        {
+            d["boxIsActive"] = EggEventOpen ? 1 : 0;
+            JsonArray boxes = new JsonArray();
+            JsonArray pets = new JsonArray();
+            foreach (EggBox b in EggBoxes)
+            {
+                JsonObject o = new JsonObject();
+                o["boxId"] = b.BoxId;
+                o["startDate"] = b.Start.ToString("yyyy-MM-dd HH:mm:ss");
+                o["endDate"] = b.End.ToString("yyyy-MM-dd HH:mm:ss");
+                o["isActive"] = EggEventOpen && b.IsOpen() ? 1 : 0;
+                o["coinLimit"] = EggFreeLeft(p, b, "coin");
+                o["advLimit"] = EggFreeLeft(p, b, "adv");
+                o["cost"] = b.DiamondNum;
+                o["propId"] = b.TokenId;
+                (b.EggType == 2 ? pets : boxes).Add(o);
+            }
+            d["boxContent"] = boxes;
+            d["petBoxContent"] = pets;
+            d["activityList"] = ActivityList(p);
+        }
+
+        /// <summary>
+        /// {eggId, boxId, num, openType (1 tokens, 2 video, 3 coins)}. data: {code 1, openType, boxId, lastNum (free
+        /// draws of that kind left), rewardValue, exchangeValue (the same: nothing is converted), changeValue, finalValue}.
+        /// A closed pool, too few tokens/coins or no free draw left: code 2 without data.
+        /// </summary>
+        private JsonObject OnUseEgg(Request req, int eggType)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            EggBox b = FindEggBox(req.Int("boxId"), eggType);
+            if (b == null || !EggEventOpen || !b.IsOpen()) return Reply(req.Key, 2, null, "event closed");
+            int openType = req.Int("openType", 1);
+            int num = openType == 1 ? req.Int("num", 1) : 1;
+            List<string> change = new List<string>();
+            int lastNum = 0;
+            if (openType == 1)
+            {
+                int have;
+                p.Props.TryGetValue(b.TokenId, out have);
+                if (num <= 0 || have < num * b.CostTokens) return Reply(req.Key, 2, null, "too few tokens");
+                AddProp(p, b.TokenId, -num * b.CostTokens);
+                change.Add(b.TokenId + ":" + (-num * b.CostTokens));
+            }
+            else
+            {
+                string kind = openType == 2 ? "adv" : "coin";
+                lastNum = EggFreeLeft(p, b, kind);
+                if (lastNum <= 0) return Reply(req.Key, 2, null, "no free draw left");
+                if (openType == 3)
+                {
+                    if (p.Coin < b.CoinEggNum) return Reply(req.Key, 2, null, "too few coins");
+                    p.Coin -= b.CoinEggNum;
+                    change.Add("401:" + (-b.CoinEggNum));
+                }
+                string k = p.UserId + ":" + b.EggType + ":" + b.BoxId + ":" + kind;
+                int used;
+                m_eggFreeUsed.TryGetValue(k, out used);
+                m_eggFreeUsed[k] = used + 1;
+                lastNum--;
+            }
+            List<string> rewards = new List<string>();
+            int drawn;
+            m_eggDraws.TryGetValue(p.UserId, out drawn);
+            for (int i = 0; i < num; i++)
+            {
+                string prize = EggPrizes[(drawn + i) % EggPrizes.Count];
+                string[] pr = prize.Split(':');
+                AddProp(p, int.Parse(pr[0]), int.Parse(pr[1]));
+                rewards.Add(prize);
+            }
+            m_eggDraws[p.UserId] = drawn + num;
+            change.AddRange(rewards);
+            JsonObject data = new JsonObject();
+            data["code"] = 1;
+            data["openType"] = openType;
+            data["boxId"] = b.BoxId;
+            data["eggType"] = eggType;
+            data["lastNum"] = lastNum;
+            data["rewardValue"] = string.Join(",", rewards);
+            data["exchangeValue"] = string.Join(",", rewards);
+            data["changeValue"] = string.Join(",", change);
+            data["finalValue"] = p.PropAllStr() + (p.Props.ContainsKey(b.TokenId) && p.Props[b.TokenId] <= 0 ? "," + b.TokenId + ":0" : "");
+            return Ok(req, data);
+        }
+
+        /// <summary>
+        /// {shopId, num}: buys num tokens of the pool that shopId sells, for its diamond price each. data: {code (1
+        /// bought, 2 too few diamonds, 4 unknown shop), shopId, rewardValue, changeValue, finalValue}.
+        /// </summary>
+        private JsonObject OnBuyShop(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            int shopId = req.Int("shopId");
+            int num = req.Int("num");
+            EggBox b = EggBoxes.FirstOrDefault(x => x.ShopId == shopId);
+            JsonObject data = new JsonObject();
+            data["shopId"] = shopId;
+            int cost = b == null ? 0 : b.DiamondNum * num;
+            if (b == null || num <= 0) data["code"] = 4;
+            else if (p.Diamond < cost) data["code"] = 2;
+            else
+            {
+                p.Diamond -= cost;
+                AddProp(p, b.TokenId, num);
+                data["code"] = 1;
+                data["rewardValue"] = b.TokenId + ":" + num;
+                data["changeValue"] = "402:" + (-cost) + "," + b.TokenId + ":" + num;
+            }
+            data["finalValue"] = p.PropAllStr();
+            return Ok(req, data);
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Linq;
+using System.Threading;
+using GameServerStub;
+using LuaFramework;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Xunit;
+
+/// <summary>
+/// Issue 13: the battle royale from the lobby's button: the waiting room polled until the room starts, the match's kill
+/// feed, the results (place, kills, coins, the daily cap, the event score), leaving the queue and the button's cool-down.
+/// </summary>
+public class Issue13Tests : IDisposable
+{
+    const string Royale = "UI Root/LoginPanel/Container/BattleRoyale_button/";
+    const string Room = "UI Root/BattleRoyalePanel(Clone)/bg/";
+    const string Over = "UI Root/BattleRoyaleOverPanel(Clone)/bg/";
+
+    public void Dispose()
+    {
+        GameServer server = GameHost.Server;
+        server.BattleRoyaleCDTime = 30;
+        server.BattleRoyalePolls = 2;
+        server.BattleDayLimit = 2000;
+        server.RoyaleActivityId = 0;
+        NetManager.Instance.Unload();
+        Object.Destroy(GameObject.Find("UI Root"));
+        TestEnv.Frames(1);
+        UIManager.m_stack.Clear();
+        if (LuaManager.instance != null) LuaManager.instance.Close();
+    }
+
+    // the lobby of a returning player "Bob", synced, the royale's cool-down as the config gives it
+    static void Lobby(int cdTime)
+    {
+        string dir = TestEnv.Fresh();
+        if (GameHost.Server != null) GameHost.Server.Players.Clear();
+        NativeDataManager.Instance.saveNewUser(true);
+        NativeDataManager.Instance.saveNickName("Bob");
+        NativeDataManager.Instance.setAcceptAward(1);
+        UserDataManager.Instance.setCurDayFirstInGame();
+        GameHost.Start(dir);
+        GameHost.Server.BattleRoyaleCDTime = cdTime;
+        GameHost.Server.RoyaleQueue.Clear();
+        Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
+        TestEnv.Frames(5);
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 900 && !done(); i++)
+        {
+            TestEnv.Frames(1);
+            Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
+    static void Click(string path)
+    {
+        Assert.True(UICamera.Click(GameObject.Find(path)), path);
+        TestEnv.Frames(2);
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    // another player waiting for the royale (the same request its client polls with)
+    static void Queue(int userId, string name)
+    {
+        GameHost.Server.Dispatch(new Request { Key = GameServer.BATTLE_ROYALE, Content = GameServer.ParseContent("{\"userId\":" + userId + ",\"nickName\":\"" + name + "\",\"skinId\":3,\"headId\":0}") });
+    }
+
+    static Hero HeroOf(int userId)
+    {
+        lock (GameHost.Server.Lock)
+            return GameHost.Server.Rooms.Values.Where(r => r.PairType == GameServer.PAIR_TYPE_BATTLE_ROYALE).SelectMany(r => r.Heros).Last(h => h.UserId == userId);
+    }
+
+    [Fact]
+    public void Royale_WaitingRoom_KillFeed_Results_PlayAgain()
+    {
+        Lobby(0);
+        Player bob = GameHost.Server.Players[UserDataManager.Instance.UserId];
+        GameHost.Server.BattleRoyalePolls = 3;   // Ann's poll, the click, the room's first poll: then the room
+        Queue(90001, "Ann");
+        Click(Royale + "startBtn");
+        Until(() => Label(Room + "players/Player_2/Label_Name") == "Ann");        // the 2 s poll brings the queue
+        Assert.Equal("Bob", Label(Room + "players/Player_1/Label_Name"));          // self first, marked
+        Assert.NotNull(GameObject.Find(Room + "players/Player_1/me"));
+        Assert.NotNull(GameObject.Find(Room + "players/Player_3/Search"));
+
+        // the room starts (state 3): the match with the royale layer
+        Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/EscapeManager(Clone)") != null);
+        Assert.Null(GameObject.Find("UI Root/BattleRoyalePanel(Clone)"));
+
+        // Bob shoots Ann: the kill feed shows it
+        GameHost.Server.RoyaleKill(HeroOf(90001), HeroOf(bob.UserId));
+        Until(() => Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label2") == "Ann");
+        Assert.Equal("Bob", Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label1"));
+
+        // the poison takes Bob, the last one: place 1, 1 kill, the royale's coins
+        GameHost.Server.RoyaleKill(HeroOf(bob.UserId), null);
+        Until(() => Label(Over + "rank/num") == "1");
+        Assert.Equal("1", Label(Over + "kill/num"));
+        Assert.Equal("+30", Label(Over + "reward/num"));
+        Assert.Equal(530, bob.Coin);
+        Assert.Null(GameObject.Find(Over + "reward/overLimit"));
+        Assert.Null(GameObject.Find(Over + "shareBtn"));                            // GP channel: no share
+
+        // play again: back in the waiting room
+        Click(Over + "restartBtn");
+        Until(() => GameObject.Find(Room + "players/Player_1/me") != null);
+        Assert.Contains(bob.UserId, GameHost.Server.RoyaleQueue);
+    }
+
+    [Fact]
+    public void Royale_LockedWhileCoolingDown_CancelLeavesTheQueue()
+    {
+        Lobby(3);
+        Assert.Null(GameObject.Find(Royale + "startBtn"));
+        Assert.Matches("00:00:0[1-3]", Label(Royale + "timeBtn/Label"));
+        Until(() => GameObject.Find(Royale + "startBtn") != null);
+        Assert.Null(GameObject.Find(Royale + "timeBtn"));
+
+        Click(Royale + "startBtn");
+        Until(() => GameObject.Find(Room + "closeBtn") != null);
+        Assert.Contains(UserDataManager.Instance.UserId, GameHost.Server.RoyaleQueue);
+        Click(Room + "closeBtn");
+        Until(() => !GameHost.Server.RoyaleQueue.Contains(UserDataManager.Instance.UserId));
+        Assert.Null(GameObject.Find("UI Root/BattleRoyalePanel(Clone)"));
+    }
+
+    [Fact]
+    public void Royale_DailyCoinCapReached_EventScore_Home()
+    {
+        Lobby(0);
+        Player bob = GameHost.Server.Players[UserDataManager.Instance.UserId];
+        GameHost.Server.BattleRoyalePolls = 0;     // the room at once: the lobby's own request enters the match
+        GameHost.Server.BattleDayLimit = 20;
+        GameHost.Server.RoyaleActivityId = 1;
+        Click(Royale + "startBtn");
+        Until(() => BattleManager.Instance.getMainPlay() != null);
+
+        GameHost.Server.RoyaleKill(HeroOf(bob.UserId), null);
+        Until(() => Label(Over + "rank/num") == "1");
+        Assert.Equal("+20", Label(Over + "reward/num"));                        // what was left of the day's 20
+        Assert.Equal("/ 20", Label(Over + "reward/maxNum"));
+        Assert.Equal("Today's coin limit is reached", Label(Over + "reward/overLimit"));
+        Assert.Equal("10", Label(Over + "activity/num"));                         // 11 - place 1, no kills
+        Assert.Equal(520, bob.Coin);
+
+        Click(Over + "homeBtn");
+        Until(() => GameObject.Find(Royale + "startBtn") != null);
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+using System.Linq;
+using System.Threading;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 14: events and activities, each reached from the start.
+/// </summary>
+public class Issue14Tests : IDisposable
+{
+    const string Lobby = "UI Root/LoginPanel/";
+    const string Egg = "UI Root/ViewEggActivityPanel(Clone)/AllGo/";
+    const string Shop = "UI Root/ActivityPanel(Clone)/AllGo/";
+
+    public void Dispose()
+    {
+        Stop();
+        GameHost.Server.EggEventOpen = true;
+        GameHost.Server.PointEvents.ForEach(e => e.Active = true);
+    }
+
+    static void Stop()
+    {
+        NetManager.Instance.Unload();
+        UIManager.m_stack.Clear();
+        if (LuaManager.instance != null) LuaManager.instance.Close();
+    }
+
+    // a returning player's synced lobby; firstToday: the first start of the day (the seven-day pop-up)
+    static GameServerStub.Player Start(bool firstToday = false)
+    {
+        Stop();
+        TestEnv.Fresh();
+        // a new process: no event data kept from the last start
+        BufferManager.doubleEgg = null;
+        BufferManager.weekData = null;
+        AllActivityVarSystem.Instance.allActivityItems.Clear();
+        UserDataManager.Instance.allActivityItem.Clear();
+        BoxEggActivityVarSystem.Instance.allBoxVarItems.Clear();
+        NativeDataManager.Instance.saveNewUser(true);
+        NativeDataManager.Instance.setAcceptAward(1);
+        if (!firstToday) UserDataManager.Instance.setCurDayFirstInGame();
+        NetForNotice.Instance.isStart = true;
+        GameHost.Start(Application.persistentDataPath);
+        Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
+        TestEnv.Frames(5);
+        return GameHost.Server.Players[UserDataManager.Instance.UserId];
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 600 && !done(); i++)
+        {
+            TestEnv.Frames(1);
+            Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
+    static void Click(string path)
+    {
+        Assert.True(UICamera.Click(GameObject.Find(path)), path);
+        TestEnv.Frames(2);
+    }
+
+    static string Label(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static bool Shown(string path)
+    {
+        return GameObject.Find(path) != null;
+    }
+
+    [Fact]
+    public void FirstStartOfTheDay_OpensTheSevenDayPopup()
+    {
+        Start(firstToday: true);
+        Assert.True(Shown("UI Root/ContinuousLoginPanel(Clone)"));
+        Assert.NotNull(UIManager.GetUI(UIType.UI_SevenLoginActivity));
+    }
+
+    [Fact]
+    public void CapsuleDraw_BuysAMissingTokenWithDiamonds_ThenDrawsAndShowsThePrize()
+    {
+        GameServerStub.Player p = Start();
+        int coin = p.Coin, diamond = p.Diamond;
+        Click(Lobby + "Container/eggActivityBtn");
+        Assert.Equal("Daily capsules", Label(Egg + "titleLabel"));
+
+        Click(Egg + "buttons/OneEggBtn");                  // no token: the diamond offer instead of a draw
+        Assert.Equal("20", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");     // buys one token, then draws it
+        Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
+
+        Assert.Equal(diamond - 20, p.Diamond);
+        Assert.Equal(0, p.Props[500]);
+        Assert.Equal(coin + 100, p.Coin);                   // the first prize of the pool: 100 coins
+        Assert.Equal("+   100", Label(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon/num"));
+        Assert.Equal(p.Coin.ToString(), Label(Egg + "home_gold/gold_label"));
+        Assert.Equal("0", Label(Egg + "home_eggCoin/eggCoin_label"));
+    }
+
+    [Fact]
+    public void CapsuleDraw_TenWithTooFewDiamonds_IsRefusedWithoutARequest()
+    {
+        GameServerStub.Player p = Start();
+        Click(Lobby + "Container/eggActivityBtn");
+        int requests = GameHost.Server.Log.Count;
+        Click(Egg + "buttons/TenEggBtn");
+        Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Assert.Equal("Not enough diamonds", Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
+        Assert.False(Shown(Egg + "buyEggNumsPanel/Bg/back/buyBtn"));
+        Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("133 ") || l.StartsWith("142 "));
+    }
+
+    [Fact]
+    public void CapsuleDraw_FreeDrawByVideo_CountsDown_AClosedEventIsRefused()
+    {
+        GameServerStub.Player p = Start();
+        Click(Lobby + "Container/eggActivityBtn");
+        Click(Egg + "buttons/AdsEggBtn");
+        Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
+        Assert.Equal("Free draw[Left 2]", Label(Egg + "buttons/adsEggBtnLabel"));
+
+        GameHost.Server.EggEventOpen = false;              // the event closes while the screen is open
+        TestEnv.Frames(120);                               // the board may be closed 3 s after the reveal
+        Click(Egg + "getOneRewardPanel");
+        int coin = p.Coin, requests = GameHost.Server.Log.Count;
+        Click(Egg + "buttons/AdsEggBtn");
+        Until(() => GameHost.Server.Log.Skip(requests).Any(l => l.StartsWith("133 ")));
+        TestEnv.Frames(10);
+        Assert.Equal(coin, p.Coin);
+        Assert.EndsWith(LanguageManager.Instance.getLanguageByTID("no_network_connection"),
+            GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
+        Assert.Equal("Free draw[Left 2]", Label(Egg + "buttons/adsEggBtnLabel"));
+        Assert.False(Shown(Egg + "getOneRewardPanel"));
+
+        Stop();
+        Start();                                           // a new start: the closed event has no lobby button
+        Assert.False(Shown(Lobby + "Container/eggActivityBtn"));
+    }
+
+    [Fact]
+    public void EventShop_SwitchToTheWeekend_ExchangesPoints_AndPlaysItsMode()
+    {
+        GameServerStub.Player p = Start();
+        GameHost.Server.EventScores[p.UserId + ":1"] = 25;
+        Click(Lobby + "Container/doubleDenier");
+        Until(() => Shown(Shop + "activityItemBtn1"));
+        Assert.Equal("Holiday Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));   // the double egg event first
+
+        Click(Shop + "activityItemBtn1");
+        Assert.Equal("Weekend Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));
+        Assert.Equal("25", Label(Shop + "shopPanel/titlebg_bg/greenHat/Label"));
+        int coin = p.Coin;
+        Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // 10 points -> 500 coins
+        Until(() => Label(Shop + "shopPanel/titlebg_bg/greenHat/Label") == "15");
+        Assert.Equal(coin + 500, p.Coin);
+        Assert.Equal(coin + 500, UserDataManager.Instance.CoinNum);
+        Assert.Equal("Weekly 1/3", Label(Shop + "shopPanel/Scroll View/ExchangeItem0/LimitLabel"));
+
+        Click(Shop + "shopPanel/turnToBattle/Button");
+        Assert.Equal("[4694ff]Battle Royale[250050]earns event points", Label(Shop + "tipsPanel/back/tipLabel"));
+        int requests = GameHost.Server.Log.Count;
+        Click(Shop + "tipsPanel/back/beSureBtn");                                  // the weekend's mode: the battle royale
+        Until(() => GameHost.Server.Log.Skip(requests).Any(l => l.StartsWith((int)NetConfig.HttpTaskType.HttpTaskType_BattleRoyale + " ")));
+    }
+
+    [Fact]
+    public void EventShop_TooFewPointsAndAClosedEvent_AreRefused()
+    {
+        if (GameHost.Server == null) Start();
+        GameHost.Server.PointEvents.Find(e => e.Id == 2).Active = false;           // closed; its shop stays open
+        GameServerStub.Player p = Start();
+        GameHost.Server.EventScores[p.UserId + ":2"] = 5;
+        Click(Lobby + "Container/doubleDenier");
+        Until(() => Shown(Shop + "shopPanel/Scroll View/ExchangeItem0"));
+        int requests = GameHost.Server.Log.Count;
+        Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // costs 10
+        Assert.Equal("Not enough points", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
+        TestEnv.Frames(120);                                                        // one tip at a time
+        Click(Shop + "shopPanel/turnToBattle/Button");
+        Assert.Equal("The event is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
+        Assert.False(Shown(Shop + "tipsPanel"));
+        Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("140 "));
+    }
+}
