@@ -70,6 +70,7 @@ public static class GameHost
         tc.TimeBg10Node = Node(timer, "TimeBg10Node");
         tc.Time10NodeLabel = Node(timer, "TimeBg10Node/Time10NodeLabel").AddComponent<UILabel>();
         tc.Time10LabelContent = Node(timer, "TimeBg10Node/Time10LabelContent").AddComponent<UILabel>();
+        foreach (string hidden in new[] { "Time_BG", "DeadTime_BG", "TimeBg10Node" }) Node(timer, hidden).SetActive(false);   // shown by a match
 
         // the debug panel (hidden until GzDebug.openLog shows it) and the ad test view beside it
         GameObject gz = Object.Instantiate(Resources.Load<GameObject>("Scene/gzNode"), uiRoot.transform, false);

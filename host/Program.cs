@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR]: starts the game (GameHost), runs its first frames, then reads commands
-/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | step [N] | quit. PATH is an active object's path,
+/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit. PATH is an active object's path,
 /// e.g. "UI Root/LoginPanel/Container/unlock/startButton".
 /// </summary>
 public static class Program
@@ -88,8 +88,18 @@ public static class Program
                 case "step":
                     Step(arg.Length > 0 ? int.Parse(arg) : 1);
                     break;
+                case "send":
+                {
+                    // what the Java side does with UnitySendMessage (a share link opened: send DeviceListener openInvite 10001_T1)
+                    string[] s = arg.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                    if (s.Length < 2) { Console.WriteLine("send OBJECT METHOD [ARG]"); break; }
+                    GooglePlayBilling.UnitySendMessage(s[0], s[1], s.Length > 2 ? s[2] : "");
+                    Console.WriteLine("sent " + arg);
+                    Step(1);
+                    break;
+                }
                 default:
-                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | step [N] | quit");
+                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit");
                     break;
             }
         }

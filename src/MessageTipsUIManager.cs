@@ -24,4 +24,16 @@ public class MessageTipsUIManager : MonoBehaviour
         if (nameLabel != null)
             nameLabel.text = fromUserName;
     }
+
+    //接受邀请：加入邀请人的5v5队伍（join5v5Team 会关掉本弹板）
+    public void OnAcceptButton()
+    {
+        ShareHelper.join5v5Team(m_nFromUser + "_" + m_strFromTeamId);
+    }
+
+    //拒绝邀请
+    public void OnCloseButton()
+    {
+        UIManager.PopMessageUI();
+    }
 }

@@ -650,7 +650,7 @@ public class NetByteClassData
         //获取名字字节数组
         byte[] nicknameBytes = getNickName(buffer, skipIdx, ref count);
 
-        return Encoding.GetEncoding("UTF-8").GetString(nicknameBytes);
+        return Encoding.GetEncoding("UTF-8").GetString(nicknameBytes).TrimEnd('\0');
     }
 
     //仅取名字转字符串 遍历结束索引

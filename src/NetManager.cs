@@ -200,6 +200,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
         initTaskLoop();
         startConnectNet();
         createWsThread();
+        Singleton<InvitationNoticeManager>.Instance.onStart();
     }
 
     public void startConnectNet()

@@ -84,6 +84,7 @@ public class Issue12Tests : IDisposable
     {
         GameServerStub.Player p = EnterRanked();
         Assert.Equal(QualifyingDataManager.Instance.TeamId, RankedTeam(p).Id);
+        UserDataManager.Instance.setUnlockSkinId(2, true);   // a second hero owned: the select lists it last
 
         // the reward list from the sync's season table
         Click(Ready + "rewardInfoButton");
@@ -101,6 +102,7 @@ public class Issue12Tests : IDisposable
         GameObject cell = grid.GetChild(grid.childCount - 1).gameObject;
         Assert.True(UICamera.Click(cell));
         int skin = cell.GetComponent<QualifyingHeroCellComponent>().HeroInfo.id;
+        Assert.Equal(2, skin);
         Assert.Equal(skin, UserDataManager.Instance.getSkinId());
         Until(() => QualifyingDataManager.Instance.CurClientStatus == Qualifying.QualifyingClientStatus.GAMING);
         GameServerStub.Team team = RankedTeam(p);
@@ -156,7 +158,7 @@ public class Issue12Tests : IDisposable
     [Fact]
     public void SavedMatch_IsResumedAtLogin()
     {
-        GameServerStub.Player p = EnterRanked();
+        EnterRanked();
         Click(Ready + "startButton");
         Until(() => GameObject.Find(Ready + "cancelButton") != null);
         string teamId = QualifyingDataManager.Instance.TeamId;

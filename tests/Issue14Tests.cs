@@ -13,12 +13,14 @@ public class Issue14Tests : IDisposable
     const string Lobby = "UI Root/LoginPanel/";
     const string Egg = "UI Root/ViewEggActivityPanel(Clone)/AllGo/";
     const string Shop = "UI Root/ActivityPanel(Clone)/AllGo/";
+    const string Nian = "UI Root/NianShouActivityPanel(Clone)/Container/";
 
     public void Dispose()
     {
         Stop();
         GameHost.Server.EggEventOpen = true;
         GameHost.Server.PointEvents.ForEach(e => e.Active = true);
+        GameHost.Server.NianShouActive = GameHost.Server.NianShouRewardActive = true;
     }
 
     static void Stop()
@@ -187,5 +189,54 @@ public class Issue14Tests : IDisposable
         Assert.Equal("The event is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         Assert.False(Shown(Shop + "tipsPanel"));
         Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("140 "));
+    }
+
+    [Fact]
+    public void NianShou_ShowsTheKills_ClaimsOwnAndAllPlayersRewards_CountsKillsOnlyWhileOpen()
+    {
+        GameServerStub.Player p = Start();
+        GameHost.Server.NianShouKills[p.UserId] = 3;
+        GameHost.Server.NianShouGlobalKills = 2500000;
+        Click(Lobby + "Container/nianShouIcon");
+        Until(() => Shown(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn"));
+        Assert.Equal("2500000", Label(Nian + "all_Kill_Panel/all_Kill_Label/all_kill_num"));
+        Assert.Equal("3", Label(Nian + "all_Kill_Panel/personal_Kill/personal_Kill_Num"));
+
+        int coin = p.Coin;
+        Click(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn");   // 1 kill: 50 coins
+        Until(() => p.Coin == coin + 50 && !Shown(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn"));
+        Click(Nian + "all_Kill_Panel/rewardBoxes/reward2/noReceivePanel/noReceiveIcon");                   // 2M kills: 10 diamonds
+        Until(() => Shown("UI Root/NianShouActivityPanel(Clone)/getRewardEffect"));
+        Assert.Equal(p.Diamond, UserDataManager.Instance.DiamondNum);
+        Assert.True(Shown(Nian + "all_Kill_Panel/rewardBoxes/reward2/haveReceiveIcon"));
+
+        // kills count for the event in the free-for-all of the two lower arenas, while it runs
+        GameLogic.ModeManager.setModeType(EModeType.eOneUnlimitedRoomNew);
+        Assert.True(NianShouDataManager.Instance.canReporteKillNianShou());
+        GameLogic.ModeManager.setModeType(EModeType.eOneLimited);
+        Assert.False(NianShouDataManager.Instance.canReporteKillNianShou());
+    }
+
+    [Fact]
+    public void NianShou_ClosedRewardPhase_RefusesAReachedBox_AndAClosedEventCountsNoKills()
+    {
+        if (GameHost.Server == null) Start();
+        GameHost.Server.NianShouRewardActive = false;
+        GameHost.Server.NianShouActive = false;
+        Start();
+        GameHost.Server.NianShouGlobalKills = 2500000;
+        Assert.False(Shown(Lobby + "Container/nianShouIcon"));                  // both phases over: no entry
+        GameLogic.ModeManager.setModeType(EModeType.eOneUnlimitedRoomNew);
+        Assert.False(NianShouDataManager.Instance.canReporteKillNianShou());
+
+        GameHost.Server.NianShouActive = true;                                 // the kill phase runs, the rewards wait
+        Start();
+        GameHost.Server.NianShouGlobalKills = 2500000;
+        Click(Lobby + "Container/nianShouIcon");
+        Until(() => Shown(Nian + "all_Kill_Panel/rewardBoxes/reward1"));
+        int requests = GameHost.Server.Log.Count;
+        Click(Nian + "all_Kill_Panel/rewardBoxes/reward1/noReceivePanel/noReceiveIcon");
+        Assert.Equal("Claiming is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
+        Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("136 "));
     }
 }

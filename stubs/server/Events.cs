@@ -1,7 +1,8 @@
 // Stands in for the game server's events: the capsule draw (pools sent with the account sync, draws 133/134, buying
 // tokens 142), by the game's CSV/box_limit_config and CSV/pet_box_config tables (token prop, free draws, prices);
 // the point events (weekend 1, double egg 2: sent with the sync, their points 132, the event shop 140) by
-// CSV/integral_config (what each exchange costs and gives).
+// CSV/integral_config (what each exchange costs and gives); the Nian beast event (sent with the sync, its kill counts
+// 135, its rewards 136) by CSV/dragon_activity_reward.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -192,6 +193,96 @@ namespace GameServerStub
             return Ok(req, data);
         }
 
+        public const int GET_NIAN_SHOU_DATA = 135;
+        public const int GET_NIAN_SHOU_REWARD = 136;
+
+        /// <summary>The Nian beast event: its kill phase and its reward phase, the kills of all players.</summary>
+        public bool NianShouActive = true;
+        public bool NianShouRewardActive = true;
+        public int NianShouGlobalKills;
+        /// <summary>Each player's own kills; the rewards taken ("userId" -> reward ids).</summary>
+        public readonly Dictionary<int, int> NianShouKills = new Dictionary<int, int>();
+        private readonly Dictionary<int, List<int>> m_nianShouTaken = new Dictionary<int, List<int>>();
+        /// <summary>dragon_activity_reward rows: id -> (reward, kills needed, type 1 all players / 2 own).</summary>
+        private readonly Dictionary<int, Tuple<string, int, int>> m_nianShouRewards = new Dictionary<int, Tuple<string, int, int>>();
+
+        public void LoadNianShouRewards(string path)
+        {
+            if (!File.Exists(path)) return;
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] c = lines[i].TrimEnd('\r').Split('\t');
+                if (c.Length < 5 || c[0].Length == 0) continue;
+                m_nianShouRewards[int.Parse(c[0])] = Tuple.Create(c[1], int.Parse(c[2]), int.Parse(c[4]));
+            }
+        }
+
+        /// <summary>The sync's dragonActivity: the two phases' switches and dates.</summary>
+        public JsonObject DragonActivity()
+        {
+            string start = DateTime.Now.Date.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
+            string end = DateTime.Now.Date.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss");
+            return new JsonObject
+            {
+                ["activityIsActive"] = NianShouActive ? 1 : 0, ["rewardIsActive"] = NianShouRewardActive ? 1 : 0,
+                ["startDate"] = start, ["endDate"] = end, ["rewardStartDate"] = start, ["rewardEndDate"] = end
+            };
+        }
+
+        private List<int> NianShouTaken(Player p)
+        {
+            List<int> taken;
+            if (!m_nianShouTaken.TryGetValue(p.UserId, out taken)) m_nianShouTaken[p.UserId] = taken = new List<int>();
+            return taken;
+        }
+
+        /// <summary>data: {localProcess (own kills), globalProcess (all players' kills), rewardIds (taken, "1,2"), num (players)}.</summary>
+        private JsonObject OnGetNianShouData(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            int kills;
+            NianShouKills.TryGetValue(p.UserId, out kills);
+            return Ok(req, new JsonObject
+            {
+                ["localProcess"] = kills, ["globalProcess"] = NianShouGlobalKills,
+                ["rewardIds"] = string.Join(",", NianShouTaken(p)), ["num"] = Players.Count
+            });
+        }
+
+        /// <summary>
+        /// {rewardId}. data: {code (1 given; 0 the reward phase is closed, an unknown reward, its kills not reached or
+        /// taken already), rewardId, changeValue, finalValue}.
+        /// </summary>
+        private JsonObject OnGetNianShouReward(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            int id = req.Int("rewardId");
+            Tuple<string, int, int> r;
+            int kills;
+            NianShouKills.TryGetValue(p.UserId, out kills);
+            List<int> taken = NianShouTaken(p);
+            JsonObject data = new JsonObject { ["rewardId"] = id };
+            if (!NianShouRewardActive || !m_nianShouRewards.TryGetValue(id, out r) || taken.Contains(id)
+                || (r.Item3 == 1 ? NianShouGlobalKills : kills) < r.Item2)
+                data["code"] = 0;
+            else
+            {
+                foreach (string item in r.Item1.Split(','))
+                {
+                    string[] pr = item.Split(':');
+                    AddProp(p, int.Parse(pr[0]), int.Parse(pr[1]));
+                }
+                taken.Add(id);
+                data["code"] = 1;
+                data["changeValue"] = r.Item1;
+            }
+            data["finalValue"] = p.PropAllStr();
+            return Ok(req, data);
+        }
+
         public const int USE_ACTIVITY_EGG = 133;
         public const int USE_ACTIVITY_PET_EGG = 134;
         public const int BUY_SHOP = 142;
@@ -214,10 +305,13 @@ namespace GameServerStub
             On(BUY_SHOP, OnBuyShop);
             On(GET_ACTIVITY_DATA, OnGetActivityData);
             On(EXCHANGE_PROP, OnExchangeProp);
+            On(GET_NIAN_SHOU_DATA, OnGetNianShouData);
+            On(GET_NIAN_SHOU_REWARD, OnGetNianShouReward);
             string dir = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV");
             LoadEggBoxes(Path.Combine(dir, "box_limit_config"), 1);
             LoadEggBoxes(Path.Combine(dir, "pet_box_config"), 2);
             LoadPointExchanges(Path.Combine(dir, "integral_config"));
+            LoadNianShouRewards(Path.Combine(dir, "dragon_activity_reward"));
         }
 
         /// <summary>Columns as the client reads them: 0 boxId, 2 token prop, 4 video draws, 5 coin draws,
@@ -260,7 +354,8 @@ namespace GameServerStub
             return Math.Max(0, (kind == "adv" ? b.AdvLimit : b.CoinLimit) - used);
         }
 
-        /// <summary>The sync's event fields: boxIsActive, boxContent and petBoxContent (the open pools).</summary>
+        /// <summary>The sync's event fields: boxIsActive, boxContent and petBoxContent (the open pools), activityList
+        /// (the point events), dragonActivity (the Nian beast).</summary>
         public void EventFields(Player p, JsonObject d)
         {
             d["boxIsActive"] = EggEventOpen ? 1 : 0;
@@ -282,6 +377,7 @@ namespace GameServerStub
             d["boxContent"] = boxes;
             d["petBoxContent"] = pets;
             d["activityList"] = ActivityList(p);
+            d["dragonActivity"] = DragonActivity();
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace GameServerStub
         public readonly Dictionary<int, List<int>> RecentMates = new Dictionary<int, List<int>>();
         /// <summary>Invitations per invitee, taken by the invitee's 116 poll.</summary>
         public readonly Dictionary<int, List<Invitation>> Invitations = new Dictionary<int, List<Invitation>>();
-        /// <summary>Last heartbeat (64) state per user: 0 home, 1 in a 5v5/battle.</summary>
+        /// <summary>Last heartbeat (64) state per user (0 home, 1 in a 5v5/battle): who is online.</summary>
         public readonly Dictionary<int, int> AliveState = new Dictionary<int, int>();
         private int m_nextTeamId = 1;
 
@@ -375,7 +375,7 @@ namespace GameServerStub
             }
         }
 
-        /// <summary>{userid, idType}: the player's recent teammates, latest first; state 0 free, 1 in a 5v5 team or battle, -1 offline.</summary>
+        /// <summary>{userid, idType}: the player's recent teammates, latest first; state 1 in a 5v5 team, 0 online (a heartbeat came), -1 offline.</summary>
         private JsonObject OnRecentMate(Request req)
         {
             int uid = req.Int("userid", req.Int("userId"));
@@ -388,9 +388,8 @@ namespace GameServerStub
                 {
                     Player m;
                     if (!Players.TryGetValue(mates[i], out m)) continue;
-                    int alive;
-                    int state = !AliveState.TryGetValue(m.UserId, out alive) ? -1
-                        : alive == 1 || Teams.Values.Any(t => t.Five && t.State != T5_END && t.Members.Contains(m.UserId)) ? 1 : 0;
+                    int state = Teams.Values.Any(t => t.Five && t.State != T5_END && t.Members.Contains(m.UserId)) ? 1
+                        : AliveState.ContainsKey(m.UserId) ? 0 : -1;
                     JsonObject o = new JsonObject();
                     o["uid"] = m.UserId;
                     o["uname"] = m.NickName;
