@@ -17,6 +17,7 @@ public class Issue10Tests : IDisposable
 
     public void Dispose()
     {
+        GameHost.Server.SnapshotInterval = 100;
         NetManager.Instance.Unload();
         Object.Destroy(GameObject.Find("UI Root"));
         TestEnv.Frames(1);

@@ -234,6 +234,7 @@ public class Issue14Tests : IDisposable
         GameHost.Server.NianShouGlobalKills = 2500000;
         Click(Lobby + "Container/nianShouIcon");
         Until(() => Shown(Nian + "all_Kill_Panel/rewardBoxes/reward1"));
+        TestEnv.Frames(2);                                                      // its Start fills the boxes
         int requests = GameHost.Server.Log.Count;
         Click(Nian + "all_Kill_Panel/rewardBoxes/reward1/noReceivePanel/noReceiveIcon");
         Assert.Equal("Claiming is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);

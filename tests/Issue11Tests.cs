@@ -1,0 +1,150 @@
+using System;
+using System.Linq;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 11: team play from the start. The player reaches the 5v5 room and the team lobby from the lobby's buttons;
+/// a second player is a second client of the same server stand-in (its HTTP requests, as its game would send them).
+/// </summary>
+public class Issue11Tests : IDisposable
+{
+    const string Lobby = "UI Root/LoginPanel/";
+    const string Room5 = "UI Root/Team5V5Panel(Clone)/scaleContainer/";
+    const string Create = "UI Root/TeamCreatePanel(Clone)/";
+    const string TeamRoom = "UI Root/TeamPanel(Clone)/";
+
+    public void Dispose()
+    {
+        NetManager.Instance.Unload();
+        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
+        TestEnv.Frames(1);
+        UIManager.m_stack.Clear();
+        if (LuaManager.instance != null) LuaManager.instance.Close();
+        Team5v5Manager.Instance.reset();
+        TeamManager.Instance.reset();
+        GameHost.Server.Pair5v5MatePolls = 3;
+    }
+
+    static GameServerStub.GameServer Server { get { return GameHost.Server; } }
+
+    // a returning player in the lobby, with a name typed
+    static int Start()
+    {
+        string dir = TestEnv.Fresh();
+        if (Server != null) Server.Players.Clear();
+        NativeDataManager.Instance.saveNewUser(true);
+        UserDataManager.Instance.setCurDayFirstInGame();
+        GameHost.Start(dir);
+        Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
+        GameObject.Find(Lobby + "Container/nameInput").GetComponent<UIInput>().value = "Alice";
+        return UserDataManager.Instance.UserId;
+    }
+
+    // runs frames (the server answers on its own threads) until the condition holds
+    static void Until(Func<bool> done, int frames = 600)
+    {
+        for (int i = 0; i < frames && !done(); i++)
+        {
+            TestEnv.Frames(1);
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
+    static void Click(string path)
+    {
+        Assert.True(UICamera.Click(GameObject.Find(path)), path);
+        TestEnv.Frames(1);
+    }
+
+    static bool Shown(string path) { return GameObject.Find(path) != null; }
+
+    static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+    // the second player's game: a request of the given kind to the same server
+    static string Second(int key, string content)
+    {
+        using (var http = new System.Net.Http.HttpClient())
+            return http.GetStringAsync(Server.Url + "/arrow/operation?content=" + Uri.EscapeDataString(content) + "&key=" + key).Result;
+    }
+
+    static int SecondPlayer(string nick)
+    {
+        string reply = Second(1, "{\"hardid\":\"" + nick + "\",\"nickName\":\"" + nick + "\",\"icon\":1}");
+        return (int)LitJson.JsonMapper.ToObject(reply)["data"];
+    }
+
+    static GameServerStub.Team TeamOf(int userId, bool five)
+    {
+        lock (Server.Lock) return Server.Teams.Values.FirstOrDefault(t => t.Five == five && t.Members.Contains(userId));
+    }
+
+    [Fact]
+    public void FiveVsFive_CreateThenStartMatching_NoMatesFound_TheCaptainCancelsAfterTenSeconds()
+    {
+        int me = Start();
+        Server.Pair5v5MatePolls = 1000;   // nobody else is matching
+        Click(Lobby + "Container/5v5_button");
+        Until(() => Shown(Room5 + "startBtn"));
+        GameServerStub.Team team = TeamOf(me, true);
+        Assert.Equal(me, team.LeaderUserId);
+        Assert.Equal("Alice", Label(Room5 + "captain/name"));
+
+        Click(Room5 + "startBtn");
+        Until(() => team.State == 1 && Shown(Room5 + "cancelBtn"));
+        Assert.Equal("10", Label(Room5 + "member1/time"));
+        Until(() => team.State == 0, 450);   // the 10 s countdown (game time) ends in a cancel (122)
+        Until(() => Shown(Room5 + "startBtn") && !Shown(Room5 + "cancelBtn"));
+    }
+
+    [Fact]
+    public void FiveVsFive_JoinByInviteLink_ThenTheCaptainKicks_BackInTheLobbyWithTheKickedTip()
+    {
+        int me = Start();
+        int bob = SecondPlayer("Bob");
+        string data = Second(119, "{\"userId\":" + bob + ",\"roomType\":2,\"skinId\":1}");
+        string teamId = (string)LitJson.JsonMapper.ToObject(data)["data"]["teamId"];
+
+        // the share link opened on this phone: the Java side tells DeviceListener
+        GooglePlayBilling.UnitySendMessage("DeviceListener", "openInvite", bob + "_" + teamId);
+        Until(() => Shown(Room5 + "member1/name") && Label(Room5 + "member1/name") == "Alice");
+        Assert.Equal("Bob", Label(Room5 + "captain/name"));
+        Assert.Equal(new[] { bob, me }, TeamOf(bob, true).Members);
+
+        Second(124, "{\"userId\":" + bob + ",\"teamId\":\"" + teamId + "\",\"opType\":3,\"kickUid\":" + me + "}");
+        Until(() => Shown(Lobby + "Container/5v5_button") && !Shown(Room5 + "captain"));
+        Assert.True(Shown("UI Root/TipsPanel/TeamTipsEasy(Clone)/Label_Kickedout"));
+    }
+
+    [Fact]
+    public void TeamLobby_CreateThenASecondPlayerJoinsByTheTeamId_TheCaptainSeesHimAndMayStart()
+    {
+        int me = Start();
+        Click(Lobby + "Container/unlock/teamBtn");
+        Until(() => UICamera.Click(GameObject.Find(Create + "moveContainer1/createBtn")));   // once its slide-in ended
+        Until(() => Shown(TeamRoom + "teamId"));
+        GameServerStub.Team team = TeamOf(me, false);
+        Assert.Equal(team.Id, Label(TeamRoom + "teamId"));
+        Assert.True(Shown(TeamRoom + "startGrayBtn"));   // alone: too few to start
+
+        int bob = SecondPlayer("Bob");
+        Second(103, "{\"userId\":" + bob + ",\"groupId\":\"" + team.Id + "\",\"opType\":1,\"skinId\":1}");
+        Until(() => Shown(TeamRoom + "member1/name") && Label(TeamRoom + "member1/name") == "Bob");
+        Assert.True(Shown(TeamRoom + "startBtn"));
+        Assert.True(Shown(TeamRoom + "member1/kick/kickBtn"));
+    }
+
+    [Fact]
+    public void TeamLobby_JoinATeamThatDoesNotExist_IsRefusedWithTheNoSuchTeamTip()
+    {
+        Start();
+        Click(Lobby + "Container/unlock/teamBtn");
+        GameObject.Find(Create + "moveContainer2/teamIDInput").GetComponent<UIInput>().value = "x9";
+        Until(() => UICamera.Click(GameObject.Find(Create + "moveContainer2/joinBtn")));
+        Until(() => Shown("UI Root/TipsPanel/TeamTipsEasy(Clone)/Label_Erro"));
+        Assert.True(Shown(Create + "moveContainer2/joinBtn"));
+        Assert.False(Shown(TeamRoom + "teamId"));
+    }
+}
