@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR]: starts the game (GameHost), runs its first frames, then reads commands
+/// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR] [--device ID]: starts the game (GameHost), runs its first frames, then reads commands
 /// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit. PATH is an active object's path,
 /// e.g. "UI Root/LoginPanel/Container/unlock/startButton".
 /// </summary>
@@ -16,6 +16,7 @@ public static class Program
         for (int i = 0; i + 1 < args.Length; i++)
             if (args[i] == "--data") data = Path.GetFullPath(args[i + 1]);
             else if (args[i] == "--update") update = Path.GetFullPath(args[i + 1]);   // DIR: a build with update mode on, DIR the files served
+            else if (args[i] == "--device") AndroidJavaObject.Answers["getDeviceId"] = args[i + 1];   // ID: another phone (a second player)
             else if (args[i] == "--screen")   // WxH: the screen size, known before anything starts
             {
                 string[] wh = args[i + 1].Split('x');

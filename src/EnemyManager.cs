@@ -183,7 +183,7 @@ public class EnemyManager : Singleton<EnemyManager>
     }
 
     /// <summary>
-    /// 玩家死亡: removes the local hero once and starts the death countdown (timed modes) or opens the revive panel.
+    /// 玩家死亡: removes the local hero once, then the death countdown (5v5, timed modes), the royale end or the revive panel.
     /// </summary>
     public void playPlayerDead()
     {

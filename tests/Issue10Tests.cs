@@ -28,6 +28,14 @@ public class Issue10Tests : IDisposable
     // the lobby of a returning player, then the start button: in the match with the own hero
     static Player StartMatch()
     {
+        Lobby();
+        Click("UI Root/LoginPanel/Container/unlock/startButton");
+        Until(() => BattleManager.Instance.getMainPlay() != null);
+        return GameHost.Server.Players[UserDataManager.Instance.UserId];
+    }
+
+    static void Lobby()
+    {
         string dir = TestEnv.Fresh();
         if (GameHost.Server != null) GameHost.Server.Players.Clear();
         NativeDataManager.Instance.saveNewUser(true);       // a returning player: the lobby, no first-game guide
@@ -37,9 +45,6 @@ public class Issue10Tests : IDisposable
         TestEnv.Frames(30);
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
-        Click("UI Root/LoginPanel/Container/unlock/startButton");
-        Until(() => BattleManager.Instance.getMainPlay() != null);
-        return GameHost.Server.Players[UserDataManager.Instance.UserId];
     }
 
     // frames until the condition holds (replies and snapshots come from the server's threads)
@@ -74,7 +79,7 @@ public class Issue10Tests : IDisposable
     }
 
     [Fact]
-    public void OnlineMatch_LevelUpSkills_ReviveWithDiamonds_GiveUp_ChestAndResults()
+    public void OnlineMatch_LevelUpSkills_ReviveByDiamondsAndVideo_GiveUp_ChestResultsReplay()
     {
         Player p = StartMatch();
         int room = BattleManager.Instance.RoomId;
@@ -95,9 +100,16 @@ public class Issue10Tests : IDisposable
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
         Assert.Equal(90, p.Diamond);
 
-        // killed again: the price has grown; give up after 5 s -> the chest with the level's coins -> the results
+        // killed again: the price has grown; a video revives for free
         OnHero(p, h => h.Hp = 0);
         Until(() => Label(Relive + "reliveBtn/cost") == "15.75");
+        Click(Relive + "freeReliveBtn");
+        Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
+        Assert.Equal(90, p.Diamond);
+
+        // a third time: give up after 5 s -> the chest with the level's coins -> the results
+        OnHero(p, h => h.Hp = 0);
+        Until(() => Label(Relive + "reliveBtn/cost") == "23.625");
         Until(() => GameObject.Find(Relive + "Return") != null);
         Click(Relive + "Return");
         Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "8");   // online level 3: 3 * 4 - 4
@@ -127,5 +139,31 @@ public class Issue10Tests : IDisposable
         Assert.Null(GameObject.Find("UI Root/ResurrectionPanel(Clone)"));
         Assert.Equal(5, p.Diamond);
         Assert.Equal(0, TempNetData.Instance.ReliveTimes);
+    }
+
+    [Fact]
+    public void OfflineMatch_TheHeroWithoutServerOrRoomTimer()
+    {
+        Lobby();
+        Click("UI Root/LoginPanel/Container/unlock/offlineButton");
+        Assert.False(GameValues.Instance.OnNet);
+        Assert.NotNull(GameValues.Instance.player);
+        Assert.NotNull(GameObject.Find("UI Root/quitGameBtn"));
+        Assert.NotNull(GameObject.Find("UI Root/moveJoy"));
+        Assert.Null(GameObject.Find("UI Root/UITimeController/Time_BG"));
+    }
+
+    [Fact]
+    public void TimedBattle_DeathCountdown_ThenBackInTheRoom()
+    {
+        Lobby();
+        Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
+        Until(() => BattleManager.Instance.getMainPlay() != null);
+        Assert.Equal(EModeType.eOneLimited, GameLogic.ModeManager.getModeType());
+        Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
+        OnHero(p, h => h.Hp = 0);
+        Until(() => Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "5");
+        Until(() => Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "1");
+        Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/UITimeController/DeadTime_BG") == null);
     }
 }

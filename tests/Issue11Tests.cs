@@ -72,7 +72,7 @@ public class Issue11Tests : IDisposable
 
     static int SecondPlayer(string nick)
     {
-        string reply = Second(1, "{\"hardid\":\"" + nick + "\",\"nickName\":\"" + nick + "\",\"icon\":1}");
+        string reply = Second(10, "{\"hardid\":\"" + nick + "\",\"nickName\":\"" + nick + "\",\"icon\":1}");
         return (int)LitJson.JsonMapper.ToObject(reply)["data"];
     }
 
@@ -87,10 +87,11 @@ public class Issue11Tests : IDisposable
         int me = Start();
         Server.Pair5v5MatePolls = 1000;   // nobody else is matching
         Click(Lobby + "Container/5v5_button");
-        Until(() => Shown(Room5 + "startBtn"));
+        Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
         GameServerStub.Team team = TeamOf(me, true);
         Assert.Equal(me, team.LeaderUserId);
         Assert.Equal("Alice", Label(Room5 + "captain/name"));
+        Assert.True(Shown(Room5 + "startBtn"));
 
         Click(Room5 + "startBtn");
         Until(() => team.State == 1 && Shown(Room5 + "cancelBtn"));
@@ -124,7 +125,7 @@ public class Issue11Tests : IDisposable
         int me = Start();
         Click(Lobby + "Container/unlock/teamBtn");
         Until(() => UICamera.Click(GameObject.Find(Create + "moveContainer1/createBtn")));   // once its slide-in ended
-        Until(() => Shown(TeamRoom + "teamId"));
+        Until(() => Shown(TeamRoom + "teamId") && Label(TeamRoom + "teamId") != "");
         GameServerStub.Team team = TeamOf(me, false);
         Assert.Equal(team.Id, Label(TeamRoom + "teamId"));
         Assert.True(Shown(TeamRoom + "startGrayBtn"));   // alone: too few to start

@@ -24,6 +24,7 @@ public class Issue13Tests : IDisposable
         server.BattleRoyalePolls = 2;
         server.BattleDayLimit = 2000;
         server.RoyaleActivityId = 0;
+        UmengUtils.m_channel = ChannelType.GP;
         NetManager.Instance.Unload();
         Object.Destroy(GameObject.Find("UI Root"));
         TestEnv.Frames(1);
@@ -136,13 +137,14 @@ public class Issue13Tests : IDisposable
     }
 
     [Fact]
-    public void Royale_DailyCoinCapReached_EventScore_Home()
+    public void Royale_DailyCoinCapReached_EventScore_Share_ChangeHero_Home()
     {
         Lobby(0);
         Player bob = GameHost.Server.Players[UserDataManager.Instance.UserId];
         GameHost.Server.BattleRoyalePolls = 0;     // the room at once: the lobby's own request enters the match
         GameHost.Server.BattleDayLimit = 20;
         GameHost.Server.RoyaleActivityId = 1;
+        UmengUtils.m_channel = ChannelType.TapTap;   // a channel that shares
         Click(Royale + "startBtn");
         Until(() => BattleManager.Instance.getMainPlay() != null);
 
@@ -153,6 +155,12 @@ public class Issue13Tests : IDisposable
         Assert.Equal("Today's coin limit is reached", Label(Over + "reward/overLimit"));
         Assert.Equal("10", Label(Over + "activity/num"));                         // 11 - place 1, no kills
         Assert.Equal(520, bob.Coin);
+        Click(Over + "shareBtn");
+        Assert.Equal("1", Label("UI Root/SharePanel(Clone)/rankContent/rank"));
+        UIManager.PopUI();
+        Click(Over + "skinBtn");
+        Assert.Equal(UIType.UI_ChooseHeroPanel, UIManager.GetStackTopUIType());
+        UIManager.PopUI();
 
         Click(Over + "homeBtn");
         Until(() => GameObject.Find(Royale + "startBtn") != null);

@@ -14,13 +14,19 @@ public class Issue14Tests : IDisposable
     const string Egg = "UI Root/ViewEggActivityPanel(Clone)/AllGo/";
     const string Shop = "UI Root/ActivityPanel(Clone)/AllGo/";
     const string Nian = "UI Root/NianShouActivityPanel(Clone)/Container/";
+    const string Theatre = "UI Root/TheatrePanel(Clone)/";
+    int m_videos = GameHost.Server != null ? GameHost.Server.AdVideoTimes : 5;
 
     public void Dispose()
     {
         Stop();
         GameHost.Server.EggEventOpen = true;
-        GameHost.Server.PointEvents.ForEach(e => e.Active = true);
+        GameHost.Server.PointEvents.ForEach(e => { e.Active = true; e.ExchangeActive = false; });
         GameHost.Server.NianShouActive = GameHost.Server.NianShouRewardActive = true;
+        GameHost.Server.AdVideoTimes = m_videos;
+        GameHost.Server.ChristmasOpen = true;
+        GameHost.Server.NewPlayerCoin = 500;
+        GameHost.Server.FindEggBox(1, 1).AdvLimit = 3;
     }
 
     static void Stop()
@@ -44,6 +50,7 @@ public class Issue14Tests : IDisposable
         NativeDataManager.Instance.saveNewUser(true);
         NativeDataManager.Instance.setAcceptAward(1);
         if (!firstToday) UserDataManager.Instance.setCurDayFirstInGame();
+        PlayerPrefs.SetString("activity_time_date", System.DateTime.Now.ToString("d"));   // the event screen shown today
         NetForNotice.Instance.isStart = true;
         GameHost.Start(Application.persistentDataPath);
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
@@ -149,6 +156,8 @@ public class Issue14Tests : IDisposable
     [Fact]
     public void EventShop_SwitchToTheWeekend_ExchangesPoints_AndPlaysItsMode()
     {
+        if (GameHost.Server == null) Start();
+        GameHost.Server.PointEvents.ForEach(e => e.ExchangeActive = true);      // the event shops open
         GameServerStub.Player p = Start();
         GameHost.Server.EventScores[p.UserId + ":1"] = 25;
         Click(Lobby + "Container/doubleDenier");
@@ -176,6 +185,7 @@ public class Issue14Tests : IDisposable
     public void EventShop_TooFewPointsAndAClosedEvent_AreRefused()
     {
         if (GameHost.Server == null) Start();
+        GameHost.Server.PointEvents.ForEach(e => e.ExchangeActive = true);
         GameHost.Server.PointEvents.Find(e => e.Id == 2).Active = false;           // closed; its shop stays open
         GameServerStub.Player p = Start();
         GameHost.Server.EventScores[p.UserId + ":2"] = 5;
@@ -239,5 +249,67 @@ public class Issue14Tests : IDisposable
         Click(Nian + "all_Kill_Panel/rewardBoxes/reward1/noReceivePanel/noReceiveIcon");
         Assert.Equal("Claiming is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("136 "));
+    }
+
+    [Fact]
+    public void Theatre_PlaysAVideoForDiamonds_NoneLeftIsRefused()
+    {
+        GameServerStub.Player p = Start();
+        int diamond = p.Diamond, videos = GameHost.Server.AdVideoTimes;
+        Click(Lobby + "Container/theatre");                                     // the video starts by itself
+        Until(() => p.Diamond == diamond + 2 && UserDataManager.Instance.DiamondNum == p.Diamond);
+        Assert.Equal(videos - 1, GameHost.Server.AdVideoTimes);
+        Click(Theatre + "scaleContainer/Return");
+        Assert.Equal((videos - 1).ToString(), Label(Lobby + "Container/theatre/times"));
+
+        GameHost.Server.AdVideoTimes = 0;                                      // today's videos are used up
+        Click(Lobby + "Container/theatre");
+        Until(() => Shown(Theatre + "scaleContainer"));
+        UITheatrePanelScript theatre = GameObject.Find("UI Root/TheatrePanel(Clone)").GetComponent<UITheatrePanelScript>();
+        Until(() => (FreeAdType)typeof(UITheatrePanelScript).GetField("currentAdStae",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(theatre) == FreeAdType.UI_TYPE_COUNTDOWN);
+        Click(Theatre + "scaleContainer/bg/Free_button");
+        Assert.Equal("None left today", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
+        Assert.Equal(diamond + 2, p.Diamond);
+    }
+
+    [Fact]
+    public void Entries_SevenDayButton_AndTheHolidayGift_WhichTellsWhenItIsOver()
+    {
+        Start();
+        Click(Lobby + "ShinkPanel/hBtns/continuousLoginContainer/continuousLogin");
+        Assert.True(Shown("UI Root/ContinuousLoginPanel(Clone)"));
+        UIManager.PopUI();
+
+        LoginPanelManager lobby = GameObject.Find("UI Root/LoginPanel").GetComponent<LoginPanelManager>();
+        lobby.OpenChristmasUI();
+        Until(() => Shown("UI Root/ChristmasPanel(Clone)"));
+        Assert.Single(UserDataManager.Instance.ChristmasRecvData.data.everyDayLoginLog);
+        UIManager.PopUI();
+
+        GameHost.Server.ChristmasOpen = false;
+        lobby.OpenChristmasUI();
+        Until(() => GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Any(l => l.text == "The event has ended"));
+        Assert.Null(UIManager.GetUI(UIType.UI_ChristmasPanel));
+    }
+
+    [Fact]
+    public void Weekend_FromTheCapsulesCoinDraw_WhenVideosAreOffAndCoinsShort()
+    {
+        if (GameHost.Server == null) Start();
+        GameHost.Server.PointEvents.ForEach(e => e.ExchangeActive = true);
+        GameHost.Server.FindEggBox(1, 1).AdvLimit = 0;                          // this pool: coin draws only
+        GameHost.Server.NewPlayerCoin = 100;                                    // a coin draw costs 200
+        Start();
+        Click(Lobby + "Container/eggActivityBtn");
+        Assert.Equal("Coin draw[Left 3]", Label(Egg + "buttons/adsEggBtnLabel"));
+        Click(Egg + "buttons/AdsEggBtn");
+        Assert.Equal("Not enough coins", Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
+        Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Click(Egg + "buyEggNumsPanel/Bg/back/goNextPanelBtn");                  // "Coins from events"
+        Until(() => Shown(Shop + "shopPanel"));
+        Assert.False(Shown("UI Root/ViewEggActivityPanel(Clone)"));
+        Assert.Equal("Weekend Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));
+        Assert.Equal(1, ActivityConstant.CurChooseActivityId);
     }
 }

@@ -66,13 +66,6 @@ namespace UnityEngine
                 return (T)answer;
             if (typeof(T) == typeof(AndroidJavaObject))
                 return (T)(object)new AndroidJavaObject(m_className + "." + name);
-            // the device id: one device per data folder, so two hosts with their own folders are two players
-            if (name == "getDeviceId" && typeof(T) == typeof(string))
-            {
-                uint h = 2166136261;
-                foreach (char c in Application.persistentDataPath ?? string.Empty) h = (h ^ c) * 16777619;
-                return (T)(object)("dev" + h.ToString("x8"));
-            }
             return default(T);
         }
 

@@ -259,6 +259,7 @@ namespace GameServerStub
                 {
                     frame = Snapshot(room, to.UpTimestamp);
                     if (room.PairType == PAIR_TYPE_BATTLE_ROYALE) frame = RoyaleFrame(room, to, frame);   // BattleRoyale.cs
+                    else if (Teams.Values.Any(t => t.Five && t.Room == room)) frame = Team5Frame(room, frame);   // Team.cs
                 }
                 if (!to.SendLock.Wait(0)) continue;
                 try
@@ -286,7 +287,7 @@ namespace GameServerStub
             w.Write(upTimestamp);
             foreach (Hero h in room.Heros)
             {
-                if (h.Socket == null || h.Hp <= 0) continue;   // a dead hero is out of the room until revived (Match.cs)
+                if (h.Socket == null || IsDead(h)) continue;   // a dead hero is out of the room until it respawns (Match.cs)
                 w.Write((byte)0x45);
                 w.Write((byte)0x6E);
                 w.Write((byte)0x00);

@@ -155,8 +155,8 @@ namespace GameServerStub
             lock (Lock)
             {
                 Room room = Rooms.Values.FirstOrDefault(r => r.Heros.Contains(victim));
-                if (room == null || victim.Hp <= 0) return;
-                RoyalePlace[victim.EntityId] = room.Heros.Count(h => h.Hp > 0);
+                if (room == null || RoyalePlace.ContainsKey(victim.EntityId)) return;
+                RoyalePlace[victim.EntityId] = RoyaleAlive(room);
                 victim.Hp = 0;
                 MemoryStream ms = new MemoryStream();
                 BinaryWriter w = new BinaryWriter(ms);
@@ -206,15 +206,20 @@ namespace GameServerStub
                 w.Write((byte)h.SkinId);
                 WriteName(w, h.NickName);
             }
-            int alive = room.Heros.Count(h => h.Hp > 0);
+            int alive = RoyaleAlive(room);
             w.Write((byte)0x73);
             w.Write((byte)0x60);
             w.Write((byte)alive);
-            w.Write((byte)(to.Hp > 0 ? alive : RoyalePlace.TryGetValue(to.EntityId, out int place) ? place : alive + 1));
+            w.Write((byte)(RoyalePlace.TryGetValue(to.EntityId, out int place) ? place : alive));
             w.Write((byte)0);
             w.Write((byte)0);
             w.Flush();
             return ms.ToArray();
+        }
+
+        private int RoyaleAlive(Room room)
+        {
+            return room.Heros.Count(h => h.Hp > 0 && !RoyalePlace.ContainsKey(h.EntityId));
         }
 
         private static void WriteName(BinaryWriter w, string name)

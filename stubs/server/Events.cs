@@ -2,7 +2,7 @@
 // tokens 142), by the game's CSV/box_limit_config and CSV/pet_box_config tables (token prop, free draws, prices);
 // the point events (weekend 1, double egg 2: sent with the sync, their points 132, the event shop 140) by
 // CSV/integral_config (what each exchange costs and gives); the Nian beast event (sent with the sync, its kill counts
-// 135, its rewards 136) by CSV/dragon_activity_reward.
+// 135, its rewards 136) by CSV/dragon_activity_reward; the holiday gift's login rewards (11).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,7 +43,9 @@ namespace GameServerStub
     {
         public int Id;
         public bool Active = true;
-        public bool ExchangeActive = true;
+        /// <summary>The shop; closed unless a test opens it: while a shop is open the lobby opens the event screen by
+        /// itself once a day (UserDataManager.IsShowActivityPanel), over the lobby other areas start from.</summary>
+        public bool ExchangeActive;
         public DateTime Start = DateTime.Now.Date.AddDays(-1);
         public DateTime End = DateTime.Now.Date.AddDays(7);
         public int ScoreLimit = 1000;
@@ -283,6 +285,32 @@ namespace GameServerStub
             return Ok(req, data);
         }
 
+        public const int CHRISTMAS_ACTIVITY_DATA = 11;
+
+        /// <summary>The holiday gift (daily and total login rewards); closed: code -101.</summary>
+        public bool ChristmasOpen = true;
+
+        /// <summary>
+        /// data: {saleActiveUser, saleActiveResource (the window), everyDayLoginLog (today's reward, not taken),
+        /// totalLoginLog}; the gift is over: code -101.
+        /// </summary>
+        private JsonObject OnChristmasActivityData(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            if (!ChristmasOpen) return Reply(req.Key, -101, null, "the holiday gift is over");
+            long now = NowMs();
+            JsonObject user = new JsonObject { ["userId"] = p.UserId, ["created"] = now, ["lastLoginTime"] = now, ["loginCount"] = 1, ["diffDays"] = 0 };
+            JsonObject res = new JsonObject { ["saleType"] = 1, ["startTime"] = now - 86400000L, ["endTime"] = now + 7 * 86400000L, ["flushTime"] = 0, ["icon"] = string.Empty };
+            JsonObject day = new JsonObject { ["activeType"] = 1, ["id"] = 1, ["receive"] = 0, ["rewardNum"] = 100, ["rewardType"] = 2, ["totalDays"] = 1, ["userId"] = p.UserId, ["created"] = now };
+            JsonObject total = new JsonObject { ["activeType"] = 2, ["id"] = 2, ["receive"] = 0, ["rewardNum"] = 20, ["rewardType"] = 3, ["totalDays"] = 3, ["userId"] = p.UserId, ["created"] = now };
+            return Ok(req, new JsonObject
+            {
+                ["saleActiveUser"] = user, ["saleActiveResource"] = res,
+                ["everyDayLoginLog"] = new JsonArray { day }, ["totalLoginLog"] = new JsonArray { total }
+            });
+        }
+
         public const int USE_ACTIVITY_EGG = 133;
         public const int USE_ACTIVITY_PET_EGG = 134;
         public const int BUY_SHOP = 142;
@@ -307,6 +335,7 @@ namespace GameServerStub
             On(EXCHANGE_PROP, OnExchangeProp);
             On(GET_NIAN_SHOU_DATA, OnGetNianShouData);
             On(GET_NIAN_SHOU_REWARD, OnGetNianShouReward);
+            On(CHRISTMAS_ACTIVITY_DATA, OnChristmasActivityData);
             string dir = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV");
             LoadEggBoxes(Path.Combine(dir, "box_limit_config"), 1);
             LoadEggBoxes(Path.Combine(dir, "pet_box_config"), 2);

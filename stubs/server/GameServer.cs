@@ -81,7 +81,6 @@ namespace GameServerStub
             RegisterDebug();
             RegisterBattleRoyale();
             RegisterHeroes();
-            RegisterMatch();
             RegisterEvents();
         }
 

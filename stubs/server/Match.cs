@@ -1,34 +1,33 @@
-// Stands in for the game server's side of a hero's death and revive in a battle room: a hero with no HP left (Hero.Hp)
-// is out of the room's snapshots (the client sees its own hero gone and opens the revive panel); a paid revive - diamonds
-// (107, operateType 2003) or coins (106) while the hero is dead - brings it back with full HP in the next snapshot.
-using System;
-using System.Linq;
-using System.Text.Json.Nodes;
+// Stands in for the game server's side of a hero's death in a battle room: a hero with no HP left (Hero.Hp) is out of
+// the room's snapshots (the client sees its own hero gone and opens the revive panel) until it respawns with full HP
+// RespawnDelay ms later (not in a battle royale); the client shows it again only after a revive (diamonds, coins or a
+// video) or, in timed modes, after its death countdown.
+using System.Collections.Generic;
 
 namespace GameServerStub
 {
     public partial class GameServer
     {
-        public const int DIAMOND_COST_RELIVE = 2003;
+        /// <summary>Milliseconds a dead hero stays out of the room.</summary>
+        public int RespawnDelay = 1000;
 
-        private void RegisterMatch()
-        {
-            Func<Request, JsonObject> diamond = m_handlers[OPERATE_DIAMOND];
-            Func<Request, JsonObject> coin = m_handlers[COIN_CHANGE];
-            On(OPERATE_DIAMOND, req => ReviveIfPaid(req, diamond(req), req.Int("operateType") == DIAMOND_COST_RELIVE));
-            On(COIN_CHANGE, req => ReviveIfPaid(req, coin(req), true));
-        }
+        private readonly Dictionary<Hero, long> m_deadSince = new Dictionary<Hero, long>();
 
-        /// <summary>A reply with code 0 and op_code 0 (or none) revives the player's dead heros.</summary>
-        private JsonObject ReviveIfPaid(Request req, JsonObject reply, bool revive)
+        /// <summary>Whether the hero is dead now (under Lock); a hero dead for RespawnDelay respawns.</summary>
+        public bool IsDead(Hero hero)
         {
-            JsonObject data = reply["data"] as JsonObject;
-            bool paid = (int)reply["code"] == 0 && (data == null || data["op_code"] == null || (int)data["op_code"] == 0);
-            Player p = PlayerFor(req);
-            if (revive && paid && p != null)
-                foreach (Hero h in Rooms.Values.SelectMany(r => r.Heros).Where(h => h.UserId == p.UserId && h.Hp <= 0))
-                    h.Hp = h.HpMax;
-            return reply;
+            if (hero.Hp > 0)
+            {
+                m_deadSince.Remove(hero);
+                return false;
+            }
+            if (RoyalePlace.ContainsKey(hero.EntityId)) return true;   // out of a battle royale for good (BattleRoyale.cs)
+            long since;
+            if (!m_deadSince.TryGetValue(hero, out since)) m_deadSince[hero] = since = NowMs();
+            if (NowMs() - since < RespawnDelay) return true;
+            m_deadSince.Remove(hero);
+            hero.Hp = hero.HpMax;
+            return false;
         }
     }
 }

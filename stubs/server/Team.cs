@@ -2,6 +2,7 @@
 // and the 5v5 team (119 create, 120 start pairing, 121 pairing poll, 122 cancel, 123 poll, 124 join/quit/kick),
 // the recent teammates (118), invitations (117 send, 116 the invitee's poll).
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -253,8 +254,37 @@ namespace GameServerStub
                 if (!Players.TryGetValue(uid, out m)) continue;
                 int[] look;
                 t.Looks.TryGetValue(uid, out look);
-                AddHero(t.Room, m, look != null ? look[0] : m.CurrentSkinId);
+                Hero h = AddHero(t.Room, m, look != null ? look[0] : m.CurrentSkinId);
+                if (t.Five) h.EntityId = h.EntityId * 2 + 1;   // one side: the client tells the red team by an odd entity id
             }
+        }
+
+        /// <summary>
+        /// A 5v5 room's snapshot ends with the score board (0x83 0x8c: count, then entity id, kills, skin, name) and the
+        /// end flag (0x84 0x8d: 1 once the room's time is over), before the frame's closing two bytes.
+        /// </summary>
+        private byte[] Team5Frame(Room room, byte[] frame)
+        {
+            MemoryStream ms = new MemoryStream();
+            ms.Write(frame, 0, frame.Length - 2);
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write((byte)0x83);
+            w.Write((byte)0x8c);
+            w.Write((byte)room.Heros.Count);
+            foreach (Hero h in room.Heros)
+            {
+                w.Write(h.EntityId);
+                w.Write((short)0);
+                w.Write((byte)h.SkinId);
+                WriteName(w, h.NickName);
+            }
+            w.Write((byte)0x84);
+            w.Write((byte)0x8d);
+            w.Write((byte)(NowMs() >= room.CreateTime + RoomOpenTime * 1000L ? 1 : 0));
+            w.Write((byte)0);
+            w.Write((byte)0);
+            w.Flush();
+            return ms.ToArray();
         }
 
         private JsonObject Team5Reply(Request req, Team t)
