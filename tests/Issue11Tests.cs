@@ -119,6 +119,64 @@ public class Issue11Tests : IDisposable
         Assert.True(Shown("UI Root/TipsPanel/TeamTipsEasy(Clone)/Label_Kickedout"));
     }
 
+    // the lobby's 5v5 team, matching until the battle (the mates are found on the first poll)
+    static GameServerStub.Team IntoTheMatch(int me)
+    {
+        Server.Pair5v5MatePolls = 1;
+        Click(Lobby + "Container/5v5_button");
+        Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
+        Click(Room5 + "startBtn");
+        Until(() => Shown("UI Root/Team5V5PlanPanel(Clone)/scaleContainer/skins/Grid/1"));   // match found: skin pick
+        GameServerStub.Team team = TeamOf(me, true);
+        Until(() => team.Room != null && Singleton<TempNetData>.Instance.isInGame, 900);   // the 10 s countdown
+        return team;
+    }
+
+    [Fact]
+    public void FiveVsFive_MatchFound_CountdownIntoTheBattle_TimeUp_ResultScreen_Home()
+    {
+        int me = Start();
+        Server.RoomOpenTime = 2;
+        try
+        {
+            GameServerStub.Team team = IntoTheMatch(me);
+            Assert.Equal(4, team.Room.PairType);   // EModeType.e5V5Limited
+            // the room's time is up: the end flag, the chest opens with the coins won
+            Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "", 1500);
+            Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
+            const string Over = "UI Root/Team5V5OverPanel(Clone)/";
+            Until(() => Shown(Over + "title") && Label(Over + "title") != "", 1500);
+            Assert.Equal("WIN", Label(Over + "title"));   // no kills on either side: a draw counts as a win
+            Assert.Equal("Alice", Label(Over + "players/p1/Label_name"));
+            Assert.True(Shown(Over + "players/p1/me"));
+            Click(Over + "button_return");
+            Until(() => Shown(Lobby + "Container/5v5_button"));
+        }
+        finally { Server.RoomOpenTime = 180; }
+    }
+
+    [Fact]
+    public void FiveVsFive_TheGameClosedDuringTheBattle_NextStartOffersTheReturn_BackIntoTheBattle()
+    {
+        int me = Start();
+        GameServerStub.Team team = IntoTheMatch(me);
+        string dir = Application.persistentDataPath;
+
+        // the app is closed and started again on the same phone
+        NetManager.Instance.Unload();
+        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
+        TestEnv.Frames(1);
+        UIManager.m_stack.Clear();
+        LuaManager.instance.Close();
+        EngineLoop.Reset();
+        GameHost.Start(dir);
+        Until(() => Shown("UI Root/ReturnGame(Clone)/btnReturn") && Label("UI Root/ReturnGame(Clone)/info") != "", 900);
+        Click("UI Root/ReturnGame(Clone)/btnReturn");
+        Until(() => Singleton<TempNetData>.Instance.isInGame && Singleton<GameValues>.Instance.Team5V5Battle);
+        Assert.Equal(EModeType.e5V5Limited, GameLogic.ModeManager.getModeType());
+        Assert.Equal(me, team.Room.Heros[0].UserId);
+    }
+
     [Fact]
     public void TeamLobby_CreateThenASecondPlayerJoinsByTheTeamId_TheCaptainSeesHimAndMayStart()
     {

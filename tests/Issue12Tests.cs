@@ -49,7 +49,7 @@ public class Issue12Tests : IDisposable
 
     static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 600 && !done(); i++) { TestEnv.Frames(1); Thread.Sleep(5); }
+        TestEnv.Until(done);
         Assert.True(done());
     }
 
@@ -113,7 +113,7 @@ public class Issue12Tests : IDisposable
         TempNetData.Instance.myAllKills = 3;
         NetDataCache.Instance.setTimeTriaEnd(1);
         Until(() => GameObject.Find("UI Root/TeamQualifyingOverPanel(Clone)/segment") != null);
-        for (int i = 0; i < 120; i++) { TestEnv.Frames(1); Thread.Sleep(5); }
+        TestEnv.Until(() => p.QualifyingScore == before + GameHost.Server.QualifyingWinScore);
         Assert.Equal(before + GameHost.Server.QualifyingWinScore, p.QualifyingScore);
         Assert.Equal("WIN", Label("UI Root/TeamQualifyingOverPanel(Clone)/title"));
         Assert.Equal(p.QualifyingScore.ToString(), Label("UI Root/TeamQualifyingOverPanel(Clone)/segment/score"));

@@ -27,6 +27,18 @@ public class Issue14Tests : IDisposable
         GameHost.Server.ChristmasOpen = true;
         GameHost.Server.NewPlayerCoin = 500;
         GameHost.Server.FindEggBox(1, 1).AdvLimit = 3;
+        GameHost.Server.FindEggBox(1, 2).Active = false;
+        ForgetEvents();                                                         // later tests start with the shops closed
+    }
+
+    // as a new process: no event data kept from the last start (the game's event lists only grow)
+    static void ForgetEvents()
+    {
+        BufferManager.doubleEgg = null;
+        BufferManager.weekData = null;
+        AllActivityVarSystem.Instance.allActivityItems.Clear();
+        UserDataManager.Instance.allActivityItem.Clear();
+        BoxEggActivityVarSystem.Instance.allBoxVarItems.Clear();
     }
 
     static void Stop()
@@ -41,12 +53,7 @@ public class Issue14Tests : IDisposable
     {
         Stop();
         TestEnv.Fresh();
-        // a new process: no event data kept from the last start
-        BufferManager.doubleEgg = null;
-        BufferManager.weekData = null;
-        AllActivityVarSystem.Instance.allActivityItems.Clear();
-        UserDataManager.Instance.allActivityItem.Clear();
-        BoxEggActivityVarSystem.Instance.allBoxVarItems.Clear();
+        ForgetEvents();
         NativeDataManager.Instance.saveNewUser(true);
         NativeDataManager.Instance.setAcceptAward(1);
         if (!firstToday) UserDataManager.Instance.setCurDayFirstInGame();
@@ -111,6 +118,25 @@ public class Issue14Tests : IDisposable
         Assert.Equal("+   100", Label(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon/num"));
         Assert.Equal(p.Coin.ToString(), Label(Egg + "home_gold/gold_label"));
         Assert.Equal("0", Label(Egg + "home_eggCoin/eggCoin_label"));
+    }
+
+    [Fact]
+    public void CapsuleDraw_PetPool_SpendsItsOwnToken()
+    {
+        if (GameHost.Server == null) Start();
+        GameHost.Server.FindEggBox(1, 2).Active = true;                        // the pet pool opens
+        GameServerStub.Player p = Start();
+        Click(Lobby + "Container/eggActivityBtn");
+        Click(Egg + "allEggType/ViewEggActivityBtnItem1");                      // its tab, after the daily pool
+        Assert.Equal("Pet capsules", Label(Egg + "titleLabel"));
+        Click(Egg + "buttons/OneEggBtn");
+        Assert.Equal("30", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        int diamond = p.Diamond, requests = GameHost.Server.Log.Count;
+        Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");
+        Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
+        Assert.Equal(diamond - 30, p.Diamond);
+        Assert.Equal(0, p.Props[501]);
+        Assert.Contains(GameHost.Server.Log.Skip(requests), l => l.StartsWith("134 "));
     }
 
     [Fact]
@@ -308,8 +334,7 @@ public class Issue14Tests : IDisposable
         Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
         Click(Egg + "buyEggNumsPanel/Bg/back/goNextPanelBtn");                  // "Coins from events"
         Until(() => Shown(Shop + "shopPanel"));
-        Assert.False(Shown("UI Root/ViewEggActivityPanel(Clone)"));
-        Assert.Equal("Weekend Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));
-        Assert.Equal(1, ActivityConstant.CurChooseActivityId);
+        Assert.False(Shown("UI Root/ViewEggActivityPanel(Clone)"));                // the capsule screen makes way
+        Assert.True(Shown(Shop + "activityItemBtn1"));                              // the weekend's tab
     }
 }

@@ -78,11 +78,7 @@ public class Issue15Tests : IDisposable
 
     static void FramesUntil(Func<bool> done)
     {
-        for (int i = 0; i < 500 && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
+        TestEnv.Until(done);
     }
 
     static bool Shown(string path)

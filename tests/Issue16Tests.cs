@@ -51,7 +51,7 @@ public class Issue16Tests : IDisposable
         Assert.Equal(new[] { AdsManager.ADChannel.ID_JINSHAN_VEDIO, AdsManager.ADChannel.ID_Supersonic }, ads.curVideoChannelList);
 
         // once the account is synced (its reply opens the lobby's pop-ups), the lobby's diamond button opens the store
-        for (int i = 0; i < 300 && !Sent("TK_TIME_CONSUME_PROTOCOL40"); i++) { TestEnv.Frames(1); System.Threading.Thread.Sleep(5); }
+        Assert.True(TestEnv.Until(() => Sent("TK_TIME_CONSUME_PROTOCOL40")));
         TestEnv.Frames(5);
         UIManager.CreateUI(UIType.UI_DiamondStore);
         TestEnv.Frames(5);
@@ -112,7 +112,7 @@ public class Issue16Tests : IDisposable
         int before = GameHost.Server.Feedbacks.Count;
         listener.SendFeedbackMessage(string.Empty);   // nothing to send
         listener.SendFeedbackMessage("{\"feedback_msg\":\"stuck\",\"contact\":\"a@b.c\"}");
-        for (int i = 0; i < 100 && !Tip("Feedback sent, thank you!"); i++) { TestEnv.Frames(1); System.Threading.Thread.Sleep(10); }
+        TestEnv.Until(() => Tip("Feedback sent, thank you!"));
         Assert.True(Tip("Feedback sent, thank you!"));
         Assert.Equal(before + 1, GameHost.Server.Feedbacks.Count);
         Assert.Equal("a@b.c", GameHost.Server.Feedbacks[before]["contact"]);

@@ -46,11 +46,7 @@ public class Issue17Tests : IDisposable
     // frames until the server stand-in (its own threads) has done its part
     static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 300 && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            System.Threading.Thread.Sleep(10);
-        }
+        TestEnv.Until(done);
     }
 
     static string Label(string path)

@@ -34,11 +34,7 @@ public class Issue18Tests : IDisposable
         NativeDataManager.Instance.saveNewUser(true);   // a returning player: the lobby, no first-game guide
         UserDataManager.Instance.setCurDayFirstInGame();   // no seven-day pop-up in the sync
         GameHost.Start(dir);
-        for (int i = 0; i < 300 && UserDataManager.Instance.getUserSynchroizedType() != UserSynchroizedType.SynchronizedFinish; i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
+        Assert.True(TestEnv.Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish));
         TestEnv.Frames(2);
     }
 

@@ -32,12 +32,12 @@ public class Issue7Tests : IDisposable
     }
 
     // a returning player's start on a fresh data folder, or dir started again: the synced lobby
-    static GameServerStub.Player Start(string dir = null)
+    static GameServerStub.Player Start(string dir = null, object device = null)
     {
         Stop();
         if (dir == null)
         {
-            dir = TestEnv.Fresh();
+            dir = TestEnv.Fresh(device);
             NativeDataManager.Instance.saveNewUser(true);    // played before: the lobby, no first-game guide
             NativeDataManager.Instance.setAcceptAward(1);    // the money-system reward taken already
             UserDataManager.Instance.setCurDayFirstInGame(); // opened today already: no seven-day panel
@@ -55,12 +55,7 @@ public class Issue7Tests : IDisposable
     // frames until the condition holds (replies come from the server's threads)
     static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
-        Assert.True(done());
+        Assert.True(TestEnv.Until(done));
     }
 
     static void Click(string path)
@@ -184,7 +179,7 @@ public class Issue7Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         GameHost.Server.SendMail(p, "Gift", "Coins for you", "401:100");
-        Start();   // a new install on the same device: the new-mail check finds it
+        Start(null, AndroidJavaObject.Answers["getDeviceId"]);   // a new install on the same device: the new-mail check finds it
         Until(() => Shown(Lobby + "Container/emailBtn/NewEmailIcon"));
 
         Click(Lobby + "Container/emailBtn");

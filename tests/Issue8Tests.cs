@@ -47,12 +47,7 @@ public class Issue8Tests : IDisposable
     // frames until the condition holds (replies come from the server's threads)
     static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
-        Assert.True(done());
+        Assert.True(TestEnv.Until(done));
     }
 
     static void Click(string path)

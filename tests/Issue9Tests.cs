@@ -59,22 +59,20 @@ public class Issue9Tests : IDisposable
         lock (GameHost.Server.Lock) return GameHost.Server.Log.Count(l => l.StartsWith(key + " "));
     }
 
-    // does what starts a request, then runs frames until the server has answered it (it answers on its own threads)
-    static void Answered(int key, Action act)
+    // does what starts a request, then runs frames until the server has answered it (on its own threads) and the
+    // client has read the reply (done)
+    static void Answered(int key, Action act, Func<bool> done)
     {
         int before = Asked(key);
         act();
-        for (int i = 0; i < 300 && Asked(key) == before; i++)
-        {
-            TestEnv.Frames(1);
-            System.Threading.Thread.Sleep(10);
-        }
+        Assert.True(TestEnv.Until(() => Asked(key) > before && done()));
         TestEnv.Frames(30);
     }
 
     static void StartGame(string dir)
     {
-        Answered(40, () => GameHost.Start(dir));   // the account sync
+        // the account sync
+        Answered(40, () => GameHost.Start(dir), () => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
     }
 
     static void Click(string path)
@@ -99,7 +97,7 @@ public class Issue9Tests : IDisposable
 
         Click(Hero + "heroShopBtn");
         Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold");
-        Answered(106, () => Click(Tips + "Button_ok"));
+        Answered(106, () => Click(Tips + "Button_ok"), () => UserDataManager.Instance.getIsUnlockSkinId(2));
 
         Assert.Contains(2, p.Skins);
         Assert.Equal(0, p.Coin);
@@ -129,7 +127,7 @@ public class Issue9Tests : IDisposable
         Click(Lobby + "SkinButton");
         Click(Hero + "heroShopBtn");
         Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold");
-        Answered(106, () => Click(Tips + "Button_ok"));
+        Answered(106, () => Click(Tips + "Button_ok"), () => Find(Tips + "Tips/tip5") != null && Find(Tips + "Tips/tip5").activeSelf);
 
         Assert.DoesNotContain(2, p.Skins);
         Assert.Equal(100, p.Coin);
@@ -162,7 +160,7 @@ public class Issue9Tests : IDisposable
         Assert.Equal(30, PropVarDataManger.Instance.GetPropVarCountOfPropId(710));
         Click(Lobby + "SkinButton");
         Click(Hero + "hero_Bg/Scroll View/10");
-        Answered(143, () => Click(Hero + "CompositeButton"));
+        Answered(143, () => Click(Hero + "CompositeButton"), () => HeroSkinManager.Instance.isHasHero(10));
 
         Assert.Contains(10, p.Skins);
         Assert.Equal(0, p.Props[710]);

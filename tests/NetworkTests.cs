@@ -64,11 +64,7 @@ public class NetworkTests
             net.OnInit();
             NetData got = null;
             net.call(NetConfig.HttpTaskType.HttpTaskType_SyncData, new Serialize(), data => got = data);
-            for (int i = 0; i < 500 && got == null; i++)
-            {
-                TestEnv.Frames(1);
-                Thread.Sleep(10);
-            }
+            TestEnv.Until(() => got != null);
             Assert.NotNull(got);
             return got;
         }

@@ -29,11 +29,7 @@ public class StartTests : IDisposable
     // frames until the account's sync has come back (the replies arrive on the network's threads)
     static void Synced()
     {
-        for (int i = 0; i < 500 && UserDataManager.Instance.getUserSynchroizedType() != UserSynchroizedType.SynchronizedFinish; i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
+        Assert.True(TestEnv.Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish));
         TestEnv.Frames(2);
     }
 

@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
@@ -16,19 +19,46 @@ public static class TestEnv
 
     static string SourcePath([CallerFilePath] string path = "") { return path; }
 
-    public static string Fresh()
+    /// <summary>A new install: on the given device, or else on a new one (its own account on the server stand-in,
+    /// which finds accounts by device id; the server itself and what a test set on it stay).</summary>
+    public static string Fresh(object device = null)
     {
         // as a new process: the last start's network threads would take this start's replies, and the last scene's
         // objects would still listen to the game's events
         NetManager net = (NetManager)UnityEngine.Object.FindObjectOfType(typeof(NetManager));
         if (net != null) net.Unload();
         EventDispatcher.instance = new EventDispatcher();
+        // the game's plain singletons live for the process (QualifyingNetManager keeps the handlers of dead scripts,
+        // NetForNotice/GzProcessFlag the last start's flags): drop them, the next use makes a new one
+        foreach (Type t in typeof(NetManager).Assembly.GetTypes())
+        {
+            if (t.IsSubclassOf(typeof(UnityEngine.Object)) || t == typeof(EventDispatcher) || t.Namespace == "LuaFramework") continue;
+            foreach (string name in new[] { "instance", "_instance" })
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null && f.FieldType == t && !f.IsInitOnly) f.SetValue(null, null);
+            }
+        }
+        AndroidJavaObject.Answers["getDeviceId"] = device ?? "test" + Guid.NewGuid().ToString("N").Substring(0, 12);
         EngineLoop.Reset();
         Resources.RootPath = Path.Combine(RepoRoot, "Resources");
         string dir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Application.persistentDataPath = dir;
         return dir;
+    }
+
+    /// <summary>Frames until done holds or the real-time deadline passes (replies come on the network's threads,
+    /// late on a loaded machine); returns done().</summary>
+    public static bool Until(Func<bool> done, double seconds = 20)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done() && watch.Elapsed.TotalSeconds < seconds)
+        {
+            Frames(1);
+            Thread.Sleep(5);
+        }
+        return done();
     }
 
     public static void Frames(int n)

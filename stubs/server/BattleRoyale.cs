@@ -75,6 +75,7 @@ namespace GameServerStub
                 started["state"] = 3;
                 return Ok(req, started);
             }
+            if (RoyaleQueue.Count == 0) m_royalePolls = 0;   // a new waiting room (the last one emptied or was cleared)
             if (!RoyaleQueue.Contains(p.UserId)) RoyaleQueue.Add(p.UserId);
             m_royaleLooks[p.UserId] = new[] { req.Int("skinId", p.CurrentSkinId), req.Int("headId") };
             m_royalePolls++;

@@ -2,7 +2,8 @@
 // tokens 142), by the game's CSV/box_limit_config and CSV/pet_box_config tables (token prop, free draws, prices);
 // the point events (weekend 1, double egg 2: sent with the sync, their points 132, the event shop 140) by
 // CSV/integral_config (what each exchange costs and gives); the Nian beast event (sent with the sync, its kill counts
-// 135, its rewards 136) by CSV/dragon_activity_reward; the holiday gift's login rewards (11).
+// 135, its rewards 136) by CSV/dragon_activity_reward; the holiday gift's login rewards (11); the event achievements'
+// rewards (141) by CSV/achievement_config.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -285,6 +286,57 @@ namespace GameServerStub
             return Ok(req, data);
         }
 
+        public const int ACHIEVEMENT_PROP = 141;
+
+        /// <summary>Event achievements' progress: "userId:achievementId" -> count.</summary>
+        public readonly Dictionary<string, int> AchievementProgress = new Dictionary<string, int>();
+        private readonly HashSet<string> m_achievementsTaken = new HashSet<string>();
+        /// <summary>achievement_config rows: id -> (count needed, activity id, reward).</summary>
+        private readonly Dictionary<int, Tuple<int, int, string>> m_achievements = new Dictionary<int, Tuple<int, int, string>>();
+
+        public void LoadAchievements(string path)
+        {
+            if (!File.Exists(path)) return;
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] c = lines[i].TrimEnd('\r').Split('\t');
+                if (c.Length < 5 || c[0].Length == 0) continue;
+                m_achievements[int.Parse(c[0])] = Tuple.Create(int.Parse(c[2]), int.Parse(c[3]), c[4]);
+            }
+        }
+
+        /// <summary>
+        /// {user, id, activityId}: an achievement's reward. data: {code (1 given; 0 unknown, not reached or taken
+        /// already), achievementId, activityId, changeValue, finalValue}.
+        /// </summary>
+        private JsonObject OnAchievementProp(Request req)
+        {
+            Player p = PlayerFor(req);
+            if (p == null) return Reply(req.Key, -22, null, "no user");
+            int id = req.Int("id");
+            string key = p.UserId + ":" + id;
+            int progress;
+            AchievementProgress.TryGetValue(key, out progress);
+            Tuple<int, int, string> a;
+            JsonObject data = new JsonObject { ["achievementId"] = id, ["activityId"] = req.Int("activityId") };
+            if (!m_achievements.TryGetValue(id, out a) || progress < a.Item1 || m_achievementsTaken.Contains(key))
+                data["code"] = 0;
+            else
+            {
+                foreach (string item in a.Item3.Split(','))
+                {
+                    string[] pr = item.Split(':');
+                    AddProp(p, int.Parse(pr[0]), int.Parse(pr[1]));
+                }
+                m_achievementsTaken.Add(key);
+                data["code"] = 1;
+                data["changeValue"] = a.Item3;
+            }
+            data["finalValue"] = p.PropAllStr();
+            return Ok(req, data);
+        }
+
         public const int CHRISTMAS_ACTIVITY_DATA = 11;
 
         /// <summary>The holiday gift (daily and total login rewards); closed: code -101.</summary>
@@ -336,11 +388,13 @@ namespace GameServerStub
             On(GET_NIAN_SHOU_DATA, OnGetNianShouData);
             On(GET_NIAN_SHOU_REWARD, OnGetNianShouReward);
             On(CHRISTMAS_ACTIVITY_DATA, OnChristmasActivityData);
+            On(ACHIEVEMENT_PROP, OnAchievementProp);
             string dir = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV");
             LoadEggBoxes(Path.Combine(dir, "box_limit_config"), 1);
             LoadEggBoxes(Path.Combine(dir, "pet_box_config"), 2);
             LoadPointExchanges(Path.Combine(dir, "integral_config"));
             LoadNianShouRewards(Path.Combine(dir, "dragon_activity_reward"));
+            LoadAchievements(Path.Combine(dir, "achievement_config"));
         }
 
         /// <summary>Columns as the client reads them: 0 boxId, 2 token prop, 4 video draws, 5 coin draws,

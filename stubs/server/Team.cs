@@ -51,7 +51,7 @@ namespace GameServerStub
         // TeamManager.TEAM_STATE
         const int TEAM_GATHER = 0, TEAM_FULL = 1, TEAM_HAS_BEGIN = 2, TEAM_DISSOLVE = 4;
         // Team5v5Manager.TEAM_STATE
-        const int T5_CONCENTRATE = 0, T5_PAIRING_MATE = 1, T5_PAIRING_ENEMY = 2, T5_COUNT_DOWN = 3, T5_IN_GAME = 5, T5_END = 6;
+        const int T5_CONCENTRATE = 0, T5_PAIRING_MATE = 1, T5_PAIRING_ENEMY = 2, T5_COUNT_DOWN = 3, T5_IN_GAME = 5, T5_END = 6, T5_RETURN = 7;
         // the client's join/quit refusals: -11 pairing, -12 in game, -21 no such team, -24 full
         const int E_PAIRING = -11, E_IN_GAME = -12, E_NO_TEAM = -21, E_FULL = -24;
 
@@ -321,7 +321,7 @@ namespace GameServerStub
             Player p = PlayerFor(req);
             Team t = FindTeam(req, "teamId");
             if (t == null || t.State == T5_END) return Reply(req.Key, E_NO_TEAM, null, "no team");
-            if (p == null || p.UserId != t.LeaderUserId || t.State != T5_CONCENTRATE) return Ok(req, false);
+            if (p == null || p.UserId != t.LeaderUserId || (t.State != T5_CONCENTRATE && t.State != T5_RETURN)) return Ok(req, false);
             SetState(t, T5_PAIRING_MATE);
             return Ok(req, true);
         }
@@ -355,7 +355,10 @@ namespace GameServerStub
             return Team5Reply(req, t);
         }
 
-        /// <summary>{userId, teamId, operatorType: 1 cancel (leader) -> gathering, 2 a member leaves the pairing team}.</summary>
+        /// <summary>
+        /// {userId, teamId, operatorType: 1 cancel (leader) -> gathering (0), 2 a member leaves the matching team -> the others
+        /// are back to gathering (7, "a teammate left")}.
+        /// </summary>
         private JsonObject OnCancelPair5v5(Request req)
         {
             Player p = PlayerFor(req);
@@ -363,8 +366,9 @@ namespace GameServerStub
             if (t == null) return Reply(req.Key, E_NO_TEAM, null, "no team");
             if (t.Room == null)
             {
-                SetState(t, T5_CONCENTRATE);
-                if (req.Int("operatorType") == 2 && p != null) Leave5(t, p.UserId);
+                bool leave = req.Int("operatorType") == 2 && p != null;
+                SetState(t, leave ? T5_RETURN : T5_CONCENTRATE);
+                if (leave) Leave5(t, p.UserId);
             }
             return Team5Reply(req, t);
         }
@@ -388,7 +392,7 @@ namespace GameServerStub
             {
                 case 1:
                     if (t.Room != null) return Reply(req.Key, E_IN_GAME, null, "in game");
-                    if (t.State != T5_CONCENTRATE && !t.Members.Contains(p.UserId)) return Reply(req.Key, E_PAIRING, null, "pairing");
+                    if (t.State != T5_CONCENTRATE && t.State != T5_RETURN && !t.Members.Contains(p.UserId)) return Reply(req.Key, E_PAIRING, null, "pairing");
                     if (!t.Members.Contains(p.UserId) && t.Members.Count >= Team5Size) return Reply(req.Key, E_FULL, null, "team full");
                     string nick = req.Str("nickname");
                     if (nick.Length > 0 && string.IsNullOrEmpty(p.NickName)) p.NickName = nick;
@@ -399,7 +403,7 @@ namespace GameServerStub
                     t.Members.Remove(req.Int("kickUid"));
                     return Ok(req, true);
                 default:
-                    if (t.State != T5_CONCENTRATE && t.State != T5_PAIRING_MATE) return Reply(req.Key, E_PAIRING, null, "pairing");
+                    if (t.State != T5_CONCENTRATE && t.State != T5_RETURN && t.State != T5_PAIRING_MATE) return Reply(req.Key, E_PAIRING, null, "pairing");
                     Leave5(t, p.UserId);
                     return Ok(req, true);
             }
