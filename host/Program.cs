@@ -26,6 +26,7 @@ public static class Program
         Directory.CreateDirectory(data);
         LuaFramework.AppConst.UpdateMode = update != null;
         GameHost.Start(data);
+        if (GameHost.Server != null) Console.WriteLine("game server stand-in: " + GameHost.Server.Url);
         if (update != null) GameHost.Server.FilesRoot = update;
         Step(15);
 
