@@ -43,15 +43,7 @@ public class Issue11Tests : IDisposable
     }
 
     // runs frames (the server answers on its own threads) until the condition holds
-    static void Until(Func<bool> done, int frames = 600)
-    {
-        for (int i = 0; i < frames && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            System.Threading.Thread.Sleep(5);
-        }
-        Assert.True(done());
-    }
+    static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
     static void Click(string path)
     {
@@ -96,7 +88,7 @@ public class Issue11Tests : IDisposable
         Click(Room5 + "startBtn");
         Until(() => team.State == 1 && Shown(Room5 + "cancelBtn"));
         Assert.Equal("10", Label(Room5 + "member1/time"));
-        Until(() => team.State == 0, 450);   // the 10 s countdown (game time) ends in a cancel (122)
+        Until(() => team.State == 0);   // the 10 s countdown (game time) ends in a cancel (122)
         Until(() => Shown(Room5 + "startBtn") && !Shown(Room5 + "cancelBtn"));
     }
 
@@ -128,7 +120,7 @@ public class Issue11Tests : IDisposable
         Click(Room5 + "startBtn");
         Until(() => Shown("UI Root/Team5V5PlanPanel(Clone)/scaleContainer/skins/Grid/1"));   // match found: skin pick
         GameServerStub.Team team = TeamOf(me, true);
-        Until(() => team.Room != null && Singleton<TempNetData>.Instance.isInGame, 900);   // the 10 s countdown
+        Until(() => team.Room != null && Singleton<TempNetData>.Instance.isInGame);   // the 10 s countdown
         return team;
     }
 
@@ -142,10 +134,10 @@ public class Issue11Tests : IDisposable
             GameServerStub.Team team = IntoTheMatch(me);
             Assert.Equal(4, team.Room.PairType);   // EModeType.e5V5Limited
             // the room's time is up: the end flag, the chest opens with the coins won
-            Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "", 1500);
+            Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "");
             Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
             const string Over = "UI Root/Team5V5OverPanel(Clone)/";
-            Until(() => Shown(Over + "title") && Label(Over + "title") != "", 1500);
+            Until(() => Shown(Over + "title") && Label(Over + "title") != "");
             Assert.Equal("WIN", Label(Over + "title"));   // no kills on either side: a draw counts as a win
             Assert.Equal("Alice", Label(Over + "players/p1/Label_name"));
             Assert.True(Shown(Over + "players/p1/me"));
@@ -170,7 +162,7 @@ public class Issue11Tests : IDisposable
         LuaManager.instance.Close();
         EngineLoop.Reset();
         GameHost.Start(dir);
-        Until(() => Shown("UI Root/ReturnGame(Clone)/btnReturn") && Label("UI Root/ReturnGame(Clone)/info") != "", 900);
+        Until(() => Shown("UI Root/ReturnGame(Clone)/btnReturn") && Label("UI Root/ReturnGame(Clone)/info") != "");
         Click("UI Root/ReturnGame(Clone)/btnReturn");
         Until(() => Singleton<TempNetData>.Instance.isInGame && Singleton<GameValues>.Instance.Team5V5Battle);
         Assert.Equal(EModeType.e5V5Limited, GameLogic.ModeManager.getModeType());

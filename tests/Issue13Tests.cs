@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using GameServerStub;
 using LuaFramework;
 using UnityEngine;
@@ -48,15 +47,7 @@ public class Issue13Tests : IDisposable
         TestEnv.Frames(5);
     }
 
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 900 && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
-        Assert.True(done());
-    }
+    static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
     static void Click(string path)
     {

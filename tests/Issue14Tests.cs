@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
@@ -65,15 +64,7 @@ public class Issue14Tests : IDisposable
         return GameHost.Server.Players[UserDataManager.Instance.UserId];
     }
 
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            TestEnv.Frames(1);
-            Thread.Sleep(5);
-        }
-        Assert.True(done());
-    }
+    static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
     static void Click(string path)
     {
@@ -165,12 +156,12 @@ public class Issue14Tests : IDisposable
         TestEnv.Frames(120);                               // the board may be closed 3 s after the reveal
         Click(Egg + "getOneRewardPanel");
         int coin = p.Coin, requests = GameHost.Server.Log.Count;
+        string refused = LanguageManager.Instance.getLanguageByTID("no_network_connection");
         Click(Egg + "buttons/AdsEggBtn");
-        Until(() => GameHost.Server.Log.Skip(requests).Any(l => l.StartsWith("133 ")));
-        TestEnv.Frames(10);
+        Until(() => GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Any(l => l.text.EndsWith(refused)));
+        Assert.Contains(GameHost.Server.Log.Skip(requests), l => l.StartsWith("133 "));
         Assert.Equal(coin, p.Coin);
-        Assert.EndsWith(LanguageManager.Instance.getLanguageByTID("no_network_connection"),
-            GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
+        Assert.EndsWith(refused, GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         Assert.Equal("Free draw[Left 2]", Label(Egg + "buttons/adsEggBtnLabel"));
         Assert.False(Shown(Egg + "getOneRewardPanel"));
 
