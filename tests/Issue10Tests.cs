@@ -17,6 +17,7 @@ public class Issue10Tests : IDisposable
     public void Dispose()
     {
         GameHost.Server.SnapshotInterval = 100;
+        GameHost.Server.RoomOpenTime = 180;
         NetManager.Instance.Unload();
         Object.Destroy(GameObject.Find("UI Root"));
         TestEnv.Frames(1);
@@ -156,5 +157,20 @@ public class Issue10Tests : IDisposable
         Until(() => Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "5");
         Until(() => Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "1");
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/UITimeController/DeadTime_BG") == null);
+    }
+
+    [Fact]
+    public void TimedBattle_TimeUp_ServerEndFlag_ChestThenResults()
+    {
+        Lobby();
+        GameHost.Server.RoomOpenTime = 3;
+        Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
+        Until(() => BattleManager.Instance.getMainPlay() != null);
+        Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
+        // the server's end flag once the 3 s are up: the chest (no rank list: the base 10 coins), then the results
+        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "10");
+        Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
+        Until(() => GameObject.Find("UI Root/TimerOverPanel(Clone)") != null);
+        Assert.Equal(510, p.Coin);
     }
 }

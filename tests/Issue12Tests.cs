@@ -95,24 +95,28 @@ public class Issue12Tests : IDisposable
         Assert.Equal(UIType.UI_QualifyingReady, UIManager.GetStackTopUIType());
 
         // start matching: polls -> the hero select with its countdown; pick the last hero, it goes into the room
-        Click(Ready + "startButton");
-        Until(() => GameObject.Find(Select + "time") != null);
-        TestEnv.Frames(1);
-        Transform grid = GameObject.Find(Select + "heroes/Grid").transform;
-        GameObject cell = grid.GetChild(grid.childCount - 1).gameObject;
-        Assert.True(UICamera.Click(cell));
-        int skin = cell.GetComponent<QualifyingHeroCellComponent>().HeroInfo.id;
-        Assert.Equal(2, skin);
-        Assert.Equal(skin, UserDataManager.Instance.getSkinId());
-        Until(() => QualifyingDataManager.Instance.CurClientStatus == Qualifying.QualifyingClientStatus.GAMING);
-        GameServerStub.Team team = RankedTeam(p);
-        Assert.Equal(skin, team.Room.Heros.Single(h => h.UserId == p.UserId).SkinId);
-
-        // the end of the match: three settlement polls count once on the server; the result shows the new score
         int before = p.QualifyingScore;
-        TempNetData.Instance.myAllKills = 3;
-        NetDataCache.Instance.setTimeTriaEnd(1);
-        Until(() => GameObject.Find("UI Root/TeamQualifyingOverPanel(Clone)/segment") != null);
+        GameHost.Server.RoomOpenTime = 2;
+        try
+        {
+            Click(Ready + "startButton");
+            Until(() => GameObject.Find(Select + "time") != null);
+            TestEnv.Frames(1);
+            Transform grid = GameObject.Find(Select + "heroes/Grid").transform;
+            GameObject cell = grid.GetChild(grid.childCount - 1).gameObject;
+            Assert.True(UICamera.Click(cell));
+            int skin = cell.GetComponent<QualifyingHeroCellComponent>().HeroInfo.id;
+            Assert.Equal(2, skin);
+            Assert.Equal(skin, UserDataManager.Instance.getSkinId());
+            Until(() => QualifyingDataManager.Instance.CurClientStatus == Qualifying.QualifyingClientStatus.GAMING);
+            GameServerStub.Team team = RankedTeam(p);
+            Assert.Equal(skin, team.Room.Heros.Single(h => h.UserId == p.UserId).SkinId);
+
+            // the room's time is up (the end flag): three settlement polls count once on the server; the result shows the new score
+            TempNetData.Instance.myAllKills = 3;
+            Until(() => GameObject.Find("UI Root/TeamQualifyingOverPanel(Clone)/segment") != null);
+        }
+        finally { GameHost.Server.RoomOpenTime = 180; }
         TestEnv.Until(() => p.QualifyingScore == before + GameHost.Server.QualifyingWinScore);
         Assert.Equal(before + GameHost.Server.QualifyingWinScore, p.QualifyingScore);
         Assert.Equal("WIN", Label("UI Root/TeamQualifyingOverPanel(Clone)/title"));

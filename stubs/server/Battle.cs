@@ -259,7 +259,7 @@ namespace GameServerStub
                 {
                     frame = Snapshot(room, to.UpTimestamp);
                     if (room.PairType == PAIR_TYPE_BATTLE_ROYALE) frame = RoyaleFrame(room, to, frame);   // BattleRoyale.cs
-                    else if (Teams.Values.Any(t => t.Five && t.Room == room)) frame = Team5Frame(room, frame);   // Team.cs
+                    else if (Teams.Values.Any(t => (t.Five || t.Id.StartsWith("Q")) && t.Room == room)) frame = Team5Frame(room, frame);   // Team.cs (ranked: Qualifying.cs)
                 }
                 if (!to.SendLock.Wait(0)) continue;
                 try
@@ -314,6 +314,7 @@ namespace GameServerStub
             w.Write((byte)0x65);
             w.Write((byte)0x72);
             w.Write(room.EnterRoomTime);
+            if (room.PairType == 1) { w.Write((byte)0x74); w.Write((byte)0x6d); w.Write((byte)(NowMs() >= room.CreateTime + RoomOpenTime * 1000L ? 1 : 0)); }   // timed battle (eOneLimited): the end flag "tm", 1 once the room's time is up
             w.Write((byte)0);
             w.Write((byte)0);
             w.Flush();
