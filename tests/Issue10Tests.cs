@@ -18,18 +18,14 @@ public class Issue10Tests : IDisposable
     {
         GameHost.Server.SnapshotInterval = 100;
         GameHost.Server.RoomOpenTime = 180;
-        NetManager.Instance.Unload();
-        Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     // the lobby of a returning player, then the start button: in the match with the own hero
     static Player StartMatch()
     {
         Lobby();
-        Click("UI Root/LoginPanel/Container/unlock/startButton");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/startButton");
         Until(() => BattleManager.Instance.getMainPlay() != null);
         return GameHost.Server.Players[UserDataManager.Instance.UserId];
     }
@@ -50,11 +46,6 @@ public class Issue10Tests : IDisposable
     // frames until the condition holds (replies and snapshots come from the server's threads)
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     static string Label(string path)
     {
@@ -88,14 +79,14 @@ public class Issue10Tests : IDisposable
         // killed: the revive panel; diamonds revive (the server takes 10 of 100) and the hero is back
         OnHero(p, h => h.Hp = 0);
         Until(() => Label(Relive + "reliveBtn/cost") == "10.5");
-        Click(Relive + "reliveBtn");
+        TestEnv.Click(Relive + "reliveBtn");
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
         Assert.Equal(90, p.Diamond);
 
         // killed again: the price has grown; a video revives for free
         OnHero(p, h => h.Hp = 0);
         Until(() => Label(Relive + "reliveBtn/cost") == "15.75");
-        Click(Relive + "freeReliveBtn");
+        TestEnv.Click(Relive + "freeReliveBtn");
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
         Assert.Equal(90, p.Diamond);
 
@@ -103,16 +94,16 @@ public class Issue10Tests : IDisposable
         OnHero(p, h => h.Hp = 0);
         Until(() => Label(Relive + "reliveBtn/cost") == "23.625");
         Until(() => GameObject.Find(Relive + "Return") != null);
-        Click(Relive + "Return");
+        TestEnv.Click(Relive + "Return");
         Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "8");   // online level 3: 3 * 4 - 4
-        Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");   // "just take it" (not the video)
+        TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");   // "just take it" (not the video)
         Until(() => Label("UI Root/GameOverPanel(Clone)/reward/reward") == "+8");
         Assert.Equal(508, p.Coin);
         Assert.Equal("25", Label("UI Root/GameOverPanel(Clone)/score"));        // level 3: 10 + 15 exp
         Assert.Equal("50", Label("UI Root/GameOverPanel(Clone)/finalscore"));   // online x2
 
         // replay: registers and pairs again, a new hero in a match
-        Click("UI Root/GameOverPanel(Clone)/button_again");
+        TestEnv.Click("UI Root/GameOverPanel(Clone)/button_again");
         Until(() => BattleManager.Instance.getMainPlay() != null && BattleManager.Instance.RoomId != room);
         Assert.Null(GameObject.Find("UI Root/GameOverPanel(Clone)"));
     }
@@ -125,7 +116,7 @@ public class Issue10Tests : IDisposable
         UserDataManager.Instance.DiamondNum = 5;
         OnHero(p, h => h.Hp = 0);
         Until(() => Label(Relive + "reliveBtn/cost") == "10.5");
-        Click(Relive + "reliveBtn");
+        TestEnv.Click(Relive + "reliveBtn");
         Assert.Contains("Not enough gems to revive", GameObject.Find("UI Root/TipsPanel").GetComponentsInChildren<UILabel>().Select(l => l.text));
         Until(() => GameObject.Find("UI Root/BoxPanel(Clone)") != null);
         Assert.Null(GameObject.Find("UI Root/ResurrectionPanel(Clone)"));
@@ -137,7 +128,7 @@ public class Issue10Tests : IDisposable
     public void OfflineMatch_TheHeroWithoutServerOrRoomTimer()
     {
         Lobby();
-        Click("UI Root/LoginPanel/Container/unlock/offlineButton");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/offlineButton");
         Assert.False(GameValues.Instance.OnNet);
         Assert.NotNull(GameValues.Instance.player);
         Assert.NotNull(GameObject.Find("UI Root/quitGameBtn"));
@@ -149,7 +140,7 @@ public class Issue10Tests : IDisposable
     public void TimedBattle_DeathCountdown_ThenBackInTheRoom()
     {
         Lobby();
-        Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
         Until(() => BattleManager.Instance.getMainPlay() != null);
         Assert.Equal(EModeType.eOneLimited, GameLogic.ModeManager.getModeType());
         Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
@@ -164,12 +155,12 @@ public class Issue10Tests : IDisposable
     {
         Lobby();
         GameHost.Server.RoomOpenTime = 3;
-        Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
         Until(() => BattleManager.Instance.getMainPlay() != null);
         Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
         // the server's end flag once the 3 s are up: the chest (no rank list: the base 10 coins), then the results
         Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "10");
-        Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
+        TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         Until(() => GameObject.Find("UI Root/TimerOverPanel(Clone)") != null);
         Assert.Equal(510, p.Coin);
     }

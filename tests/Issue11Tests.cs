@@ -17,11 +17,7 @@ public class Issue11Tests : IDisposable
 
     public void Dispose()
     {
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
         Team5v5Manager.Instance.reset();
         TeamManager.Instance.reset();
         GameHost.Server.Pair5v5MatePolls = 3;
@@ -45,11 +41,6 @@ public class Issue11Tests : IDisposable
     // runs frames (the server answers on its own threads) until the condition holds
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(1);
-    }
 
     static bool Shown(string path) { return GameObject.Find(path) != null; }
 
@@ -78,14 +69,14 @@ public class Issue11Tests : IDisposable
     {
         int me = Start();
         Server.Pair5v5MatePolls = 1000;   // nobody else is matching
-        Click(Lobby + "Container/5v5_button");
+        TestEnv.Click(Lobby + "Container/5v5_button", 1);
         Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
         GameServerStub.Team team = TeamOf(me, true);
         Assert.Equal(me, team.LeaderUserId);
         Assert.Equal("Alice", Label(Room5 + "captain/name"));
         Assert.True(Shown(Room5 + "startBtn"));
 
-        Click(Room5 + "startBtn");
+        TestEnv.Click(Room5 + "startBtn", 1);
         Until(() => team.State == 1 && Shown(Room5 + "cancelBtn"));
         Assert.Equal("10", Label(Room5 + "member1/time"));
         Until(() => team.State == 0);   // the 10 s countdown (game time) ends in a cancel (122)
@@ -115,9 +106,9 @@ public class Issue11Tests : IDisposable
     static GameServerStub.Team IntoTheMatch(int me)
     {
         Server.Pair5v5MatePolls = 1;
-        Click(Lobby + "Container/5v5_button");
+        TestEnv.Click(Lobby + "Container/5v5_button", 1);
         Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
-        Click(Room5 + "startBtn");
+        TestEnv.Click(Room5 + "startBtn", 1);
         Until(() => Shown("UI Root/Team5V5PlanPanel(Clone)/scaleContainer/skins/Grid/1"));   // match found: skin pick
         GameServerStub.Team team = TeamOf(me, true);
         Until(() => team.Room != null && Singleton<TempNetData>.Instance.isInGame);   // the 10 s countdown
@@ -135,13 +126,13 @@ public class Issue11Tests : IDisposable
             Assert.Equal(4, team.Room.PairType);   // EModeType.e5V5Limited
             // the room's time is up: the end flag, the chest opens with the coins won
             Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "");
-            Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
+            TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
             const string Over = "UI Root/Team5V5OverPanel(Clone)/";
             Until(() => Shown(Over + "title") && Label(Over + "title") != "");
             Assert.Equal("WIN", Label(Over + "title"));   // no kills on either side: a draw counts as a win
             Assert.Equal("Alice", Label(Over + "players/p1/Label_name"));
             Assert.True(Shown(Over + "players/p1/me"));
-            Click(Over + "button_return");
+            TestEnv.Click(Over + "button_return", 1);
             Until(() => Shown(Lobby + "Container/5v5_button"));
         }
         finally { Server.RoomOpenTime = 180; }
@@ -155,15 +146,11 @@ public class Issue11Tests : IDisposable
         string dir = Application.persistentDataPath;
 
         // the app is closed and started again on the same phone
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        LuaManager.instance.Close();
+        TestEnv.Quit();
         EngineLoop.Reset();
         GameHost.Start(dir);
         Until(() => Shown("UI Root/ReturnGame(Clone)/btnReturn") && Label("UI Root/ReturnGame(Clone)/info") != "");
-        Click("UI Root/ReturnGame(Clone)/btnReturn");
+        TestEnv.Click("UI Root/ReturnGame(Clone)/btnReturn", 1);
         Until(() => Singleton<TempNetData>.Instance.isInGame && Singleton<GameValues>.Instance.Team5V5Battle);
         Assert.Equal(EModeType.e5V5Limited, GameLogic.ModeManager.getModeType());
         Assert.Equal(me, team.Room.Heros[0].UserId);
@@ -173,7 +160,7 @@ public class Issue11Tests : IDisposable
     public void TeamLobby_CreateThenASecondPlayerJoinsByTheTeamId_TheCaptainSeesHimAndMayStart()
     {
         int me = Start();
-        Click(Lobby + "Container/unlock/teamBtn");
+        TestEnv.Click(Lobby + "Container/unlock/teamBtn", 1);
         Until(() => UICamera.Click(GameObject.Find(Create + "moveContainer1/createBtn")));   // once its slide-in ended
         Until(() => Shown(TeamRoom + "teamId") && Label(TeamRoom + "teamId") != "");
         GameServerStub.Team team = TeamOf(me, false);
@@ -191,7 +178,7 @@ public class Issue11Tests : IDisposable
     public void TeamLobby_JoinATeamThatDoesNotExist_IsRefusedWithTheNoSuchTeamTip()
     {
         Start();
-        Click(Lobby + "Container/unlock/teamBtn");
+        TestEnv.Click(Lobby + "Container/unlock/teamBtn", 1);
         GameObject.Find(Create + "moveContainer2/teamIDInput").GetComponent<UIInput>().value = "x9";
         Until(() => UICamera.Click(GameObject.Find(Create + "moveContainer2/joinBtn")));
         Until(() => Shown("UI Root/TipsPanel/TeamTipsEasy(Clone)/Label_Erro"));

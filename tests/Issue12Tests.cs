@@ -16,11 +16,7 @@ public class Issue12Tests : IDisposable
 
     public void Dispose()
     {
-        NetManager.Instance.Unload();
-        Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     static GameServerStub.Player Start()
@@ -53,11 +49,6 @@ public class Issue12Tests : IDisposable
         Assert.True(done());
     }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     static string Label(string path)
     {
@@ -74,7 +65,7 @@ public class Issue12Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
-        Click("UI Root/LoginPanel/Container/unlock/qualifying");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/qualifying");
         Until(() => GameObject.Find(Ready + "startButton") != null);
         return p;
     }
@@ -87,11 +78,11 @@ public class Issue12Tests : IDisposable
         UserDataManager.Instance.setUnlockSkinId(2, true);   // a second hero owned: the select lists it last
 
         // the reward list from the sync's season table
-        Click(Ready + "rewardInfoButton");
+        TestEnv.Click(Ready + "rewardInfoButton");
         Transform rows = GameObject.Find("UI Root/TeamQualifyingInfoPanel(Clone)/ScrollView/Grid").transform;
         Assert.Equal("400", rows.GetChild(1).Find("item0/Label").GetComponent<UILabel>().text);
         Assert.Equal("20", rows.GetChild(1).Find("item2/Label").GetComponent<UILabel>().text);
-        Click("UI Root/TeamQualifyingInfoPanel(Clone)/closeButton");
+        TestEnv.Click("UI Root/TeamQualifyingInfoPanel(Clone)/closeButton");
         Assert.Equal(UIType.UI_QualifyingReady, UIManager.GetStackTopUIType());
 
         // start matching: polls -> the hero select with its countdown; pick the last hero, it goes into the room
@@ -99,7 +90,7 @@ public class Issue12Tests : IDisposable
         GameHost.Server.RoomOpenTime = 2;
         try
         {
-            Click(Ready + "startButton");
+            TestEnv.Click(Ready + "startButton");
             Until(() => GameObject.Find(Select + "time") != null);
             TestEnv.Frames(1);
             Transform grid = GameObject.Find(Select + "heroes/Grid").transform;
@@ -122,7 +113,7 @@ public class Issue12Tests : IDisposable
         Assert.Equal("WIN", Label("UI Root/TeamQualifyingOverPanel(Clone)/title"));
         Assert.Equal(p.QualifyingScore.ToString(), Label("UI Root/TeamQualifyingOverPanel(Clone)/segment/score"));
         Assert.Equal(p.QualifyingScore, UserDataManager.Instance.QualifyingScore);
-        Click("UI Root/TeamQualifyingOverPanel(Clone)/backButton");
+        TestEnv.Click("UI Root/TeamQualifyingOverPanel(Clone)/backButton");
         Until(() => Label("UI Root/LoginPanel/Container/unlock/qualifying/segment/score") == p.QualifyingScore.ToString());
     }
 
@@ -130,19 +121,19 @@ public class Issue12Tests : IDisposable
     public void ReadyScreen_CancelMatchingThenLeaveWithConfirm()
     {
         GameServerStub.Player p = EnterRanked();
-        Click(Ready + "startButton");
+        TestEnv.Click(Ready + "startButton");
         Until(() => GameObject.Find(Ready + "cancelButton") != null);
-        Click(Ready + "cancelButton");
+        TestEnv.Click(Ready + "cancelButton");
         Until(() => GameObject.Find(Ready + "startButton") != null);
         Assert.Equal(0, RankedTeam(p).State);   // CREATE_TEAM again
 
         // close asks first: cancel keeps the team, confirm leaves it (148 EXIST)
-        Click(Ready + "closeButton");
-        Click("UI Root/TeamTips2(Clone)/Button_Cancel");
+        TestEnv.Click(Ready + "closeButton");
+        TestEnv.Click("UI Root/TeamTips2(Clone)/Button_Cancel");
         Assert.NotNull(GameObject.Find(Ready + "startButton"));
         Assert.NotNull(RankedTeam(p));
-        Click(Ready + "closeButton");
-        Click("UI Root/TeamTips2(Clone)/Button_Confirm");
+        TestEnv.Click(Ready + "closeButton");
+        TestEnv.Click("UI Root/TeamTips2(Clone)/Button_Confirm");
         Until(() => GameObject.Find(Ready + "startButton") == null);
         Assert.Null(RankedTeam(p));
     }
@@ -152,7 +143,7 @@ public class Issue12Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "";
-        Click("UI Root/LoginPanel/Container/unlock/qualifying");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/qualifying");
         TestEnv.Frames(10);
         Assert.Null(RankedTeam(p));
         Assert.Null(GameObject.Find(Ready + "startButton"));
@@ -163,7 +154,7 @@ public class Issue12Tests : IDisposable
     public void SavedMatch_IsResumedAtLogin()
     {
         EnterRanked();
-        Click(Ready + "startButton");
+        TestEnv.Click(Ready + "startButton");
         Until(() => GameObject.Find(Ready + "cancelButton") != null);
         string teamId = QualifyingDataManager.Instance.TeamId;
         Dispose();
@@ -186,22 +177,22 @@ public class Issue12Tests : IDisposable
         GameHost.Server.QualifyingSeasonRewardDue.Add(p.UserId);
         int coin = p.Coin;
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
-        Click("UI Root/LoginPanel/Container/unlock/qualifying");   // 146 answers -205: the season is settled first
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/qualifying");   // 146 answers -205: the season is settled first
         const string Info = "UI Root/QualifyingInfoPanel(Clone)/";
         Until(() => GameObject.Find(Info + "nextButton") != null);
-        Click(Info + "nextButton");
+        TestEnv.Click(Info + "nextButton");
         p.QualifyingScore = 450;
-        Click(Info + "reward/box");
+        TestEnv.Click(Info + "reward/box");
         Until(() => GameObject.Find(Info + "reward/gold/num") != null);
         Assert.Equal(coin + GameHost.Server.QualifyingSeasonCoin, p.Coin);
         Assert.Equal(p.Coin, UserDataManager.Instance.CoinNum);
         Assert.Equal(GameHost.Server.QualifyingSeasonCoin.ToString(), Label(Info + "reward/gold/num"));
         Until(() => GameObject.Find(Info + "nextButton") != null);
-        Click(Info + "nextButton");
+        TestEnv.Click(Info + "nextButton");
         Assert.Equal("450", Label(Info + "newSeason/score"));   // the claim's reply carries the new season's score
         Assert.Equal(LanguageManager.Instance.getLanguageByTID("ranked_grading_silver") + "4", Label(Info + "newSeason/segment"));   // tiers count down: 400..600 is the 4th of silver
         Until(() => GameObject.Find(Info + "nextButton") != null);
-        Click(Info + "nextButton");
+        TestEnv.Click(Info + "nextButton");
         TestEnv.Frames(2);
         Assert.Null(GameObject.Find(Info + "newSeason"));
     }
@@ -212,16 +203,16 @@ public class Issue12Tests : IDisposable
         GameServerStub.Player p = Start();
         GameHost.Server.QualifyingSeasonRewardDue.Add(p.UserId);
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
-        Click("UI Root/LoginPanel/Container/unlock/qualifying");
+        TestEnv.Click("UI Root/LoginPanel/Container/unlock/qualifying");
         const string Info = "UI Root/QualifyingInfoPanel(Clone)/";
         Until(() => GameObject.Find(Info + "nextButton") != null);
-        Click(Info + "nextButton");
+        TestEnv.Click(Info + "nextButton");
         GameHost.Server.QualifyingSeasonRewardDue.Remove(p.UserId);   // claimed elsewhere meanwhile
         int coin = p.Coin;
-        Click(Info + "reward/box");
+        TestEnv.Click(Info + "reward/box");
         Until(() => GameObject.Find(Info + "reward/closeButton") != null);
         Assert.Equal(coin, p.Coin);
-        Click(Info + "reward/closeButton");
+        TestEnv.Click(Info + "reward/closeButton");
         TestEnv.Frames(2);
         Assert.Null(GameObject.Find(Info + "reward"));
     }

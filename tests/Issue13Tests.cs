@@ -24,11 +24,7 @@ public class Issue13Tests : IDisposable
         server.BattleDayLimit = 2000;
         server.RoyaleActivityId = 0;
         UmengUtils.m_channel = ChannelType.GP;
-        NetManager.Instance.Unload();
-        Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     // the lobby of a returning player "Bob", synced, the royale's cool-down as the config gives it
@@ -49,11 +45,6 @@ public class Issue13Tests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     static string Label(string path)
     {
@@ -80,7 +71,7 @@ public class Issue13Tests : IDisposable
         Player bob = GameHost.Server.Players[UserDataManager.Instance.UserId];
         GameHost.Server.BattleRoyalePolls = 3;   // Ann's poll, the click, the room's first poll: then the room
         Queue(90001, "Ann");
-        Click(Royale + "startBtn");
+        TestEnv.Click(Royale + "startBtn");
         Until(() => Label(Room + "players/Player_2/Label_Name") == "Ann");        // the 2 s poll brings the queue
         Assert.Equal("Bob", Label(Room + "players/Player_1/Label_Name"));          // self first, marked
         Assert.NotNull(GameObject.Find(Room + "players/Player_1/me"));
@@ -105,7 +96,7 @@ public class Issue13Tests : IDisposable
         Assert.Null(GameObject.Find(Over + "shareBtn"));                            // GP channel: no share
 
         // play again: back in the waiting room
-        Click(Over + "restartBtn");
+        TestEnv.Click(Over + "restartBtn");
         Until(() => GameObject.Find(Room + "players/Player_1/me") != null);
         Assert.Contains(bob.UserId, GameHost.Server.RoyaleQueue);
     }
@@ -119,10 +110,10 @@ public class Issue13Tests : IDisposable
         Until(() => GameObject.Find(Royale + "startBtn") != null);
         Assert.Null(GameObject.Find(Royale + "timeBtn"));
 
-        Click(Royale + "startBtn");
+        TestEnv.Click(Royale + "startBtn");
         Until(() => GameObject.Find(Room + "closeBtn") != null);
         Assert.Contains(UserDataManager.Instance.UserId, GameHost.Server.RoyaleQueue);
-        Click(Room + "closeBtn");
+        TestEnv.Click(Room + "closeBtn");
         Until(() => !GameHost.Server.RoyaleQueue.Contains(UserDataManager.Instance.UserId));
         Assert.Null(GameObject.Find("UI Root/BattleRoyalePanel(Clone)"));
     }
@@ -136,7 +127,7 @@ public class Issue13Tests : IDisposable
         GameHost.Server.BattleDayLimit = 20;
         GameHost.Server.RoyaleActivityId = 1;
         UmengUtils.m_channel = ChannelType.TapTap;   // a channel that shares
-        Click(Royale + "startBtn");
+        TestEnv.Click(Royale + "startBtn");
         Until(() => BattleManager.Instance.getMainPlay() != null);
 
         GameHost.Server.RoyaleKill(HeroOf(bob.UserId), null);
@@ -146,14 +137,14 @@ public class Issue13Tests : IDisposable
         Assert.Equal("Today's coin limit is reached", Label(Over + "reward/overLimit"));
         Assert.Equal("10", Label(Over + "activity/num"));                         // 11 - place 1, no kills
         Assert.Equal(520, bob.Coin);
-        Click(Over + "shareBtn");
+        TestEnv.Click(Over + "shareBtn");
         Assert.Equal("1", Label("UI Root/SharePanel(Clone)/rankContent/rank"));
         UIManager.PopUI();
-        Click(Over + "skinBtn");
+        TestEnv.Click(Over + "skinBtn");
         Assert.Equal(UIType.UI_ChooseHeroPanel, UIManager.GetStackTopUIType());
         UIManager.PopUI();
 
-        Click(Over + "homeBtn");
+        TestEnv.Click(Over + "homeBtn");
         Until(() => GameObject.Find(Royale + "startBtn") != null);
     }
 }

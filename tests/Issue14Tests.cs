@@ -66,11 +66,6 @@ public class Issue14Tests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     static string Label(string path)
     {
@@ -95,12 +90,12 @@ public class Issue14Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         int coin = p.Coin, diamond = p.Diamond;
-        Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
         Assert.Equal("Daily capsules", Label(Egg + "titleLabel"));
 
-        Click(Egg + "buttons/OneEggBtn");                  // no token: the diamond offer instead of a draw
+        TestEnv.Click(Egg + "buttons/OneEggBtn");                  // no token: the diamond offer instead of a draw
         Assert.Equal("20", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
-        Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");     // buys one token, then draws it
+        TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");     // buys one token, then draws it
         Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
 
         Assert.Equal(diamond - 20, p.Diamond);
@@ -117,13 +112,13 @@ public class Issue14Tests : IDisposable
         if (GameHost.Server == null) Start();
         GameHost.Server.FindEggBox(1, 2).Active = true;                        // the pet pool opens
         GameServerStub.Player p = Start();
-        Click(Lobby + "Container/eggActivityBtn");
-        Click(Egg + "allEggType/ViewEggActivityBtnItem1");                      // its tab, after the daily pool
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Egg + "allEggType/ViewEggActivityBtnItem1");                      // its tab, after the daily pool
         Assert.Equal("Pet capsules", Label(Egg + "titleLabel"));
-        Click(Egg + "buttons/OneEggBtn");
+        TestEnv.Click(Egg + "buttons/OneEggBtn");
         Assert.Equal("30", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
         int diamond = p.Diamond, requests = GameHost.Server.Log.Count;
-        Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");
+        TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");
         Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
         Assert.Equal(diamond - 30, p.Diamond);
         Assert.Equal(0, p.Props[501]);
@@ -134,9 +129,9 @@ public class Issue14Tests : IDisposable
     public void CapsuleDraw_TenWithTooFewDiamonds_IsRefusedWithoutARequest()
     {
         GameServerStub.Player p = Start();
-        Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
         int requests = GameHost.Server.Log.Count;
-        Click(Egg + "buttons/TenEggBtn");
+        TestEnv.Click(Egg + "buttons/TenEggBtn");
         Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
         Assert.Equal("Not enough diamonds", Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
         Assert.False(Shown(Egg + "buyEggNumsPanel/Bg/back/buyBtn"));
@@ -147,17 +142,17 @@ public class Issue14Tests : IDisposable
     public void CapsuleDraw_FreeDrawByVideo_CountsDown_AClosedEventIsRefused()
     {
         GameServerStub.Player p = Start();
-        Click(Lobby + "Container/eggActivityBtn");
-        Click(Egg + "buttons/AdsEggBtn");
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Egg + "buttons/AdsEggBtn");
         Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
         Assert.Equal("Free draw[Left 2]", Label(Egg + "buttons/adsEggBtnLabel"));
 
         GameHost.Server.EggEventOpen = false;              // the event closes while the screen is open
         TestEnv.Frames(120);                               // the board may be closed 3 s after the reveal
-        Click(Egg + "getOneRewardPanel");
+        TestEnv.Click(Egg + "getOneRewardPanel");
         int coin = p.Coin, requests = GameHost.Server.Log.Count;
         string refused = LanguageManager.Instance.getLanguageByTID("no_network_connection");
-        Click(Egg + "buttons/AdsEggBtn");
+        TestEnv.Click(Egg + "buttons/AdsEggBtn");
         Until(() => GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Any(l => l.text.EndsWith(refused)));
         Assert.Contains(GameHost.Server.Log.Skip(requests), l => l.StartsWith("133 "));
         Assert.Equal(coin, p.Coin);
@@ -177,24 +172,24 @@ public class Issue14Tests : IDisposable
         GameHost.Server.PointEvents.ForEach(e => e.ExchangeActive = true);      // the event shops open
         GameServerStub.Player p = Start();
         GameHost.Server.EventScores[p.UserId + ":1"] = 25;
-        Click(Lobby + "Container/doubleDenier");
+        TestEnv.Click(Lobby + "Container/doubleDenier");
         Until(() => Shown(Shop + "activityItemBtn1"));
         Assert.Equal("Holiday Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));   // the double egg event first
 
-        Click(Shop + "activityItemBtn1");
+        TestEnv.Click(Shop + "activityItemBtn1");
         Assert.Equal("Weekend Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));
         Assert.Equal("25", Label(Shop + "shopPanel/titlebg_bg/greenHat/Label"));
         int coin = p.Coin;
-        Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // 10 points -> 500 coins
+        TestEnv.Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // 10 points -> 500 coins
         Until(() => Label(Shop + "shopPanel/titlebg_bg/greenHat/Label") == "15");
         Assert.Equal(coin + 500, p.Coin);
         Assert.Equal(coin + 500, UserDataManager.Instance.CoinNum);
         Assert.Equal("Weekly 1/3", Label(Shop + "shopPanel/Scroll View/ExchangeItem0/LimitLabel"));
 
-        Click(Shop + "shopPanel/turnToBattle/Button");
+        TestEnv.Click(Shop + "shopPanel/turnToBattle/Button");
         Assert.Equal("[4694ff]Battle Royale[250050]earns event points", Label(Shop + "tipsPanel/back/tipLabel"));
         int requests = GameHost.Server.Log.Count;
-        Click(Shop + "tipsPanel/back/beSureBtn");                                  // the weekend's mode: the battle royale
+        TestEnv.Click(Shop + "tipsPanel/back/beSureBtn");                                  // the weekend's mode: the battle royale
         Until(() => GameHost.Server.Log.Skip(requests).Any(l => l.StartsWith((int)NetConfig.HttpTaskType.HttpTaskType_BattleRoyale + " ")));
     }
 
@@ -206,13 +201,13 @@ public class Issue14Tests : IDisposable
         GameHost.Server.PointEvents.Find(e => e.Id == 2).Active = false;           // closed; its shop stays open
         GameServerStub.Player p = Start();
         GameHost.Server.EventScores[p.UserId + ":2"] = 5;
-        Click(Lobby + "Container/doubleDenier");
+        TestEnv.Click(Lobby + "Container/doubleDenier");
         Until(() => Shown(Shop + "shopPanel/Scroll View/ExchangeItem0"));
         int requests = GameHost.Server.Log.Count;
-        Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // costs 10
+        TestEnv.Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // costs 10
         Assert.Equal("Not enough points", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         TestEnv.Frames(120);                                                        // one tip at a time
-        Click(Shop + "shopPanel/turnToBattle/Button");
+        TestEnv.Click(Shop + "shopPanel/turnToBattle/Button");
         Assert.Equal("The event is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         Assert.False(Shown(Shop + "tipsPanel"));
         Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("140 "));
@@ -224,15 +219,15 @@ public class Issue14Tests : IDisposable
         GameServerStub.Player p = Start();
         GameHost.Server.NianShouKills[p.UserId] = 3;
         GameHost.Server.NianShouGlobalKills = 2500000;
-        Click(Lobby + "Container/nianShouIcon");
+        TestEnv.Click(Lobby + "Container/nianShouIcon");
         Until(() => Shown(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn"));
         Assert.Equal("2500000", Label(Nian + "all_Kill_Panel/all_Kill_Label/all_kill_num"));
         Assert.Equal("3", Label(Nian + "all_Kill_Panel/personal_Kill/personal_Kill_Num"));
 
         int coin = p.Coin;
-        Click(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn");   // 1 kill: 50 coins
+        TestEnv.Click(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn");   // 1 kill: 50 coins
         Until(() => p.Coin == coin + 50 && !Shown(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn"));
-        Click(Nian + "all_Kill_Panel/rewardBoxes/reward2/noReceivePanel/noReceiveIcon");                   // 2M kills: 10 diamonds
+        TestEnv.Click(Nian + "all_Kill_Panel/rewardBoxes/reward2/noReceivePanel/noReceiveIcon");                   // 2M kills: 10 diamonds
         Until(() => Shown("UI Root/NianShouActivityPanel(Clone)/getRewardEffect"));
         Assert.Equal(p.Diamond, UserDataManager.Instance.DiamondNum);
         Assert.True(Shown(Nian + "all_Kill_Panel/rewardBoxes/reward2/haveReceiveIcon"));
@@ -259,11 +254,11 @@ public class Issue14Tests : IDisposable
         GameHost.Server.NianShouActive = true;                                 // the kill phase runs, the rewards wait
         Start();
         GameHost.Server.NianShouGlobalKills = 2500000;
-        Click(Lobby + "Container/nianShouIcon");
+        TestEnv.Click(Lobby + "Container/nianShouIcon");
         Until(() => Shown(Nian + "all_Kill_Panel/rewardBoxes/reward1"));
         TestEnv.Frames(2);                                                      // its Start fills the boxes
         int requests = GameHost.Server.Log.Count;
-        Click(Nian + "all_Kill_Panel/rewardBoxes/reward1/noReceivePanel/noReceiveIcon");
+        TestEnv.Click(Nian + "all_Kill_Panel/rewardBoxes/reward1/noReceivePanel/noReceiveIcon");
         Assert.Equal("Claiming is not open", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("136 "));
     }
@@ -273,19 +268,19 @@ public class Issue14Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         int diamond = p.Diamond, videos = GameHost.Server.AdVideoTimes;
-        Click(Lobby + "Container/theatre");                                     // the video starts by itself
+        TestEnv.Click(Lobby + "Container/theatre");                                     // the video starts by itself
         Until(() => p.Diamond == diamond + 2 && UserDataManager.Instance.DiamondNum == p.Diamond);
         Assert.Equal(videos - 1, GameHost.Server.AdVideoTimes);
-        Click(Theatre + "scaleContainer/Return");
+        TestEnv.Click(Theatre + "scaleContainer/Return");
         Assert.Equal((videos - 1).ToString(), Label(Lobby + "Container/theatre/times"));
 
         GameHost.Server.AdVideoTimes = 0;                                      // today's videos are used up
-        Click(Lobby + "Container/theatre");
+        TestEnv.Click(Lobby + "Container/theatre");
         Until(() => Shown(Theatre + "scaleContainer"));
         UITheatrePanelScript theatre = GameObject.Find("UI Root/TheatrePanel(Clone)").GetComponent<UITheatrePanelScript>();
         Until(() => (FreeAdType)typeof(UITheatrePanelScript).GetField("currentAdStae",
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(theatre) == FreeAdType.UI_TYPE_COUNTDOWN);
-        Click(Theatre + "scaleContainer/bg/Free_button");
+        TestEnv.Click(Theatre + "scaleContainer/bg/Free_button");
         Assert.Equal("None left today", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         Assert.Equal(diamond + 2, p.Diamond);
     }
@@ -294,7 +289,7 @@ public class Issue14Tests : IDisposable
     public void Entries_SevenDayButton_AndTheHolidayGift_WhichTellsWhenItIsOver()
     {
         Start();
-        Click(Lobby + "ShinkPanel/hBtns/continuousLoginContainer/continuousLogin");
+        TestEnv.Click(Lobby + "ShinkPanel/hBtns/continuousLoginContainer/continuousLogin");
         Assert.True(Shown("UI Root/ContinuousLoginPanel(Clone)"));
         UIManager.PopUI();
 
@@ -318,12 +313,12 @@ public class Issue14Tests : IDisposable
         GameHost.Server.FindEggBox(1, 1).AdvLimit = 0;                          // this pool: coin draws only
         GameHost.Server.NewPlayerCoin = 100;                                    // a coin draw costs 200
         Start();
-        Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
         Assert.Equal("Coin draw[Left 3]", Label(Egg + "buttons/adsEggBtnLabel"));
-        Click(Egg + "buttons/AdsEggBtn");
+        TestEnv.Click(Egg + "buttons/AdsEggBtn");
         Assert.Equal("Not enough coins", Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
         Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
-        Click(Egg + "buyEggNumsPanel/Bg/back/goNextPanelBtn");                  // "Coins from events"
+        TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/goNextPanelBtn");                  // "Coins from events"
         Until(() => Shown(Shop + "shopPanel"));
         Assert.False(Shown("UI Root/ViewEggActivityPanel(Clone)"));                // the capsule screen makes way
         Assert.True(Shown(Shop + "activityItemBtn1"));                              // the weekend's tab

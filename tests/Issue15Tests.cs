@@ -28,11 +28,7 @@ public class Issue15Tests : IDisposable
         AppConst.UpdateMode = false;
         NetConfig.releaseVer = 1;
         if (GameHost.Server != null) GameHost.Server.FilesRoot = null;
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     static string Md5(byte[] b)

@@ -11,11 +11,7 @@ public class Issue17Tests : IDisposable
 {
     public void Dispose()
     {
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
         Debug.logger.logEnabled = true;
         Debugger.ifStartUIShowTesting = false;
         Debugger.ifLog = false;
@@ -37,11 +33,6 @@ public class Issue17Tests : IDisposable
         Until(() => UserDataManager.Instance.IsSyncFinished());
     }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     // frames until the server stand-in (its own threads) has done its part
     static void Until(Func<bool> done)
@@ -58,27 +49,27 @@ public class Issue17Tests : IDisposable
     public void TestDevice_OpensTheDebugPanelFromSettings_SwitchesTheTestAccountAndShowsRequestTimes()
     {
         Start(711855722);   // one of SettingPanelManager.isTestDevice's accounts
-        Click("UI Root/LoginPanel/settingButtonContainer/settingButton");
-        Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
+        TestEnv.Click("UI Root/LoginPanel/settingButtonContainer/settingButton");
+        TestEnv.Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
         Assert.True(Debug.logger.logEnabled);
         Assert.NotNull(GameObject.Find("Reporter"));
 
-        Click("UI Root/gzNode/testLogin");
+        TestEnv.Click("UI Root/gzNode/testLogin");
         Assert.Equal("帐号", Label("UI Root/gzNode/testLogin/functionList/fun2/Label"));
-        Click("UI Root/gzNode/testLogin/functionList/fun2");
-        Click("UI Root/gzNode/buttongroup/fun1");
-        Click("UI Root/gzNode/buttongroup/fun1");
+        TestEnv.Click("UI Root/gzNode/testLogin/functionList/fun2");
+        TestEnv.Click("UI Root/gzNode/buttongroup/fun1");
+        TestEnv.Click("UI Root/gzNode/buttongroup/fun1");
         Assert.Equal("2", Label("UI Root/gzNode/buttongroup/fun3/Label"));
-        Click("UI Root/gzNode/buttongroup/fun2");
+        TestEnv.Click("UI Root/gzNode/buttongroup/fun2");
         Assert.Equal(1, PlayerPrefs.GetInt(GzCreateTestUser.EMAG_TEST_CREATE_TEST_USER));
 
         // 协议: the message area shows the request records on the panel's 10-second loop
-        Click("UI Root/gzNode/testLogin/functionList/fun1");
+        TestEnv.Click("UI Root/gzNode/testLogin/functionList/fun1");
         TestEnv.Frames(300);
         Assert.Contains("key10共收到", Label("UI Root/gzNode/bg/Label"));
         Assert.NotEmpty(ProtocolDataManage.Instance.getProtocolDataSystem(10).allGet);   // the register request and its reply
 
-        Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
+        TestEnv.Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
         Assert.Null(GameObject.Find("UI Root/gzNode"));
         Assert.False(Debug.logger.logEnabled);
     }
@@ -87,7 +78,7 @@ public class Issue17Tests : IDisposable
     public void OtherDevices_HaveNoLogButton()
     {
         Start(0);
-        Click("UI Root/LoginPanel/settingButtonContainer/settingButton");
+        TestEnv.Click("UI Root/LoginPanel/settingButtonContainer/settingButton");
 
         Assert.Null(GameObject.Find("UI Root/SetingPanel(Clone)/moveContainer2/Button_log"));
         Assert.Null(GameObject.Find("UI Root/gzNode"));
@@ -99,11 +90,11 @@ public class Issue17Tests : IDisposable
         Debugger.ifStartUIShowTesting = true;   // as a debug build has them
         Debugger.ifShowSkill = true;
         Start(0);
-        Click("UI Root/LoginPanel/testObj/testButton");
+        TestEnv.Click("UI Root/LoginPanel/testObj/testButton");
         Assert.Equal("testing", Label("UI Root/LoginPanel/testObj/testButton/SkillLabel"));
         Assert.True(NativeDataManager.Instance.getTesting());
 
-        Click("UI Root/LoginPanel/testObj/addNumsButton");
+        TestEnv.Click("UI Root/LoginPanel/testObj/addNumsButton");
         GameServerStub.Player player = GameHost.Server.Players[UserDataManager.Instance.UserId];
         Until(() => player.Props.ContainsKey(500));
         Assert.Equal(20, player.Props[500]);
@@ -117,9 +108,9 @@ public class Issue17Tests : IDisposable
 
         // the skill test input: outside a match (no skill controller) a typed skill stays in the box
         GameObject.Find("GzTools/skillInput").GetComponent<UIInput>().value = "3";
-        Click("GzTools/skillInput/sendButton");
+        TestEnv.Click("GzTools/skillInput/sendButton");
         Assert.Equal("3", GameObject.Find("GzTools/skillInput").GetComponent<UIInput>().value);
-        Click("GzTools/missButton");
+        TestEnv.Click("GzTools/missButton");
         Assert.Null(GameObject.Find("GzTools/skillInput"));
         Assert.Equal("显示", Label("GzTools/missButton/Label"));
     }

@@ -14,11 +14,7 @@ public class Issue18Tests : IDisposable
 
     public void Dispose()
     {
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
         Screen.width = GameConfigs.width = 1280;
         Screen.height = GameConfigs.height = 720;
     }

@@ -58,11 +58,6 @@ public class Issue7Tests : IDisposable
         Assert.True(TestEnv.Until(done));
     }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     static string Label(string path)
     {
@@ -88,7 +83,7 @@ public class Issue7Tests : IDisposable
         Assert.True(Shown(Lobby + "Container/unlock/startButton") && !Shown(Lobby + "Container/buttonLeft"));
         Assert.True(Shown(Lobby + "Container/BattleRoyale_button/BattleRoyale_label/activityIng"));
 
-        Click(Lobby + "Container/buttonRight");
+        TestEnv.Click(Lobby + "Container/buttonRight");
         Assert.Equal("Master Arena", Label(Lobby + "Container/arenaName"));
         Assert.True(Shown(Lobby + "titleBG/title_bg2") && !Shown(Lobby + "titleBG/title_bg1"));
         Assert.True(Shown(Lobby + "Container/arena/arena_icon2"));
@@ -96,7 +91,7 @@ public class Issue7Tests : IDisposable
         Assert.EndsWith("/" + GameConfigs.ArenaHeighScore + "[-]", Label(Lobby + "Container/lock/lock_con"));
         Assert.Equal(EArenaType.eHeigh, UserDataManager.Instance.getArenaType());
 
-        Click(Lobby + "Container/buttonLeft");
+        TestEnv.Click(Lobby + "Container/buttonLeft");
         Assert.Equal("Rookie Arena", Label(Lobby + "Container/arenaName"));
         Assert.True(Shown(Lobby + "Container/unlock") && !Shown(Lobby + "Container/buttonLeft"));
     }
@@ -105,14 +100,14 @@ public class Issue7Tests : IDisposable
     public void ChangeName_ReportsTheNewNameToTheServer_AnEmptyNameIsRefused()
     {
         GameServerStub.Player p = Start();
-        Click(Lobby + "Container/nameInput/changeNameButton");
+        TestEnv.Click(Lobby + "Container/nameInput/changeNameButton");
         string name = GameObject.Find(Lobby + "Container/nameInput").GetComponent<UIInput>().value;
         Until(() => p.NickName == name);
         Assert.StartsWith("Player", name);
 
         GameObject.Find(Lobby + "Container/nameInput").GetComponent<UIInput>().value = "";
         int requests = GameHost.Server.Log.Count;
-        Click(Lobby + "Container/unlock/qualifying");
+        TestEnv.Click(Lobby + "Container/unlock/qualifying");
         Assert.Equal("Enter your name", GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
         string createTeam = (int)NetConfig.HttpTaskType.HttpTaskType_Qualifying_CreateTeam + " ";
         Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), line => line.StartsWith(createTeam));
@@ -123,14 +118,14 @@ public class Issue7Tests : IDisposable
     {
         Start();
         string dir = Application.persistentDataPath;
-        Click(Lobby + "settingButtonContainer/settingButton");
-        Click(Settings + "moveContainer1/musicGroup/musicButton");
-        Click(Settings + "moveContainer1/soundGroup/soundButton");
-        Click(Settings + "moveContainer1/languages/grid/language2");
+        TestEnv.Click(Lobby + "settingButtonContainer/settingButton");
+        TestEnv.Click(Settings + "moveContainer1/musicGroup/musicButton");
+        TestEnv.Click(Settings + "moveContainer1/soundGroup/soundButton");
+        TestEnv.Click(Settings + "moveContainer1/languages/grid/language2");
         Assert.Equal("Som", Label(Settings + "moveContainer1/soundGroup/Label"));
         Assert.Equal("Batalha Online", Label(Lobby + "Container/unlock/startButton/StartLabel"));
         Assert.True(SoundManager.Instance.bgAudioSource.mute);
-        Click(Settings + "moveContainer1/closeButton");
+        TestEnv.Click(Settings + "moveContainer1/closeButton");
         TestEnv.Frames(15);
         Assert.False(Shown(Settings));
 
@@ -146,13 +141,13 @@ public class Issue7Tests : IDisposable
         AndroidJavaObject.Answers["getChanel"] = "gp";
         AndroidJavaObject.Answers["checkIsGDPREnforcedCountry"] = true;
         Start();
-        Click(Lobby + "settingButtonContainer/settingButton");
+        TestEnv.Click(Lobby + "settingButtonContainer/settingButton");
         Assert.False(Shown(Settings + "moveContainer2/Button_log"));
 
-        Click(Settings + "moveContainer2/Button_about");
-        Click(Settings + "DataManagentCon/Button_dontCollect");
+        TestEnv.Click(Settings + "moveContainer2/Button_about");
+        TestEnv.Click(Settings + "DataManagentCon/Button_dontCollect");
         Assert.False(Shown(Settings + "moveContainer1/languages"));
-        Click(Settings + "DontCollectCon/Button_restart");
+        TestEnv.Click(Settings + "DontCollectCon/Button_restart");
         Assert.Equal("Please restart the game", Label(Settings + "RestartTipCon/Label"));
         Assert.Equal(0, PlayerPrefs.GetInt("GDPR_AGREED_COLLECT_DATA", 1));
     }
@@ -162,13 +157,13 @@ public class Issue7Tests : IDisposable
     {
         Start();
         GameHost.Server.Notices.Clear();
-        Click(Lobby + "noticeButtonContainer/noticeButton");
+        TestEnv.Click(Lobby + "noticeButtonContainer/noticeButton");
         Until(() => !NetForNotice.Instance.isStart);
         Assert.Equal(UIType.UI_Start, UIManager.GetStackTopUIType());
 
         GameHost.Server.Notices.Add(new GameServerStub.Notice { title = "Season 2", content = "New arena" });
         GameHost.Server.NoticeVersion = "2";
-        Click(Lobby + "noticeButtonContainer/noticeButton");
+        TestEnv.Click(Lobby + "noticeButtonContainer/noticeButton");
         Until(() => UIManager.GetStackTopUIType() == UIType.UI_NoticePanel);
         Assert.Equal("2", NativeDataManager.Instance.GetNoticeVersion());
         Assert.Contains("Season 2", NativeDataManager.Instance.GetNoticeJsonData());
@@ -182,7 +177,7 @@ public class Issue7Tests : IDisposable
         Start(null, AndroidJavaObject.Answers["getDeviceId"]);   // a new install on the same device: the new-mail check finds it
         Until(() => Shown(Lobby + "Container/emailBtn/NewEmailIcon"));
 
-        Click(Lobby + "Container/emailBtn");
+        TestEnv.Click(Lobby + "Container/emailBtn");
         Until(() => UIManager.GetStackTopUIType() == UIType.UI_EmailPanel);
         EmailItem mail = LocalEmailManager.Instance.GetLocalEmail().Single();
         Assert.Equal("Gift", mail.title);
@@ -210,7 +205,7 @@ public class Issue7Tests : IDisposable
             Start(Application.persistentDataPath);
             Until(() => UIManager.GetStackTopUIType() == UIType.UI_UpdateTips2);
             Assert.Equal("A new version is out.", Label("UI Root/UpdateTips2(Clone)/bg/Scroll View/Label_text"));
-            Click("UI Root/UpdateTips2(Clone)/bg/Return");
+            TestEnv.Click("UI Root/UpdateTips2(Clone)/bg/Return");
             Until(() => UIManager.GetStackTopUIType() == UIType.UI_NoticePanel);   // then the notices
             UIManager.PopUI();
 
@@ -218,11 +213,11 @@ public class Issue7Tests : IDisposable
             GameObject.Find(Lobby).GetComponent<LoginPanelManager>().OnMoreButton();
             TestEnv.Frames(2);
             Assert.Equal("More Games", Label("UI Root/MoreGamePanel(Clone)/title"));
-            Click("UI Root/MoreGamePanel(Clone)/closeBtn");
+            TestEnv.Click("UI Root/MoreGamePanel(Clone)/closeBtn");
             TestEnv.Frames(2);
             Assert.False(Shown("UI Root/MoreGamePanel(Clone)"));
 
-            Click(Lobby + "Container/rateButton");
+            TestEnv.Click(Lobby + "Container/rateButton");
             Assert.Contains("Application.OpenURL: " + RateManager.getUrl(), output.ToString());
         }
         finally

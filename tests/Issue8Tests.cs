@@ -14,11 +14,7 @@ public class Issue8Tests : IDisposable
 {
     public void Dispose()
     {
-        NetManager.Instance.Unload();
-        Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     const string Store = "UI Root/StorePanel(Clone)/";
@@ -50,11 +46,6 @@ public class Issue8Tests : IDisposable
         Assert.True(TestEnv.Until(done));
     }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(2);
-    }
 
     static string Label(string path)
     {
@@ -72,13 +63,13 @@ public class Issue8Tests : IDisposable
     public void DiamondStore_ShowsBillingPrices_UnpaidGivesNothing_PaidCreditsAndEndsTheFirstChargeOffer()
     {
         GameServerStub.Player p = Start();
-        Click("UI Root/LoginPanel/home_diamond/diamondButton");
+        TestEnv.Click("UI Root/LoginPanel/home_diamond/diamondButton");
         Until(() => Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "5");
         Assert.Equal("US$0.99", Label(Grid + "diamonds_60/Buy_button/btn_text"));
         Assert.Equal("US$4.99", Label(Grid + "diamonds_300/Buy_button/btn_text"));
         Assert.Equal("100", Label(Store + "MoveContainer/Num_diamond/diamond_label"));
 
-        Click(Grid + "diamonds_60/Buy_button");
+        TestEnv.Click(Grid + "diamonds_60/Buy_button");
         Assert.Equal("diamonds_60", GooglePlayBilling.BuyRequests.Last());
         Assert.Equal(100, UserDataManager.Instance.DiamondNum);
         Assert.False(UserDataManager.Instance.HasFirstCharge);
@@ -97,18 +88,18 @@ public class Issue8Tests : IDisposable
     public void CoinStore_BuysCoinsWithDiamonds_TooFewDiamondsLeadsToTheDiamondStore()
     {
         GameServerStub.Player p = Start();
-        Click("UI Root/LoginPanel/home_gold/goldButton");
+        TestEnv.Click("UI Root/LoginPanel/home_gold/goldButton");
         Until(() => Label(Grid + "coin_1000/Buy_button/btn_text") == "10");
 
-        Click(Grid + "coin_1000/Buy_button");
+        TestEnv.Click(Grid + "coin_1000/Buy_button");
         Until(() => Label(Store + "MoveContainer/Num_gold/gold_label") == "1500");
         Assert.Equal(1500, p.Coin);
         Assert.Equal(90, p.Diamond);
         Assert.Equal(90, UserDataManager.Instance.DiamondNum);
 
-        Click(Grid + "coin_30000/Buy_button");   // 200 diamonds
+        TestEnv.Click(Grid + "coin_30000/Buy_button");   // 200 diamonds
         Assert.Equal("Not enough gems. Buy some?", Label("UI Root/CommonTipsPanel(Clone)/content"));
-        Click("UI Root/CommonTipsPanel(Clone)/double/rightButton");
+        TestEnv.Click("UI Root/CommonTipsPanel(Clone)/double/rightButton");
         Assert.Null(GameObject.Find("UI Root/CommonTipsPanel(Clone)"));
         Until(() => Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
         Assert.Equal(1500, p.Coin);
@@ -118,10 +109,10 @@ public class Issue8Tests : IDisposable
     public void FreeDiamondsForAVideo_CountsDownTheDailyVideos()
     {
         GameServerStub.Player p = Start();
-        Click("UI Root/LoginPanel/home_diamond/diamondButton");
+        TestEnv.Click("UI Root/LoginPanel/home_diamond/diamondButton");
         Until(() => Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "5");
 
-        Click(Grid + "free_diamond_2/Free_button");
+        TestEnv.Click(Grid + "free_diamond_2/Free_button");
         Until(() => Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "4");
         Assert.Equal(102, p.Diamond);
         Assert.Equal(4, GameHost.Server.AdVideoTimes);
@@ -132,12 +123,12 @@ public class Issue8Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         Assert.False(AvoidAdActivity.Instance.CanAvoidAd());
-        Click("UI Root/LoginPanel/home_diamond/diamondButton");
+        TestEnv.Click("UI Root/LoginPanel/home_diamond/diamondButton");
         Until(() => Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
-        Click(Store + "ScaleContainer/titlebar1");
+        TestEnv.Click(Store + "ScaleContainer/titlebar1");
         Assert.Equal("US$1.99", Label(Grid + "common_weekly_card/Buy_button/btn_text"));
 
-        Click(Grid + "common_weekly_card/Buy_button");   // unpaid: nothing
+        TestEnv.Click(Grid + "common_weekly_card/Buy_button");   // unpaid: nothing
         Assert.Equal("common_weekly_card", GooglePlayBilling.BuyRequests.Last());
         Assert.NotNull(GameObject.Find(Grid + "common_weekly_card/Buy_button"));
         // a paid order: the billing server records it, the platform calls back
@@ -147,7 +138,7 @@ public class Issue8Tests : IDisposable
         TestEnv.Frames(60);
         Assert.True(AvoidAdActivity.Instance.CanAvoidAd());
 
-        Click(Grid + "common_weekly_card/Get_button");
+        TestEnv.Click(Grid + "common_weekly_card/Get_button");
         Until(() => UserDataManager.Instance.DiamondNum == 120);
         Assert.Equal(120, p.Diamond);
         Assert.Equal("6 days left", Label(Grid + "common_weekly_card/info2"));
@@ -162,14 +153,14 @@ public class Issue8Tests : IDisposable
     {
         GameServerStub.Player p = Start(server => server.TrialCardActivity = server.DoubleRecharge = true);
 
-        Click("UI Root/LoginPanel/Container/firstCharge");
+        TestEnv.Click("UI Root/LoginPanel/Container/firstCharge");
         Until(() => GameObject.Find("UI Root/FirstPayPanel(Clone)") != null);
-        Click("UI Root/FirstPayPanel(Clone)/closeButton");
+        TestEnv.Click("UI Root/FirstPayPanel(Clone)/closeButton");
 
         const string Card = "UI Root/ViewNewPlayerCardPanel(Clone)/Back/";
-        Click("UI Root/LoginPanel/Container/newPlayerHero");
+        TestEnv.Click("UI Root/LoginPanel/Container/newPlayerHero");
         Until(() => Label(Card + "buyBtn/lastTime") == "US$0.99");
-        Click(Card + "buyBtn");
+        TestEnv.Click(Card + "buyBtn");
         Assert.Equal("gold_skins_trial_card", GooglePlayBilling.BuyRequests.Last());
         Assert.Equal("US$0.99", Label(Card + "buyBtn/lastTime"));
         GameHost.Server.BuyTrialCard(p);
@@ -178,8 +169,8 @@ public class Issue8Tests : IDisposable
         Until(() => Label(Card + "buyBtn/lastTime").StartsWith("71:59:"));
         Assert.True(UserDataManager.Instance.NewPlayerCardIsBuy());
 
-        Click(Card + "closeBtn");   // the double recharge's panel follows, once a day
-        Click("UI Root/RechargeActivityPanel(Clone)/Bg/goRechargeBtn");
+        TestEnv.Click(Card + "closeBtn");   // the double recharge's panel follows, once a day
+        TestEnv.Click("UI Root/RechargeActivityPanel(Clone)/Bg/goRechargeBtn");
         Until(() => Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
         Assert.Equal("240", Label(Grid + "diamonds_60/buyDouble/num"));   // 60 + 60 bonus + 120 first charge
     }
@@ -190,7 +181,7 @@ public class Issue8Tests : IDisposable
         Start(server => server.LimitHeroToday = 153);
         GameObject.Find("UI Root/LoginPanel").GetComponent<LoginPanelManager>().OnClickLimitBuyHero();
         TestEnv.Frames(2);
-        Click("UI Root/ChristmasHeroPanel(Clone)/buyButton");
+        TestEnv.Click("UI Root/ChristmasHeroPanel(Clone)/buyButton");
         Assert.Equal("hero_153", GooglePlayBilling.BuyRequests.Last());
         Assert.Contains("Purchase cancelled", Tips());
         Assert.False(UserDataManager.Instance.getIsUnlockSkinId(153));
@@ -203,7 +194,7 @@ public class Issue8Tests : IDisposable
         const string Gift = "UI Root/GiftPanel(Clone)/okButton";
         Assert.False(UICamera.Click(GameObject.Find(Gift)));   // not before the 5-second countdown ends
         TestEnv.Frames(160);
-        Click(Gift);
+        TestEnv.Click(Gift);
         Until(() => GameObject.Find(Gift) == null);
         Assert.Equal(300, p.Diamond);   // 100 + the award's 200 that the panel announces
         Assert.Equal(300, UserDataManager.Instance.DiamondNum);

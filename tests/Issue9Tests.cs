@@ -21,11 +21,7 @@ public class Issue9Tests : IDisposable
     // stack, the Lua state
     static void Stop()
     {
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     const string Lobby = "UI Root/LoginPanel/";
@@ -75,11 +71,6 @@ public class Issue9Tests : IDisposable
         Answered(40, () => GameHost.Start(dir), () => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
     }
 
-    static void Click(string path)
-    {
-        Assert.True(UICamera.Click(GameObject.Find(path)), path);
-        TestEnv.Frames(10);
-    }
 
     static GameObject Find(string path) { return GameObject.Find(path); }
 
@@ -91,13 +82,13 @@ public class Issue9Tests : IDisposable
     public void SkinShop_BuyHeroWithCoins_ThenEquipAnotherOnTheHeroScreen_LobbyIconFollowsAndNewDotClears()
     {
         GameServerStub.Player p = Start();
-        Click(Lobby + "SkinButton");
+        TestEnv.Click(Lobby + "SkinButton", 10);
         Assert.NotNull(Find(Hero + "hero_Bg/Scroll View/1"));
         Assert.Null(Find(Hero + "hero_Bg/Scroll View/2"));   // not owned
 
-        Click(Hero + "heroShopBtn");
-        Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold");
-        Answered(106, () => Click(Tips + "Button_ok"), () => UserDataManager.Instance.getIsUnlockSkinId(2));
+        TestEnv.Click(Hero + "heroShopBtn", 10);
+        TestEnv.Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold", 10);
+        Answered(106, () => TestEnv.Click(Tips + "Button_ok", 10), () => UserDataManager.Instance.getIsUnlockSkinId(2));
 
         Assert.Contains(2, p.Skins);
         Assert.Equal(0, p.Coin);
@@ -106,15 +97,15 @@ public class Issue9Tests : IDisposable
         Assert.True(Find(Lobby + "SkinButton/skin/redotnew").activeSelf);
 
         // back on the hero screen the new hero is listed; the first one is worn again
-        Click(Shop + "Return");
+        TestEnv.Click(Shop + "Return", 10);
         Assert.NotNull(Find(Hero + "hero_Bg/Scroll View/2"));
-        Click(Hero + "hero_Bg/Scroll View/1");
-        Click(Hero + "SureButton");
+        TestEnv.Click(Hero + "hero_Bg/Scroll View/1", 10);
+        TestEnv.Click(Hero + "SureButton", 10);
         Assert.Equal(1, UserDataManager.Instance.getSkinId());
         Assert.Equal("char_1", Sprite(Lobby + "chooseSkinButton"));
         Assert.True(Find(Hero + "selected_icon").activeSelf);
 
-        Click(Hero + "cancleBtn");
+        TestEnv.Click(Hero + "cancleBtn", 10);
         Assert.Null(Find(HeroPanel));
         Assert.False(Find(Lobby + "SkinButton").transform.Find("skin/redotnew").gameObject.activeSelf);
     }
@@ -124,17 +115,17 @@ public class Issue9Tests : IDisposable
     {
         GameServerStub.Player p = Start();
         p.Coin = 100;
-        Click(Lobby + "SkinButton");
-        Click(Hero + "heroShopBtn");
-        Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold");
-        Answered(106, () => Click(Tips + "Button_ok"), () => Find(Tips + "Tips/tip5") != null && Find(Tips + "Tips/tip5").activeSelf);
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        TestEnv.Click(Hero + "heroShopBtn", 10);
+        TestEnv.Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold", 10);
+        Answered(106, () => TestEnv.Click(Tips + "Button_ok", 10), () => Find(Tips + "Tips/tip5") != null && Find(Tips + "Tips/tip5").activeSelf);
 
         Assert.DoesNotContain(2, p.Skins);
         Assert.Equal(100, p.Coin);
         Assert.False(UserDataManager.Instance.getIsUnlockSkinId(2));
         Assert.True(Find(Tips + "Tips/tip5").activeSelf);   // "not enough coins"
 
-        Click(Tips + "Button_ZJBuy");
+        TestEnv.Click(Tips + "Button_ZJBuy", 10);
         Assert.NotNull(Find("UI Root/StorePanel(Clone)"));
         Assert.Null(Find("UI Root/ChooseSkinPanel(Clone)"));
     }
@@ -143,10 +134,10 @@ public class Issue9Tests : IDisposable
     public void SkinShop_MoneyOnlyHero_OpensTheLimitedHeroOffer()
     {
         Start(p0 => GameHost.Server.LimitHeroToday = 153);
-        Click(Lobby + "SkinButton");
-        Click(Hero + "heroShopBtn");
-        Click(Shop + "titlebar2/titlebg_off");
-        Click(Shop + "SuperScroll/SuperGrid/1000000153/front/choose_christmas");
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        TestEnv.Click(Hero + "heroShopBtn", 10);
+        TestEnv.Click(Shop + "titlebar2/titlebg_off", 10);
+        TestEnv.Click(Shop + "SuperScroll/SuperGrid/1000000153/front/choose_christmas", 10);
 
         Assert.Equal("Dragon", Label("UI Root/ChristmasHeroPanel(Clone)/heroName"));
         Assert.Equal("150", Label("UI Root/ChristmasHeroPanel(Clone)/hp"));
@@ -158,9 +149,9 @@ public class Issue9Tests : IDisposable
     {
         GameServerStub.Player p = Start(p0 => p0.Props[710] = 30);
         Assert.Equal(30, PropVarDataManger.Instance.GetPropVarCountOfPropId(710));
-        Click(Lobby + "SkinButton");
-        Click(Hero + "hero_Bg/Scroll View/10");
-        Answered(143, () => Click(Hero + "CompositeButton"), () => HeroSkinManager.Instance.isHasHero(10));
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        TestEnv.Click(Hero + "hero_Bg/Scroll View/10", 10);
+        Answered(143, () => TestEnv.Click(Hero + "CompositeButton", 10), () => HeroSkinManager.Instance.isHasHero(10));
 
         Assert.Contains(10, p.Skins);
         Assert.Equal(0, p.Props[710]);
@@ -174,8 +165,8 @@ public class Issue9Tests : IDisposable
     public void Synthesis_TooFewShards_ShowsProgressAndSendsNothing()
     {
         GameServerStub.Player p = Start(p0 => p0.Props[710] = 29);
-        Click(Lobby + "SkinButton");
-        Click(Hero + "hero_Bg/Scroll View/10");
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        TestEnv.Click(Hero + "hero_Bg/Scroll View/10", 10);
 
         Assert.Equal("[b12c08]29[04285d]/30", Label(Hero + "Piece/pictureLabel"));
         Assert.Null(Find(Hero + "CompositeButton"));   // hidden; were it pressed, nothing is sent
@@ -206,11 +197,11 @@ public class Issue9Tests : IDisposable
     public void Pet_ChosenInTheLuaPanel_StandsBesideTheHeroWithItsSkill()
     {
         Start();
-        Click(Lobby + "SkinButton");
+        TestEnv.Click(Lobby + "SkinButton", 10);
         Assert.True(Find(Hero + "petSetting/petSp").activeSelf);
 
-        Click(Hero + "choosePetBtn");
-        Click("UI Root/ChoosePetPanel");
+        TestEnv.Click(Hero + "choosePetBtn", 10);
+        TestEnv.Click("UI Root/ChoosePetPanel", 10);
 
         Assert.Null(Find("UI Root/ChoosePetPanel"));
         Assert.NotNull(Find(Hero + "petSetting/petGo/model"));

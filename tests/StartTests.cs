@@ -14,11 +14,7 @@ public class StartTests : IDisposable
     // what a quit ends: the network's threads, the lobby (its OnDestroy takes its listeners off), the UI stack, Lua
     public void Dispose()
     {
-        NetManager.Instance.Unload();
-        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
-        TestEnv.Frames(1);
-        UIManager.m_stack.Clear();
-        if (LuaManager.instance != null) LuaManager.instance.Close();
+        TestEnv.Quit();
     }
 
     static string Label(string path)

@@ -61,6 +61,24 @@ public static class TestEnv
         return done();
     }
 
+    /// <summary>What a quit ends: the network's threads, the scene's UI (the lobby's OnDestroy takes its listeners
+    /// off), the UI stack, Lua.</summary>
+    public static void Quit()
+    {
+        NetManager.Instance.Unload();
+        UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
+        Frames(1);
+        UIManager.m_stack.Clear();
+        if (LuaFramework.LuaManager.instance != null) LuaFramework.LuaManager.instance.Close();
+    }
+
+    /// <summary>A click as NGUI's UICamera delivers it (the object must take it), then frames for its effect.</summary>
+    public static void Click(string path, int frames = 2)
+    {
+        Assert.True(UICamera.Click(GameObject.Find(path)), path);
+        Frames(frames);
+    }
+
     public static void Frames(int n)
     {
         for (int i = 0; i < n; i++) EngineLoop.RunFrame();
