@@ -586,6 +586,7 @@ public class BattleManager : Singleton<BattleManager> {
 		// the deltas, so this order matters.
 		Singleton<UserDataManager>.Instance.QualifyingScore = settlementData.score;
 		//EndTime之后，战斗数据已经销毁了，需要提前上报数据
+        GameLogic.UIRootController.endCommonBattleOnline();
         GameLogic.UITimeController.EndTime();
 		Singleton<GameValues>.Instance.clear(true);
         Singleton<GzFightTkManager>.Instance.HandleFightTk();

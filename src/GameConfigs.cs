@@ -515,6 +515,7 @@ public class GameConfigs
     {
         Debugger.Log("marek entityId 1 : " + Singleton<TempNetData>.Instance.entityId + " userid : " + Singleton<TempNetData>.Instance.userId);
         Debugger.Log("Team5V5TimeOver:   Team5V5TimeOver");
+        GameLogic.UIRootController.endCommonBattleOnline();
 
         if (Singleton<GameOverGiftManager>.Instance.ifShowGiftBox())
         {

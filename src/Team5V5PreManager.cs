@@ -531,6 +531,7 @@ public class Team5V5PreManager : MonoBehaviour {
 				UIManager.PopUI();
 			}
 			UIManager.CreateUI(UIType.UI_Start);
+			isReturnPairMember = true;
 			// The team manager is reset only after the start screen is created.
 			Singleton<Team5v5Manager>.Instance.reset();
 		}else

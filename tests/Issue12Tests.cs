@@ -184,9 +184,9 @@ public class Issue12Tests : IDisposable
         p.QualifyingScore = 450;
         TestEnv.Click(Info + "reward/box");
         Until(() => GameObject.Find(Info + "reward/gold/num") != null);
-        Assert.Equal(coin + GameHost.Server.QualifyingSeasonCoin, p.Coin);
+        Assert.Equal(coin + 600, p.Coin);   // the table's row for 450: minScore 400
         Assert.Equal(p.Coin, UserDataManager.Instance.CoinNum);
-        Assert.Equal(GameHost.Server.QualifyingSeasonCoin.ToString(), Label(Info + "reward/gold/num"));
+        Assert.Equal("600", Label(Info + "reward/gold/num"));
         Until(() => GameObject.Find(Info + "nextButton") != null);
         TestEnv.Click(Info + "nextButton");
         Assert.Equal("450", Label(Info + "newSeason/score"));   // the claim's reply carries the new season's score

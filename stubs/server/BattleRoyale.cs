@@ -18,7 +18,8 @@ namespace GameServerStub
         /// <summary>EModeType.eBattleRoyale, the pairType of its rooms.</summary>
         public const int PAIR_TYPE_BATTLE_ROYALE = 5;
 
-        /// <summary>Polls of the waiting players before the queue goes into a room (or when it is full).</summary>
+        /// <summary>Polls of a waiting player (its join included) after which its next poll takes the queue into a room (or
+        /// when it is full): each player's polls count, so every poll until then lists the players who joined.</summary>
         public int BattleRoyalePolls = 2;
         public int BattleRoyaleSize = 10;
         public int BattleRoyaleGold = 30;
@@ -41,7 +42,7 @@ namespace GameServerStub
         public readonly List<int> RoyaleQueue = new List<int>();
         private readonly Dictionary<int, int[]> m_royaleLooks = new Dictionary<int, int[]>();
         private readonly Dictionary<int, Room> m_royaleRoomOf = new Dictionary<int, Room>();
-        private int m_royalePolls;
+        private readonly Dictionary<int, int> m_royalePolls = new Dictionary<int, int>();
         private int m_royaleSession = 1;
 
         private void RegisterBattleRoyale()
@@ -50,8 +51,7 @@ namespace GameServerStub
             On(CANCEL_BATTLE_ROYALE, req =>
             {
                 Player p = PlayerFor(req);
-                if (p != null) RoyaleQueue.Remove(p.UserId);
-                if (RoyaleQueue.Count == 0) m_royalePolls = 0;
+                if (p != null) { RoyaleQueue.Remove(p.UserId); m_royalePolls.Remove(p.UserId); }
                 return Ok(req, new JsonObject());
             });
             On(BATTLE_ROYALE_GIFT_INFO, OnBattleRoyaleGift);
@@ -75,11 +75,9 @@ namespace GameServerStub
                 started["state"] = 3;
                 return Ok(req, started);
             }
-            if (RoyaleQueue.Count == 0) m_royalePolls = 0;   // a new waiting room (the last one emptied or was cleared)
-            if (!RoyaleQueue.Contains(p.UserId)) RoyaleQueue.Add(p.UserId);
+            if (!RoyaleQueue.Contains(p.UserId)) { RoyaleQueue.Add(p.UserId); m_royalePolls[p.UserId] = 0; }   // a join starts its count
             m_royaleLooks[p.UserId] = new[] { req.Int("skinId", p.CurrentSkinId), req.Int("headId") };
-            m_royalePolls++;
-            if (m_royalePolls > BattleRoyalePolls || RoyaleQueue.Count >= BattleRoyaleSize)
+            if (++m_royalePolls[p.UserId] > BattleRoyalePolls || RoyaleQueue.Count >= BattleRoyaleSize)
             {
                 room = NewRoom(PAIR_TYPE_BATTLE_ROYALE);
                 room.Open = false;
@@ -90,8 +88,8 @@ namespace GameServerStub
                     AddHero(room, m, m_royaleLooks[uid][0]);
                     if (uid != p.UserId) m_royaleRoomOf[uid] = room;
                 }
+                foreach (int uid in RoyaleQueue) m_royalePolls.Remove(uid);
                 RoyaleQueue.Clear();
-                m_royalePolls = 0;
                 JsonObject started = RoomData(room);
                 started["state"] = 3;
                 return Ok(req, started);

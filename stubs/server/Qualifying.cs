@@ -31,9 +31,10 @@ namespace GameServerStub
         private readonly Dictionary<string, int> m_qPollsLeft = new Dictionary<string, int>();
         /// <summary>Players whose last season is still to be settled (sync: canReceiveSeasonReward; 146 answers -205).</summary>
         public readonly HashSet<int> QualifyingSeasonRewardDue = new HashSet<int>();
-        /// <summary>What claiming the season reward box (151) gives.</summary>
-        public int QualifyingSeasonCoin = 300, QualifyingSeasonDiamond = 20;
-        /// <summary>The season reward table the sync sends (qualifyingGameSeasonReward, the ready screen's reward list).</summary>
+        /// <summary>
+        /// The season reward table the sync sends (qualifyingGameSeasonReward, the ready screen's reward list); claiming the
+        /// season reward box (151) pays the row of the highest minScore the player's score reaches.
+        /// </summary>
         public string QualifyingSeasonRewardTable =
             "[{\"minScore\":0,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"300\"}]}," +
             "{\"minScore\":400,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"600\"},{\"type\":\"2\",\"diamondNum\":\"20\"}]}]";
@@ -62,11 +63,20 @@ namespace GameServerStub
                 Player p = PlayerFor(req);
                 if (p == null) return Reply(req.Key, -22, null, "no user");
                 if (!QualifyingSeasonRewardDue.Remove(p.UserId)) return Reply(req.Key, -206, null, "no season reward");
-                p.Coin += QualifyingSeasonCoin;
-                p.Diamond += QualifyingSeasonDiamond;
+                List<string> skins = new List<string>();
+                JsonNode row = JsonNode.Parse(QualifyingSeasonRewardTable).AsArray()
+                    .Where(r => (int)r["minScore"] <= p.QualifyingScore).OrderBy(r => (int)r["minScore"]).LastOrDefault();
+                foreach (JsonNode reward in row != null ? row["rewards"].AsArray() : new JsonArray())
+                {
+                    string type = (string)reward["type"];   // RewardType: 1 coins, 2 diamonds, 3 skins ("id|id")
+                    if (type == "1") p.Coin += int.Parse((string)reward["coinNum"]);
+                    else if (type == "2") p.Diamond += int.Parse((string)reward["diamondNum"]);
+                    else if (type == "3")
+                        foreach (string id in ((string)reward["skinIds"]).Split('|')) { p.Skins.Add(int.Parse(id)); skins.Add(id); }
+                }
                 return Ok(req, new JsonObject
                 {
-                    ["coin"] = p.Coin, ["diamond"] = p.Diamond, ["skin"] = string.Empty, ["score"] = p.QualifyingScore,
+                    ["coin"] = p.Coin, ["diamond"] = p.Diamond, ["skin"] = string.Join(",", skins), ["score"] = p.QualifyingScore,
                     ["changeQualifyingReward"] = string.Empty, ["finalQualifyingReward"] = string.Empty, ["headBorderReward"] = string.Empty
                 });
             });
@@ -170,8 +180,9 @@ namespace GameServerStub
         }
 
         /// <summary>
-        /// {userId, isWin, skinId}: score and coins after the player's ranked battle, counted once a room (the client asks
-        /// up to three times); without a ranked room the current values.
+        /// {userId, isWin, skinId}: score and coins after the player's ranked battle, from the result sent and the score kept
+        /// on the account (never below 1, the client's floor), counted once a room (the client asks up to three times);
+        /// without a ranked room the current values.
         /// </summary>
         private JsonObject OnQSettlement(Request req)
         {
@@ -184,7 +195,7 @@ namespace GameServerStub
             if (!m_qSettled.TryGetValue(key, out done))
             {
                 bool win = req.Int("isWin") == 1 || req.Str("isWin") == "true";
-                p.QualifyingScore = System.Math.Max(0, p.QualifyingScore + (win ? QualifyingWinScore : -QualifyingWinScore / 2));
+                p.QualifyingScore = System.Math.Max(1, p.QualifyingScore + (win ? QualifyingWinScore : -QualifyingWinScore / 2));
                 p.Coin += QualifyingCoin;
                 done = m_qSettled[key] = new JsonObject { ["coin"] = p.Coin, ["score"] = p.QualifyingScore };
             }
