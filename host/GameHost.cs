@@ -10,6 +10,8 @@ public static class GameHost
 {
     /// <summary>The game server stand-in the host started (null when GAME_SERVER names another server).</summary>
     public static GameServerStub.GameServer Server;
+    /// <summary>The operator settings file the server stand-in reads when it is made (the host's: stubs/server/settings.txt).</summary>
+    public static string ServerSettings;
 
     public static void Start(string dataDir)
     {
@@ -17,6 +19,7 @@ public static class GameHost
         if (Server == null && string.IsNullOrEmpty(System.Environment.GetEnvironmentVariable("GAME_SERVER")))
         {
             Server = new GameServerStub.GameServer();
+            if (ServerSettings != null) Server.LoadSettings(ServerSettings);
             System.Environment.SetEnvironmentVariable("GAME_SERVER", Server.Start());
         }
         // NetConfig reads GAME_SERVER when first used: in a process that used it before (the tests) it names another

@@ -25,6 +25,7 @@ public static class Program
             }
         Directory.CreateDirectory(data);
         LuaFramework.AppConst.UpdateMode = update != null;
+        GameHost.ServerSettings = GameServerStub.GameServer.SettingsFile;   // the operator's settings (events, season, test accounts)
         GameHost.Start(data);
         if (GameHost.Server != null) Console.WriteLine("game server stand-in: " + GameHost.Server.Url);
         if (update != null) GameHost.Server.FilesRoot = update;

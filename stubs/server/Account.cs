@@ -106,6 +106,7 @@ namespace GameServerStub
             p.IsNewUser = req.Int("isNewUser", p.IsNewUser);
             int skin = req.Int("currentSkinId", -1);
             if (skin > 0 && p.Skins.Contains(skin)) p.CurrentSkinId = skin;
+            if (SeasonEnded && m_seasonEndedFor.Add(p.UserId)) QualifyingSeasonRewardDue.Add(p.UserId);   // Settings.cs
             return Ok(req, AccountData(p));
         }
 

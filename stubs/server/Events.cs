@@ -417,7 +417,7 @@ namespace GameServerStub
                 b.DiamondNum = int.Parse(c[9]);
                 b.CoinEggNum = int.Parse(c[10]);
                 b.ShopId = int.Parse(c[11]);
-                // the pet pools stay closed until a test or the host opens them
+                // the pet pools stay closed until a test or the settings (Settings.cs) open them
                 b.Active = eggType == 1 && b.BoxId == 1;
                 EggBoxes.Add(b);
             }

@@ -67,7 +67,8 @@ namespace GameServerStub
         public Player NewPlayer(string hardId)
         {
             Player p = new Player();
-            p.UserId = m_nextUserId++;
+            int testId;
+            p.UserId = TestAccounts.TryGetValue(DeviceOf(hardId), out testId) ? testId : m_nextUserId++;   // Settings.cs
             p.HardId = hardId ?? string.Empty;
             p.Coin = NewPlayerCoin;
             p.Diamond = NewPlayerDiamond;
