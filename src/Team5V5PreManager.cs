@@ -157,7 +157,6 @@ public class Team5V5PreManager : MonoBehaviour {
 		// leave the UI stack, then the team panel opens.
 		if (!isReturnPairMember) {
 			if (Singleton<Team5v5Manager>.Instance.Team_State == Team5v5Manager.TEAM_STATE.TEAM_STARE_RETURN_Concentrate
-			    || Singleton<Team5v5Manager>.Instance.Team_State == Team5v5Manager.TEAM_STATE.TEAM_STATE_None
 			    
 			    || Singleton<Team5v5Manager>.Instance.Team_State == Team5v5Manager.TEAM_STATE.TEAM_STATE_Pairing_Mate
 			    || Singleton<Team5v5Manager>.Instance.Team_State == Team5v5Manager.TEAM_STATE.TEAM_STARE_CancelPair) {
@@ -531,7 +530,6 @@ public class Team5V5PreManager : MonoBehaviour {
 				UIManager.PopUI();
 			}
 			UIManager.CreateUI(UIType.UI_Start);
-			isReturnPairMember = true;
 			// The team manager is reset only after the start screen is created.
 			Singleton<Team5v5Manager>.Instance.reset();
 		}else
