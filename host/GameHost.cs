@@ -75,7 +75,7 @@ public static class GameHost
         // the debug panel (hidden until GzDebug.openLog shows it) and the ad test view beside it
         GameObject gz = Object.Instantiate(Resources.Load<GameObject>("Scene/gzNode"), uiRoot.transform, false);
         gz.name = "gzNode";
-        Node(uiRoot, "ADScene").SetActive(false);
+        Object.Instantiate(Resources.Load<GameObject>("Scene/ADScene"), uiRoot.transform, false).name = "ADScene";
         Object.Instantiate(Resources.Load<GameObject>("Scene/GzTools")).name = "GzTools";   // the inspector debug tools
 
         // the match HUD's exit button and rank board (screen-size adapted; a match shows them)

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR] [--device ID]: starts the game (GameHost), runs its first frames, then reads commands
-/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit. PATH is an active object's path,
+/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | device METHOD VALUE | step [N] | quit. PATH is an active object's path,
 /// e.g. "UI Root/LoginPanel/Container/unlock/startButton".
 /// </summary>
 public static class Program
@@ -100,8 +100,20 @@ public static class Program
                     Step(1);
                     break;
                 }
+                case "device":
+                {
+                    // what the phone's Java side answers from now on for METHOD (e.g. the partner games its SDK fetched:
+                    // device getFamilyGamesData [{...}]); true/false and whole numbers as such, the rest as text
+                    string[] s = arg.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                    if (s.Length < 2) { Console.WriteLine("device METHOD VALUE"); break; }
+                    bool b;
+                    int n;
+                    AndroidJavaObject.Answers[s[0]] = bool.TryParse(s[1], out b) ? b : int.TryParse(s[1], out n) ? (object)n : s[1];
+                    Console.WriteLine("device answers " + s[0]);
+                    break;
+                }
                 default:
-                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit");
+                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | device METHOD VALUE | step [N] | quit");
                     break;
             }
         }

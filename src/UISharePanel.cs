@@ -27,6 +27,26 @@ public class UISharePanel : MonoBehaviour
         }
     }
 
+    // 分享按钮：合成分享图（MerageImage：分数和收集百分比，或排名和击杀），交给所选平台
+    public void OnShareQQ() { share(ShareType.SHARE_QQ); }
+    public void OnShareQZone() { share(ShareType.SHARE_QZONE); }
+    public void OnShareWechat() { share(ShareType.SHARE_WECHAT); }
+    public void OnShareWechatTimeline() { share(ShareType.SHARE_WECHAT_TIMELINE); }
+    public void OnShareWeibo() { share(ShareType.SHARE_SINA_WEIBO); }
+
+    public void OnClose()
+    {
+        UIManager.PopUI();
+    }
+
+    private void share(ShareType type)
+    {
+        string imgPath = m_shareContentType == SHARE_CONTENT_TYPE.SHARE_CONTENT_TYPE_RANK
+            ? Singleton<MerageImage>.Instance.merageRank(m_nRank, m_nKills)
+            : Singleton<MerageImage>.Instance.merageScore(Singleton<UserDataManager>.Instance.FinalScore, Singleton<UserDataManager>.Instance.getCollectPercent());
+        ShareHelper.shareImg(type, imgPath);
+    }
+
     public void setRankAndKill(int rank, int kills)
     {
         m_nRank = rank;
