@@ -163,6 +163,17 @@ public class MoreGamesShareTests : IDisposable
     }
 
     [Fact]
+    public void PetModel_OnTheHeroScreen_DrawsAboveThePanels()
+    {
+        Start();
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        TestEnv.Click("UI Root/ChooseHeroPanel(Clone)/choosePetBtn", 10);
+        TestEnv.Click("UI Root/ChoosePetPanel", 10);
+        GameObject model = GameObject.Find("UI Root/ChooseHeroPanel(Clone)/petSetting/petGo/model");
+        Assert.Equal(3300, model.GetComponent<Renderer>().sharedMaterial.renderQueue);
+    }
+
+    [Fact]
     public void AdTestView_FromTheDebugPanel_NextSceneShownInItsLabel_Hidden()
     {
         Start();
