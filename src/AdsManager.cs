@@ -251,7 +251,6 @@ public class AdsManager : Singleton<AdsManager>
         GzAdTkManager.CheckAdverTimesTk("AD_INNER_ADVERTISE_TIMES");
         GzAdTkManager.CheckAdverTimesTk("AD_VEDIO_ADVERTISE_TIMES");
         GzAdTkManager.SetHaveReportAdTk();
-        initData();
         // Starts the timer used to grade the gap between completed videos.
         GzTimeManage.Instance.addStartTime(VEDIO_SUCCESS_TIME_KEY);
         isExistGoogleMarket = AndroidNativeUtils.Instance.isExistGoogleMarket();

@@ -1,9 +1,7 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 射箭: what a hero shoots and in which directions, as set by its skills. updateArrow turns the
-/// direction counts into the list of shot angles (degrees from facing, 0 = forward).
+/// 射箭: what a hero shoots and in which directions, as set by its skills.
 /// </summary>
 public class ArrowEvent : MonoBehaviour
 {
@@ -31,8 +29,6 @@ public class ArrowEvent : MonoBehaviour
     public float updateTimeInit = 1f;   //自动放箭间隔
     public float updateTime = 1f;
     public float xuliTime;              //蓄力时间
-
-    public List<float> m_arrowAngles = new List<float>() { 0f };
 
     public void SetDragonAtkDouble(bool isDouble)
     {
@@ -63,45 +59,10 @@ public class ArrowEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// 更新射击方向: forward shots fan 10 degrees apart around 0, backward ones around 180, the 45
-    /// and 37 degree pairs go both sides, up/down are 90 and 270, four directions add all four.
+    /// 更新射击方向: called after a skill changes the direction counts; no shot in this build reads a direction list
+    /// made from them, so there is nothing to update.
     /// </summary>
     public void updateArrow()
     {
-        m_arrowAngles.Clear();
-        addFan(0f, 1 + forwardCount);
-        addFan(180f, backwardCount);
-        for (int i = 0; i < forward1Count; i++)
-        {
-            m_arrowAngles.Add(45f);
-            m_arrowAngles.Add(-45f);
-        }
-        for (int i = 0; i < forward2Count; i++)
-        {
-            m_arrowAngles.Add(37f);
-            m_arrowAngles.Add(-37f);
-        }
-        for (int i = 0; i < upCount; i++)
-        {
-            m_arrowAngles.Add(90f);
-        }
-        for (int i = 0; i < downCount; i++)
-        {
-            m_arrowAngles.Add(270f);
-        }
-        if (fourDorection)
-        {
-            m_arrowAngles.Add(90f);
-            m_arrowAngles.Add(180f);
-            m_arrowAngles.Add(270f);
-        }
-    }
-
-    private void addFan(float center, int count)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            m_arrowAngles.Add(center + (i - (count - 1) / 2f) * 10f);
-        }
     }
 }

@@ -281,7 +281,7 @@ public class GameConfigs
     {
         // The reward and session are zeroed before the request, so a failed reply still opens the
         // end panel with no coins.
-        Singleton<BattleManager>.Instance.SetServerReward(RewardType.COIN, 0);
+        Singleton<BattleManager>.Instance.SetServerReward(RewardType.Coin, 0);
         Singleton<BattleManager>.Instance.ServerRewardSession = "0";
         Singleton<SkillManager>.Instance.SkillObject.SetActive(false);
         Singleton<GuideManager>.Instance.removeChooseSkillLabel();
@@ -384,7 +384,7 @@ public class GameConfigs
                     // coin balance and the shown server reward.
                     Singleton<BattleManager>.Instance.TodayTotalReward += jsonData.data.gold;
                     Singleton<UserDataManager>.Instance.addCoin(jsonData.data.gold);
-                    Singleton<BattleManager>.Instance.SetServerReward(RewardType.COIN, jsonData.data.gold);
+                    Singleton<BattleManager>.Instance.SetServerReward(RewardType.Coin, jsonData.data.gold);
                     // Here the score argument carries EscapeRank, and the rank argument is always
                     // 1.
                     InfocUtils.reportBattleReward(Singleton<TempNetData>.Instance.playerLevel, 2, 1, jsonData.data.gold, 1, Singleton<TempNetData>.Instance.EscapeRank, 1);

@@ -205,26 +205,26 @@ public class UIBattleRoyaleOverPanel : MonoBehaviour
             if (m_btnInfo != null)
             {
                 //判断状态显示
-                m_btnInfo.gameObject.SetActive(!Singleton<BattleManager>.Instance.OverLimit && Singleton<BattleManager>.Instance.ServerRewardType != RewardType.DIAMOND);
+                m_btnInfo.gameObject.SetActive(!Singleton<BattleManager>.Instance.OverLimit && Singleton<BattleManager>.Instance.ServerRewardType != RewardType.Diamond);
             }
 
             //钻石UI图标
             if (m_sprDiamondIcon != null)
             {
                 //判断状态显示
-                m_sprDiamondIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType == RewardType.DIAMOND);
+                m_sprDiamondIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType == RewardType.Diamond);
             }
             //金币UI图标
             if (m_sprGoldIcon != null)
             {
                 //判断状态显示
-                m_sprGoldIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType != RewardType.DIAMOND);
+                m_sprGoldIcon.gameObject.SetActive(Singleton<BattleManager>.Instance.ServerRewardType != RewardType.Diamond);
             }
 
             //奖励前缀设置
             if (m_labelRewardPrefix)
             {
-                m_labelRewardPrefix.text = Singleton<BattleManager>.Instance.ServerRewardType == RewardType.DIAMOND ? Singleton<LanguageManager>.Instance.getLanguageByTID("result_reward_diamond") : Singleton<LanguageManager>.Instance.getLanguageByTID("Golden");
+                m_labelRewardPrefix.text = Singleton<BattleManager>.Instance.ServerRewardType == RewardType.Diamond ? Singleton<LanguageManager>.Instance.getLanguageByTID("result_reward_diamond") : Singleton<LanguageManager>.Instance.getLanguageByTID("Golden");
             }
 
             //奖励文本

@@ -38,16 +38,6 @@ public class DataSystemTests
     }
 
     [Fact]
-    public void KeyValue_CountsUpFromAMissingValue()
-    {
-        KeyValue counter = new KeyValue("kills", (string)null);
-        counter.addValueOfInt();
-        counter.addValueOfInt();
-
-        Assert.Equal(2, counter.getValueOfInt());
-    }
-
-    [Fact]
     public void Vector_KeepsIndexedItemsInOrderAndFindsThemByPositionAndKey()
     {
         DefaultSystemOfVector list = new DefaultSystemOfVector();

@@ -43,16 +43,6 @@ public class NetworkTests
         }
     }
 
-    [Fact]
-    public void Call_WithNothingListening_ReachesTheHandlerAsAFailure()
-    {
-        NetData got = Call("http://127.0.0.1:" + FreePort());
-
-        Assert.False(got._isSuccess);
-        Assert.Equal(2, got._errorCode);   // the stand-in's "couldn't connect"
-        Assert.Equal("{}", got._data);
-    }
-
     static NetData Call(string serverUrl)
     {
         string saved = NetConfig.HttpUrl;

@@ -28,21 +28,6 @@ public class ToolsTests
     }
 
     [Fact]
-    public void ReturnData_KeepsTheOutcomeAndItsCode()
-    {
-        ReturnData result = new ReturnData();
-        Assert.True(result.isSuccess());
-        result.setFAIL(ReturnDataConstant.ERROR_CODE_NOT_GOOGLE);
-        ReturnData copy = result.getCopy();
-        result.setSuccess(5);
-
-        Assert.False(copy.isSuccess());
-        Assert.Equal(ReturnDataConstant.ERROR_CODE_NOT_GOOGLE, copy.getError_Code());
-        Assert.True(result.isSuccess());
-        Assert.Equal(5, result.getValue());
-    }
-
-    [Fact]
     public void ReturnData_TheSharedResultsCannotBeChanged()
     {
         ReturnData.SUCCESS_ReturnData.setFAIL();

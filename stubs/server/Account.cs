@@ -22,7 +22,6 @@ namespace GameServerStub
             On(CONFIG, OnConfig);
             On(SYNC_DATA, OnSync);
             On(COIN_CHANGE, OnCoinChange);
-            On(USER_ALIVE, req => Ok(req, new JsonObject()));
             On(CHECK_TIME, req => Ok(req, NowMs()));
         }
 

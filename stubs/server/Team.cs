@@ -83,7 +83,7 @@ namespace GameServerStub
             On(DISSOLVE_5V5TEAM, OnTeam5Op);
         }
 
-        /// <summary>Registered after Misc: its 116/117/118/64 are plain defaults.</summary>
+        /// <summary>The team mates' requests: recent mates (118), invitations (117, 116) and who is online (64).</summary>
         private void RegisterTeamMates()
         {
             On(RECENT_MATE, OnRecentMate);

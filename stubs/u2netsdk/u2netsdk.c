@@ -1,6 +1,6 @@
-/* Stand-in for the native network SDK u2netsdk (the u2_* functions that U2NetSDKBridge.cs declares): named task
+/* Stand-in for the native network SDK u2netsdk (the u2_* functions that U2NetSDKBridge.cs calls): named task
  * loops with their send and receive queues, HTTP tasks over plain sockets (http:// only), a WebSocket client loop,
- * version name/code, the network check and the stat calls. Built into libu2netsdk.so by Game.csproj.
+ * version name/code and the network check. Built into libu2netsdk.so by Game.csproj.
  *
  * Marshalling as the C# side declares it: strings arrive as UTF-8 const char* (may be NULL), StringBuilder and
  * byte[] out-buffers come with the capacity the C# passes, bool (return or argument) is a 4-byte int, long is
@@ -1065,16 +1065,6 @@ EXPORT int u2_getTaskLoopQueueSize(const char *taskLoopName, int *queueSize)
     return l ? 0 : -2;
 }
 
-/* B09.1 */
-EXPORT int u2_clearTaskLoopQueue(const char *taskLoopName)
-{
-    pthread_mutex_lock(&g_lock);
-    loop_t *l = find_loop(taskLoopName);
-    if (l) q_clear(&l->sendQ);
-    pthread_mutex_unlock(&g_lock);
-    return l ? 0 : -2;
-}
-
 /* B10 */
 EXPORT int u2_isTaskLoopActive(const char *taskLoopName)
 {
@@ -1391,107 +1381,4 @@ EXPORT int u2_versionName(char *outbuffer, int len)
 EXPORT int u2_versionCode(char *outbuffer, int len)
 {
     return out_str(outbuffer, len, U2_VERSION_CODE);
-}
-
-/* BXX.2-7: statistics records kept in memory: a prototype lists the keys of a type, a stat of that type
- * gets values for them; no statistics backend is set, so a report just hands the record off (frees it). */
-typedef struct statrec {
-    struct statrec *next;
-    char guid[40];
-    char *type;
-    int prototype;
-    header_t *items;             /* "key" for prototypes, "key=value" for stats */
-} stat_t;
-
-static stat_t *g_stats = NULL;
-
-static stat_t *find_stat(const char *guid)
-{
-    for (stat_t *s = g_stats; s && guid; s = s->next)
-        if (strcmp(s->guid, guid) == 0) return s;
-    return NULL;
-}
-
-static void stat_add_item(stat_t *s, const char *text)
-{
-    header_t *h = calloc(1, sizeof(header_t)), **pp = &s->items;
-    h->text = strdup(text);
-    while (*pp) pp = &(*pp)->next;
-    *pp = h;
-}
-
-static int create_stat(const char *type, int prototype, char *outbuffer, int len)
-{
-    out_str(outbuffer, len, "");
-    if (!type || !*type) return -3;
-    pthread_mutex_lock(&g_lock);
-    stat_t *s = calloc(1, sizeof(stat_t));
-    new_guid(s->guid);
-    s->type = strdup(type);
-    s->prototype = prototype;
-    s->next = g_stats;
-    g_stats = s;
-    out_str(outbuffer, len, s->guid);
-    pthread_mutex_unlock(&g_lock);
-    return 0;
-}
-
-EXPORT int u2_createStatPrototype(const char *type, char *outbuffer, int len)
-{
-    return create_stat(type, 1, outbuffer, len);
-}
-
-EXPORT int u2_addStatPrototypeItem(const char *guid, const char *key)
-{
-    pthread_mutex_lock(&g_lock);
-    stat_t *s = find_stat(guid);
-    int ok = s && s->prototype && key;
-    if (ok) stat_add_item(s, key);
-    pthread_mutex_unlock(&g_lock);
-    return ok ? 0 : -2;
-}
-
-EXPORT int u2_createStat(const char *type, char *outbuffer, int len)
-{
-    return create_stat(type, 0, outbuffer, len);
-}
-
-EXPORT int u2_addStatItem(const char *guid, const char *key, const char *value)
-{
-    pthread_mutex_lock(&g_lock);
-    stat_t *s = find_stat(guid);
-    int ok = s && !s->prototype && key;
-    if (ok) {
-        size_t n = strlen(key) + strlen(value ? value : "") + 2;
-        char *kv = malloc(n);
-        snprintf(kv, n, "%s=%s", key, value ? value : "");
-        stat_add_item(s, kv);
-        free(kv);
-    }
-    pthread_mutex_unlock(&g_lock);
-    return ok ? 0 : -2;
-}
-
-EXPORT int u2_reportStat(const char *guid)
-{
-    pthread_mutex_lock(&g_lock);
-    stat_t *s = find_stat(guid);
-    if (s && !s->prototype) {
-        stat_t **pp = &g_stats;
-        while (*pp != s) pp = &(*pp)->next;
-        *pp = s->next;
-        header_t *h = s->items;
-        while (h) { header_t *n = h->next; free(h->text); free(h); h = n; }
-        free(s->type);
-        free(s);
-        pthread_mutex_unlock(&g_lock);
-        return 0;
-    }
-    pthread_mutex_unlock(&g_lock);
-    return -2;
-}
-
-EXPORT int u2_reportDirectly(const char *table, const char *data __attribute__((unused)))
-{
-    return table && *table ? 0 : -3;
 }

@@ -7,10 +7,10 @@ using Object = UnityEngine.Object;
 using Xunit;
 
 /// <summary>
-/// Issue 8: the store, purchases and offers from the start. The billing stand-in (GooglePlayBilling) answers the
+/// The store, purchases and offers from the start. The billing stand-in (GooglePlayBilling) answers the
 /// prices and every purchase unpaid; a paid purchase is the platform's payCallBack, made here by the test itself.
 /// </summary>
-public class Issue8Tests : IDisposable
+public class StoreTests : IDisposable
 {
     public void Dispose()
     {

@@ -7,10 +7,10 @@ using Object = UnityEngine.Object;
 using Xunit;
 
 /// <summary>
-/// Issue 10: an online match from the lobby's start button to the results, the battle stream coming from the server
+/// An online match from the lobby's start button to the results, the battle stream coming from the server
 /// stand-in's WebSocket: level-up skills, death and the revive panel, the chest and the results.
 /// </summary>
-public class Issue10Tests : IDisposable
+public class OnlineMatchTests : IDisposable
 {
     const string Relive = "UI Root/ResurrectionPanel(Clone)/bg/";
 

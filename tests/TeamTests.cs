@@ -5,10 +5,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 11: team play from the start. The player reaches the 5v5 room and the team lobby from the lobby's buttons;
+/// Team play from the start. The player reaches the 5v5 room and the team lobby from the lobby's buttons;
 /// a second player is a second client of the same server stand-in (its HTTP requests, as its game would send them).
 /// </summary>
-public class Issue11Tests : IDisposable
+public class TeamTests : IDisposable
 {
     const string Lobby = "UI Root/LoginPanel/";
     const string Room5 = "UI Root/Team5V5Panel(Clone)/scaleContainer/";

@@ -7,9 +7,9 @@ using Object = UnityEngine.Object;
 using Xunit;
 
 /// <summary>
-/// Issue 12: ranked play (Qualifying) from the lobby's ranked entry, against the server stand-in.
+/// Ranked play (Qualifying) from the lobby's ranked entry, against the server stand-in.
 /// </summary>
-public class Issue12Tests : IDisposable
+public class RankedTests : IDisposable
 {
     const string Ready = "UI Root/TeamQualifyingPanel(Clone)/";
     const string Select = "UI Root/TeamQualifyingSelectPanel(Clone)/";

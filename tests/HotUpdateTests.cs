@@ -9,15 +9,15 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 15: the hot update from the start (AppConst.UpdateMode on): GameManager fetches files.txt from the server
+/// The hot update from the start (AppConst.UpdateMode on): GameManager fetches files.txt from the server
 /// stand-in (GzHotUpdateConst.WebUrl), asks, downloads, checks the md5s, unzips, then starts Lua and the lobby.
 /// </summary>
-public class Issue15Tests : IDisposable
+public class HotUpdateTests : IDisposable
 {
     readonly string m_files = Path.Combine(Path.GetTempPath(), "hotupdate-" + Guid.NewGuid().ToString("N"));
     readonly string m_list;
 
-    public Issue15Tests()
+    public HotUpdateTests()
     {
         m_list = Path.Combine(m_files, GzHotUpdateConst.COMPATIBLE_CLIENT_EDITION, "android");
         Directory.CreateDirectory(m_list);

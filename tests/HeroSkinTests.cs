@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 9: heroes, skins and inventory from the start. The player starts with hero 1, 500 coins and 100 diamonds
+/// Heroes, skins and inventory from the start. The player starts with hero 1, 500 coins and 100 diamonds
 /// (the server stand-in); CSV/skin_config sells hero 2 for 500 coins and hero 3 for 60 diamonds, hero 10 is made
 /// of 30 shards (prop 710, CSV/skin_piece_config).
 /// </summary>
-public class Issue9Tests : IDisposable
+public class HeroSkinTests : IDisposable
 {
     public void Dispose()
     {

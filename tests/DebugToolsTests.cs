@@ -4,10 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 17: the debug tools from the start — the debug panel a test device opens from the settings, the lobby's test
+/// The debug tools from the start — the debug panel a test device opens from the settings, the lobby's test
 /// hooks, the inspector tools and the request timing records.
 /// </summary>
-public class Issue17Tests : IDisposable
+public class DebugToolsTests : IDisposable
 {
     public void Dispose()
     {

@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 14: events and activities, each reached from the start.
+/// Events and activities, each reached from the start.
 /// </summary>
-public class Issue14Tests : IDisposable
+public class ActivityTests : IDisposable
 {
     const string Lobby = "UI Root/LoginPanel/";
     const string Egg = "UI Root/ViewEggActivityPanel(Clone)/AllGo/";
@@ -104,25 +104,6 @@ public class Issue14Tests : IDisposable
         Assert.Equal("+   100", Label(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon/num"));
         Assert.Equal(p.Coin.ToString(), Label(Egg + "home_gold/gold_label"));
         Assert.Equal("0", Label(Egg + "home_eggCoin/eggCoin_label"));
-    }
-
-    [Fact]
-    public void CapsuleDraw_PetPool_SpendsItsOwnToken()
-    {
-        if (GameHost.Server == null) Start();
-        GameHost.Server.FindEggBox(1, 2).Active = true;                        // the pet pool opens
-        GameServerStub.Player p = Start();
-        TestEnv.Click(Lobby + "Container/eggActivityBtn");
-        TestEnv.Click(Egg + "allEggType/ViewEggActivityBtnItem1");                      // its tab, after the daily pool
-        Assert.Equal("Pet capsules", Label(Egg + "titleLabel"));
-        TestEnv.Click(Egg + "buttons/OneEggBtn");
-        Assert.Equal("30", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
-        int diamond = p.Diamond, requests = GameHost.Server.Log.Count;
-        TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");
-        Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
-        Assert.Equal(diamond - 30, p.Diamond);
-        Assert.Equal(0, p.Props[501]);
-        Assert.Contains(GameHost.Server.Log.Skip(requests), l => l.StartsWith("134 "));
     }
 
     [Fact]

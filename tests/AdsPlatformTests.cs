@@ -6,16 +6,16 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 16: ads, analytics, notifications and the platform's callbacks from the start. The SDK stand-ins log what
+/// Ads, analytics, notifications and the platform's callbacks from the start. The SDK stand-ins log what
 /// the game hands them ("[AndroidJava] ...", "[TalkingData] ..."); the tests read those lines and the server stand-in.
 /// </summary>
-public class Issue16Tests : IDisposable
+public class AdsPlatformTests : IDisposable
 {
     readonly List<string> sent = new List<string>();
 
     void Collect(string condition, string stackTrace, LogType type) { sent.Add(condition); }
 
-    public Issue16Tests() { Application.logMessageReceived += Collect; }
+    public AdsPlatformTests() { Application.logMessageReceived += Collect; }
 
     public void Dispose()
     {

@@ -7,10 +7,10 @@ using Object = UnityEngine.Object;
 using Xunit;
 
 /// <summary>
-/// Issue 13: the battle royale from the lobby's button: the waiting room polled until the room starts, the match's kill
+/// The battle royale from the lobby's button: the waiting room polled until the room starts, the match's kill
 /// feed, the results (place, kills, coins, the daily cap, the event score), leaving the queue and the button's cool-down.
 /// </summary>
-public class Issue13Tests : IDisposable
+public class BattleRoyaleTests : IDisposable
 {
     const string Royale = "UI Root/LoginPanel/Container/BattleRoyale_button/";
     const string Room = "UI Root/BattleRoyalePanel(Clone)/bg/";

@@ -7,9 +7,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 7: the lobby, settings, notices, mail, more games, rate us and the update tips, each reached from the start.
+/// The lobby, settings, notices, mail, more games, rate us and the update tips, each reached from the start.
 /// </summary>
-public class Issue7Tests : IDisposable
+public class LobbyTests : IDisposable
 {
     const string Lobby = "UI Root/LoginPanel/";
     const string Settings = "UI Root/SetingPanel(Clone)/";

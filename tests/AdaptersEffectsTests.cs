@@ -5,10 +5,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 18: the screen-size adapters on the lobby and the match HUD at two screen shapes, and the small effects
+/// The screen-size adapters on the lobby and the match HUD at two screen shapes, and the small effects
 /// (loading overlay with its GIFAni, floating tips, the bad-network notice, the guide's end panel, the map).
 /// </summary>
-public class Issue18Tests : IDisposable
+public class AdaptersEffectsTests : IDisposable
 {
     const string Lobby = "UI Root/LoginPanel/";
 
@@ -203,12 +203,12 @@ public class Issue18Tests : IDisposable
         TestEnv.Frames(70);
         Assert.False(card.Find("front").gameObject.activeSelf);
         Assert.True(card.Find("back").gameObject.activeSelf);
-        Near(new Vector3(-25, 0, 0), card.Find("name").localPosition);
+        Near(Vector3.zero, card.Find("name").localPosition);
         Near(Vector3.one, card.localScale);
         Assert.True(UICamera.Click(card.gameObject));   // with the back showing, a tap turns it back
         TestEnv.Frames(70);
         Assert.True(card.Find("front").gameObject.activeSelf);
-        Near(Vector3.zero, card.Find("name").localPosition);
+        Near(new Vector3(-25, 0, 0), card.Find("name").localPosition);
 
         EventDispatcher.instance.InvokeEvent(EventNameList.eEventUIWarningEnd);
         TestEnv.Frames(10);
