@@ -197,7 +197,8 @@ public class PlayerEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// 宝宝自动射击 (they shoot on their own; nothing to drive here).
+    /// 宝宝自动射击: called after each learned skill. No hit of a pet is worked out in this build (the fight rule counts
+    /// the heroes alone), so there is nothing to start here.
     /// </summary>
     public void babyAutoShoot()
     {
