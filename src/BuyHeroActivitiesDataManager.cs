@@ -1,8 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// 限时购买英雄活动：同步数据里给出今日英雄、剩余秒数、商品编码和状态；活动期间每秒发
-/// 刷新倒计时事件，时间到了活动关闭并发结束事件。
+/// 刷新倒计时事件，时间到了活动关闭并发结束事件；商店的价格和支付结果由 GamePurchaseManager 交来。
 /// </summary>
 public class BuyHeroActivitiesDataManager : Singleton<BuyHeroActivitiesDataManager>
 {
@@ -32,6 +33,29 @@ public class BuyHeroActivitiesDataManager : Singleton<BuyHeroActivitiesDataManag
         m_fRemainSecond = data.limitHeroRemainSecond;
         IsOpen = data.limitHeroStatus == 1 && data.limitHeroRemainSecond > 0;
         DebugLog("AnalysisNetData", "hero=" + HeroID + " product=" + ProductCode + " remain=" + data.limitHeroRemainSecond + " status=" + data.limitHeroStatus);
+    }
+
+    /// <summary>
+    /// 商店返回的价格（GamePurchaseManager.sendPurchaseInfo）：记下今日英雄商品的价格，发获取到商品数据事件。
+    /// </summary>
+    public void SetPriceData(Dictionary<string, string> priceInfo)
+    {
+        if (priceInfo.ContainsKey(ProductCode))
+        {
+            Price = priceInfo[ProductCode];
+        }
+        EventDispatcher.instance.InvokeEvent(EventNameList.eEventBuyHeroActivities_GetProductData, null);
+    }
+
+    /// <summary>
+    /// 支付成功（GamePurchaseManager.payCallback）：买的是今日英雄时发购买成功事件。
+    /// </summary>
+    public void OnPurchaseSuccess(string productId)
+    {
+        if (productId == ProductCode)
+        {
+            EventDispatcher.instance.InvokeEvent(EventNameList.eEventBuyHeroActivities_BuySuccsee, null);
+        }
     }
 
     /// <summary>

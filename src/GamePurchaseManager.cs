@@ -79,6 +79,10 @@ public class GamePurchaseManager {
                                 buyHeroPanel.GetComponent<UIBuyHeroPanel>().OnPurchaseSuccess(productId);
                             }
                         }
+                        else if (UIManager.GetStackTopUIType() == UIType.UI_BuyHeroActivities)
+                        {
+                            Singleton<BuyHeroActivitiesDataManager>.Instance.OnPurchaseSuccess(productId);
+                        }
                         else if (UIManager.GetStackTopUIType() == UIType.UI_NewPlayerPanel)
                         {
                             GameObject newPlayerPanel = UIManager.GetUI(UIType.UI_NewPlayerPanel);
@@ -344,6 +348,9 @@ public class GamePurchaseManager {
 				buyHeroPanel.GetComponent<UIBuyHeroPanel>().SetPriceData(parseMap);
 			}
 		}
+		else if (UIManager.GetStackTopUIType() == UIType.UI_BuyHeroActivities) {
+			Singleton<BuyHeroActivitiesDataManager>.Instance.SetPriceData(parseMap);
+		}
 		else if (UIManager.GetStackTopUIType() == UIType.UI_OneDollarPanel) {
 			GameObject oneDollarPanel = UIManager.GetUI(UIType.UI_OneDollarPanel);
 			if (oneDollarPanel != null) {
@@ -367,6 +374,12 @@ public class GamePurchaseManager {
 		}
         //隐藏英雄充钻
         jstr.Add("nyear_hero_1");
+        //限时英雄 (皮肤表里 buy 为 4 的英雄)
+        foreach (SkinItemConfig skin in LoadSkill.getSkinConfigList()) {
+            if (skin.buy == 4) {
+                jstr.Add("hero_" + skin.id);
+            }
+        }
         return jstr.ToJson();
     }
 

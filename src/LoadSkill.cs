@@ -218,6 +218,23 @@ public static class LoadSkill
     }
 
     /// <summary>
+    /// 首充赠送的皮肤: the skin table's row with buy 3 (the skin shop shows the first-purchase button on it); 0
+    /// when the table names none.
+    /// </summary>
+    public static int getFirstChargeSkinId()
+    {
+        List<SkinItemConfig> list = getSkinConfigList();
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (list[i].buy == 3)
+            {
+                return list[i].id;
+            }
+        }
+        return 0;
+    }
+
+    /// <summary>
     /// 敏感词: one word a row (first column) of the sensitive word table.
     /// </summary>
     public static List<string> GetSensitiveWord()

@@ -26,7 +26,8 @@ public class TempNetData : Singleton<TempNetData>
     public int width = Screen.width;
     public int height = Screen.height;
     public string loginLogStr = string.Empty;
-    public int m_nFirstChargeRewardSkinId;
+    // 首充赠送的皮肤 (皮肤表里 buy 为 3 的那一行)
+    public int m_nFirstChargeRewardSkinId = LoadSkill.getFirstChargeSkinId();
 
     // 配桌/房间
     public JsonData pairJsonData;

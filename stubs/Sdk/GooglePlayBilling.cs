@@ -26,6 +26,7 @@ namespace UnityEngine
             { "gold_skins_trial_card", "US$0.99" },
             { "yiyuan_activity", "US$0.99" },
             { "nyear_hero_1", "US$2.99" },
+            { "hero_153", "US$2.99" },
         };
 
         /// <summary>The ids the game registered with CMPInitPurchase (kept by the SDK across starts).</summary>

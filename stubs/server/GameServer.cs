@@ -157,6 +157,8 @@ namespace GameServerStub
                 }
                 else if (path == "/feedback/report")
                     reply = Feedback(body);
+                else if (path == CHECK_ORDER_PATH)
+                    reply = CheckOrder(req);   // Orders.cs
                 else if (req.Key < 0 && path != "/arrow/operation")
                 {
                     ServeFile(ctx, path);

@@ -1,4 +1,5 @@
-// Stands in for the game server's smaller requests: first charge (111), today's free videos (110), an empty marquee
+// Stands in for the game server's smaller requests: first charge (111: whether the player paid yet, and the bonus
+// diamonds of the first paid order, Orders.cs), today's free videos (110), an empty marquee
 // (115), team invitations (116-118) and the message server (21-24). Notices and update tips are in Notice.cs, the
 // new-player card (131) in Store.cs.
 using System.Text.Json.Nodes;
@@ -29,7 +30,7 @@ namespace GameServerStub
             On(FIRST_CHARGE, req =>
             {
                 Player p = PlayerFor(req);
-                return p == null ? Reply(req.Key, -22, null, "no user") : Ok(req, new JsonObject { ["firstCharge"] = p.FirstCharge });
+                return p == null ? Reply(req.Key, -22, null, "no user") : Ok(req, new JsonObject { ["firstCharge"] = p.FirstCharge, ["diamond"] = FirstChargeBonus });
             });
             On(NEW_PLAYER_CARD, OnNewPlayerCard);   // Store.cs
             // today's free videos left (Store.cs's free-video reward uses them up)

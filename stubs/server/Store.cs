@@ -54,8 +54,10 @@ namespace GameServerStub
             lock (Lock) TrialCardEnds[p.UserId] = LocalNowMs() + TrialCardMs;
         }
 
-        /// <summary>{userId}: data {activityStatus (1 running), cardStatus (0 not bought, 1 bought and running, 4 ended),
-        /// endtime, remainingtime (ms, as text)}.</summary>
+        /// <summary>{userId}: data {activityStatus, cardStatus (0 may be bought, 1 bought and running, 4 ended), endtime,
+        /// remainingtime (ms, as text)}. The client (UserDataManager.ActivityNewPlayerCardIsOpen) opens the card for any
+        /// activityStatus but 1, and for 1 only while cardStatus is 0 or 1: so the stand-in sends 1, and while the activity
+        /// is off a player without a running card gets 4 (the offer is over for them).</summary>
         private JsonObject OnNewPlayerCard(Request req)
         {
             Player p = PlayerFor(req);
@@ -67,9 +69,10 @@ namespace GameServerStub
                 left = Math.Max(0, end - LocalNowMs());
                 card = left > 0 ? 1 : 4;
             }
+            if (!TrialCardActivity && card == 0) card = 4;
             return Ok(req, new JsonObject
             {
-                ["activityStatus"] = TrialCardActivity ? 1 : 0, ["cardStatus"] = card,
+                ["activityStatus"] = 1, ["cardStatus"] = card,
                 ["endtime"] = end.ToString(), ["remainingtime"] = left.ToString()
             });
         }
@@ -125,6 +128,7 @@ namespace GameServerStub
             // the repo's table, found from this source file's place (stubs/server/Store.cs)
             string table = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "gold_config");
             if (File.Exists(table)) LoadGoldConfig(table);
+            LoadOrderTables();   // Orders.cs
         }
 
         private static string SourceFile([CallerFilePath] string path = "")
