@@ -87,7 +87,7 @@ public class Issue9Tests : IDisposable
         Assert.Null(Find(Hero + "hero_Bg/Scroll View/2"));   // not owned
 
         TestEnv.Click(Hero + "heroShopBtn", 10);
-        TestEnv.Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold", 10);
+        TestEnv.Click(Shop + "NormalScroll/NormalGrid/1003000002/front/choose_gold", 10);
         Answered(106, () => TestEnv.Click(Tips + "Button_ok", 10), () => UserDataManager.Instance.getIsUnlockSkinId(2));
 
         Assert.Contains(2, p.Skins);
@@ -117,7 +117,7 @@ public class Issue9Tests : IDisposable
         p.Coin = 100;
         TestEnv.Click(Lobby + "SkinButton", 10);
         TestEnv.Click(Hero + "heroShopBtn", 10);
-        TestEnv.Click(Shop + "NormalScroll/NormalGrid/1002000002/front/choose_gold", 10);
+        TestEnv.Click(Shop + "NormalScroll/NormalGrid/1003000002/front/choose_gold", 10);
         Answered(106, () => TestEnv.Click(Tips + "Button_ok", 10), () => Find(Tips + "Tips/tip5") != null && Find(Tips + "Tips/tip5").activeSelf);
 
         Assert.DoesNotContain(2, p.Skins);
