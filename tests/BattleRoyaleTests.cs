@@ -69,7 +69,7 @@ public class BattleRoyaleTests : IDisposable
     {
         Lobby(0);
         Player bob = GameHost.Server.Players[UserDataManager.Instance.UserId];
-        GameHost.Server.BattleRoyalePolls = 3;   // Ann's poll, the click, the room's first poll: then the room
+        GameHost.Server.BattleRoyalePolls = 3;   // Bob's own polls: the click and three more, then the room
         Queue(90001, "Ann");
         TestEnv.Click(Royale + "startBtn");
         Until(() => Label(Room + "players/Player_2/Label_Name") == "Ann");        // the 2 s poll brings the queue

@@ -117,7 +117,7 @@ public class TeamRankedTests : IDisposable
         TestEnv.Click(Royale + "startBtn");
         Until(() => Shown(RoyaleRoom + "players/Player_1/me"));
         // Ann's game joins the queue after Alice: Alice's next poll lists her before the room starts
-        Server.Dispatch(new Request { Key = GameServer.BATTLE_ROYALE, Content = GameServer.ParseContent("{\"userId\":90001,\"nickName\":\"Ann\",\"skinId\":3,\"headId\":0}") });
+        Server.Dispatch(new Request { Key = GameServer.BATTLE_ROYALE, Content = GameServer.ParseContent("{\"userId\":90024,\"nickName\":\"Ann\",\"skinId\":3,\"headId\":0}") });
         Until(() => Label(RoyaleRoom + "players/Player_2/Label_Name") == "Ann" || BattleManager.Instance.getMainPlay() != null);
         Assert.Equal("Ann", Label(RoyaleRoom + "players/Player_2/Label_Name"));
     }
