@@ -155,7 +155,7 @@ namespace GameServerStub
             d["qualifyingScore"] = p.QualifyingScore;
             d["canReceiveSeasonReward"] = QualifyingSeasonRewardDue.Contains(p.UserId) ? 1 : 0;
             d["qualifyingKilledNum"] = 0;
-            d["qualifyingUserCount"] = 10;
+            d["qualifyingUserCount"] = Team5Size;   // players a side (the ranked scoreboard waits for both full sides)
             d["qualifyingSettleSecond"] = 0;
             d["battleReviveType"] = 0;
             d["reviveNumEveryBattle"] = 1;
