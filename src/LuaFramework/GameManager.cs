@@ -553,7 +553,7 @@ namespace LuaFramework {
             string message = "检查版本失败,请重启客户端重试";
 
             facade.SendMessageCommand("UpdateError", message); //发通知到UpdatePanel
-            GzLogic.StartGameOfUpdateFail();
+            StartCoroutine(runWaitLogic(true));   // Lua and the network start as after an update, then GzLogic.StartGameOfUpdateFail
             GzTK.TKEventOfValue("TKE_HOT_ERROR","files error");
         }
 
@@ -626,7 +626,7 @@ namespace LuaFramework {
         /// <summary>
         /// 启动协程运行一个RunWaitLogic二次处理逻辑
         /// </summary>
-        IEnumerator runWaitLogic() {//资源初始化结束 加载主包之前
+        IEnumerator runWaitLogic(bool updateFailed = false) {//资源初始化结束 加载主包之前
 
             float beginTime = Time.time;
 
@@ -681,7 +681,8 @@ namespace LuaFramework {
 
             initialize = true;
 
-            GzLogic.StartGame();
+            if (updateFailed) GzLogic.StartGameOfUpdateFail();
+            else GzLogic.StartGame();
         }
 
         public void newOverLogic() {    //检查更新 完成了
