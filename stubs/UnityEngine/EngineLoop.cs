@@ -1,7 +1,8 @@
 // Stand-in for Unity's player loop (not a Unity API). The host drives the game with:
 //   UnityEngine.EngineLoop.RunFrame()   one frame: Time advances by FrameStep (default 1/30 s; Time only moves here, so
 //                                       runs are repeatable), then Start for new components, Update, due Invokes,
-//                                       coroutines (null / WaitForSeconds / WWW / nested ones...), LateUpdate,
+//                                       coroutines (null / WaitForSeconds / WWW / nested ones...), the animators'
+//                                       update, LateUpdate,
 //                                       WaitForEndOfFrame coroutines, and last the pending Destroys.
 //   UnityEngine.EngineLoop.Reset()      clears the scene (OnDestroy runs), queues, invokes, coroutines, Time and Random's seed, and
 //                                       makes PlayerPrefs read its file again (tests start fresh).
@@ -35,7 +36,7 @@ namespace UnityEngine
             // the scene unloads: OnDestroy for every awoken script (e.g. event listeners removed), as in Unity
             foreach (GameObject go in s_Roots.ToArray()) DestroyTree(go);
             s_Roots.Clear(); s_Behaviours.Clear(); s_StartQueue.Clear(); s_Invokes.Clear();
-            s_Coroutines.Clear(); s_Destroys.Clear();
+            s_Coroutines.Clear(); s_Destroys.Clear(); Animator.s_Changed.Clear();
             Time.Reset();
             Random.Reset();
             PlayerPrefs.Forget();
@@ -63,6 +64,7 @@ namespace UnityEngine
             CallAll("Update");
             RunInvokes();
             RunCoroutines(false);
+            Animator.UpdateAll();
             CallAll("LateUpdate");
             RunCoroutines(true);
             RunDestroys();
