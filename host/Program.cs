@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR] [--device ID]: starts the game (GameHost), runs its first frames, then reads commands
+/// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR] [--device ID] [--gdpr true]: starts the game (GameHost), runs its first frames, then reads commands
 /// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit. PATH is an active object's path,
 /// e.g. "UI Root/LoginPanel/Container/unlock/startButton".
 /// </summary>
@@ -17,6 +17,7 @@ public static class Program
             if (args[i] == "--data") data = Path.GetFullPath(args[i + 1]);
             else if (args[i] == "--update") update = Path.GetFullPath(args[i + 1]);   // DIR: a build with update mode on, DIR the files served
             else if (args[i] == "--device") AndroidJavaObject.Answers["getDeviceId"] = args[i + 1];   // ID: another phone (a second player)
+            else if (args[i] == "--gdpr") AndroidJavaObject.Answers["checkIsGDPREnforcedCountry"] = args[i + 1] == "true";   // true: the player is in a country that enforces GDPR
             else if (args[i] == "--screen")   // WxH: the screen size, known before anything starts
             {
                 string[] wh = args[i + 1].Split('x');
@@ -96,6 +97,8 @@ public static class Program
                     // what the Java side does with UnitySendMessage (a share link opened: send DeviceListener openInvite 10001_T1)
                     string[] s = arg.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
                     if (s.Length < 2) { Console.WriteLine("send OBJECT METHOD [ARG]"); break; }
+                    // the billing's callbacks are the store's to send: from here they would complete a purchase unpaid
+                    if (s[1] == "payCallBack" || s[1] == "sendPurchaseInfo") { Console.WriteLine("refused: " + s[1] + " is a billing callback; only the store sends it"); break; }
                     GooglePlayBilling.UnitySendMessage(s[0], s[1], s.Length > 2 ? s[2] : "");
                     Console.WriteLine("sent " + arg);
                     Step(1);

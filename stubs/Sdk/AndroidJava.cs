@@ -1,7 +1,9 @@
 // Stand-in for Unity's Android bridge (UnityEngine.AndroidJavaObject / AndroidJavaClass): there is no Java VM,
-// so every call is logged and answers the default value of its return type, or the value set in Answers
-// for that call ("method(arg1, arg2)", as logged) or else that method name (the stand-in device is online and has the Google Play store installed); the activity's
-// billing methods (CMP*) go to GooglePlayBilling.
+// so every call is logged and answers the value set in Answers for that call ("method(arg1, arg2)", as logged) or
+// else that method name (the device's and the player's own: the host's options set them; the stand-in device is
+// online and has the Google Play store installed), else what the Google Play build's Java side answers
+// (GooglePlayBuild), else the default value of its return type; the activity's billing methods (CMP*) go to
+// GooglePlayBilling.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +16,16 @@ namespace UnityEngine
         {
             { "isExistGoogleMarket", true },
             { "getNetWorkState", (int)NetworkReachability.ReachableViaLocalAreaNetwork },
+        };
+
+        // what the Google Play build's Java side answers, whatever the device: its channel, its platform, and its
+        // cross-promotion SDK, which offers the more-games card (with no partner games listed here)
+        public static readonly Dictionary<string, object> GooglePlayBuild = new Dictionary<string, object>
+        {
+            { "getChanel", "gp" },
+            { "getDevicePlatform", "android" },
+            { "canShowFamilyGamesCard", true },
+            { "getFamilyGamesData", "[]" },
         };
 
         protected readonly string m_className;
@@ -63,6 +75,8 @@ namespace UnityEngine
             if (args != null && Answers.TryGetValue(name + "(" + string.Join(", ", args) + ")", out answer) && answer is T)
                 return (T)answer;
             if (Answers.TryGetValue(name, out answer) && answer is T)
+                return (T)answer;
+            if (GooglePlayBuild.TryGetValue(name, out answer) && answer is T)
                 return (T)answer;
             if (typeof(T) == typeof(AndroidJavaObject))
                 return (T)(object)new AndroidJavaObject(m_className + "." + name);
