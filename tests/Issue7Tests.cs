@@ -209,9 +209,7 @@ public class Issue7Tests : IDisposable
             Until(() => UIManager.GetStackTopUIType() == UIType.UI_NoticePanel);   // then the notices
             UIManager.PopUI();
 
-            Assert.False(Shown(Lobby + "moreButton"));   // no partner games on this device
-            GameObject.Find(Lobby).GetComponent<LoginPanelManager>().OnMoreButton();
-            TestEnv.Frames(2);
+            TestEnv.Click(Lobby + "moreButton");   // the Google Play build's Java side offers the more-games card
             Assert.Equal("More Games", Label("UI Root/MoreGamePanel(Clone)/title"));
             TestEnv.Click("UI Root/MoreGamePanel(Clone)/closeBtn");
             TestEnv.Frames(2);

@@ -4,7 +4,7 @@
 //                                       coroutines (null / WaitForSeconds / WWW / nested ones...), the animators'
 //                                       update, LateUpdate,
 //                                       WaitForEndOfFrame coroutines, and last the pending Destroys.
-//   UnityEngine.EngineLoop.Reset()      clears the scene (OnDestroy runs), queues, invokes, coroutines and Time, seeds Random anew, and
+//   UnityEngine.EngineLoop.Reset()      clears the scene (OnDestroy runs), queues, invokes, coroutines, Time and Random's seed, and
 //                                       makes PlayerPrefs read its file again (tests start fresh).
 // The rest of this class is the bookkeeping the Unity stand-in types share: scene roots, the MonoBehaviour
 // life cycle (Awake/OnEnable/Start/OnDisable/OnDestroy found by reflection), invokes, coroutines and destroys.
