@@ -1,6 +1,6 @@
 // Stand-in for Unity's Android bridge (UnityEngine.AndroidJavaObject / AndroidJavaClass): there is no Java VM,
 // so every call is logged and answers the value set in Answers for that call ("method(arg1, arg2)", as logged) or
-// else that method name (the device's and the player's own: the host's options set them; the stand-in device is
+// else that method name (the device's and the player's own: the host's --device and device set them; the stand-in device is
 // online and has the Google Play store installed), else what the Google Play build's Java side answers
 // (GooglePlayBuild), else the default value of its return type; the activity's billing methods (CMP*) go to
 // GooglePlayBilling.
@@ -18,14 +18,11 @@ namespace UnityEngine
             { "getNetWorkState", (int)NetworkReachability.ReachableViaLocalAreaNetwork },
         };
 
-        // what the Google Play build's Java side answers, whatever the device: its channel, its platform, and its
-        // cross-promotion SDK, which offers the more-games card (with no partner games listed here)
+        // what the Google Play build's Java side answers, whatever the device: its channel and its platform
         public static readonly Dictionary<string, object> GooglePlayBuild = new Dictionary<string, object>
         {
             { "getChanel", "gp" },
             { "getDevicePlatform", "android" },
-            { "canShowFamilyGamesCard", true },
-            { "getFamilyGamesData", "[]" },
         };
 
         protected readonly string m_className;

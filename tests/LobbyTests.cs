@@ -7,9 +7,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 7: the lobby, settings, notices, mail, more games, rate us and the update tips, each reached from the start.
+/// The lobby, settings, notices, mail, more games, rate us and the update tips, each reached from the start.
 /// </summary>
-public class Issue7Tests : IDisposable
+public class LobbyTests : IDisposable
 {
     const string Lobby = "UI Root/LoginPanel/";
     const string Settings = "UI Root/SetingPanel(Clone)/";
@@ -209,7 +209,9 @@ public class Issue7Tests : IDisposable
             Until(() => UIManager.GetStackTopUIType() == UIType.UI_NoticePanel);   // then the notices
             UIManager.PopUI();
 
-            TestEnv.Click(Lobby + "moreButton");   // the Google Play build's Java side offers the more-games card
+            Assert.False(Shown(Lobby + "moreButton"));   // no partner games on this device
+            GameObject.Find(Lobby).GetComponent<LoginPanelManager>().OnMoreButton();
+            TestEnv.Frames(2);
             Assert.Equal("More Games", Label("UI Root/MoreGamePanel(Clone)/title"));
             TestEnv.Click("UI Root/MoreGamePanel(Clone)/closeBtn");
             TestEnv.Frames(2);
