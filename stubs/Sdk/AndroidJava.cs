@@ -1,7 +1,7 @@
 // Stand-in for Unity's Android bridge (UnityEngine.AndroidJavaObject / AndroidJavaClass): there is no Java VM,
 // so every call is logged and answers the value set in Answers for that call ("method(arg1, arg2)", as logged) or
-// else that method name (the device's and the player's own: the host's --device and device set them; the stand-in device is
-// online and has the Google Play store installed), else what the Google Play build's Java side answers
+// else that method name (the device's and the player's own: the host's --device and device set them; the stand-in
+// device is online and has the Google Play store installed), else what the Google Play build's Java side answers
 // (GooglePlayBuild), else the default value of its return type; the activity's billing methods (CMP*) go to
 // GooglePlayBilling.
 using System;
