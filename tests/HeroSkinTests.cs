@@ -201,7 +201,7 @@ public class HeroSkinTests : IDisposable
         Assert.True(Find(Hero + "petSetting/petSp").activeSelf);
 
         TestEnv.Click(Hero + "choosePetBtn", 10);
-        TestEnv.Click("UI Root/ChoosePetPanel", 10);
+        TestEnv.Click("UI Root/ChoosePetPanel/pet1", 10);
 
         Assert.Null(Find("UI Root/ChoosePetPanel"));
         Assert.NotNull(Find(Hero + "petSetting/petGo/model"));
