@@ -75,7 +75,7 @@ public class LanguageManager : Singleton<LanguageManager>
 	
 	/// <summary>
 	/// Sheet layout: tab-separated, the header in line 0, data from line 4, key in column 1,
-	/// languages from column 3 onward.
+	/// languages from column 2 onward.
 	/// </summary>
 	void LoadData()
 	{
@@ -120,7 +120,7 @@ public class LanguageManager : Singleton<LanguageManager>
 		
 		Debugger.Log("data length:" + csvDatas.GetLength(1));
 		
-		for(int j = 3;j < csvDatas.GetLength(1);j++)
+		for(int j = 2;j < csvDatas.GetLength(1);j++)
 		{
 			Debugger.Log("j:" + j); 
 			Dictionary<string, string> tidMap = new Dictionary<string, string>();
@@ -130,8 +130,6 @@ public class LanguageManager : Singleton<LanguageManager>
 				// later languages.
 				tidMap.Add(csvDatas[i,1], csvDatas[i,j]);
 			}
-			// Column 3 maps to eEN, so eCN (0) never gets a table unless the sheet has more
-			// columns.
 			data.Add(languageMap[(ELanguageType)(j - 2)], tidMap);
         }
 	}

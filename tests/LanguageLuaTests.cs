@@ -1,0 +1,77 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The languages the settings offer, and the Lua functions the game's C# calls by name, each from the start.
+/// </summary>
+public class LanguageLuaTests : IDisposable
+{
+    const string Lobby = "UI Root/LoginPanel/";
+    const string Settings = "UI Root/SetingPanel(Clone)/";
+    const string Gz = "UI Root/gzNode/";
+
+    public void Dispose()
+    {
+        TestEnv.Quit();
+        Debug.logger.logEnabled = true;
+    }
+
+    // a returning player on a device the server stand-in knows as that account (0: a new one)
+    static void Start(int account = 0)
+    {
+        string dir = TestEnv.Fresh();
+        NativeDataManager.Instance.saveNewUser(true);
+        UserDataManager.Instance.setCurDayFirstInGame();
+        GameHost.Start(dir);
+        if (account != 0)
+            GameHost.Server.Players[account] = new GameServerStub.Player { UserId = account, HardId = DeviceHelper.getDeviceId() };
+        TestEnv.Frames(30);
+        Assert.True(TestEnv.Until(() => UserDataManager.Instance.IsSyncFinished()));
+    }
+
+    static string Label(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void Settings_EachOfferedLanguage_TurnsTheLobbyLabelsToIt()
+    {
+        Start();
+        TestEnv.Click(Lobby + "settingButtonContainer/settingButton");
+        string[] online = { "Online Battle", "Batalha Online", "Batalla en línea", "Онлайн-битва", "在线大乱斗", "線上大亂鬥", "オンラインバトル", "온라인 배틀" };
+        foreach (int node in new[] { 2, 3, 4, 5, 6, 7, 8, 1 })
+        {
+            TestEnv.Click(Settings + "moveContainer1/languages/grid/language" + node);
+            Assert.Equal(online[node - 1], Label(Lobby + "Container/unlock/startButton/StartLabel"));
+        }
+        TestEnv.Click(Settings + "moveContainer1/languages/grid/language5");
+        Assert.Equal(SystemLanguage.ChineseSimplified, LanguageManager.Instance.getLanguageType());
+        Assert.Equal("音效", Label(Settings + "moveContainer1/soundGroup/Label"));
+        Assert.Equal("赛季奖励", Label(Lobby + "ViewLoginPanel/rewardBtn/Sprite/Label"));
+    }
+
+    [Fact]
+    public void DebugPanel_PetButton_SetsAndClearsTheTestPetInLua()
+    {
+        Start(711855722);   // one of SettingPanelManager.isTestDevice's accounts
+        TestEnv.Click(Lobby + "settingButtonContainer/settingButton");
+        TestEnv.Click(Settings + "moveContainer2/Button_log");
+        TestEnv.Click(Gz + "testLogin");
+        TestEnv.Click(Gz + "testLogin/functionList/fun9");
+        TestEnv.Click(Gz + "testLogin/functionList/fun9");
+        TestEnv.Click(Gz + "testLogin/functionList/fun6");   // page 3, slot 6: 小跟班, the pet
+        Assert.Equal("关", Label(Gz + "buttongroup/fun1/Label"));
+
+        TestEnv.Click(Gz + "buttongroup/fun1");
+        Assert.Equal("开", Label(Gz + "buttongroup/fun1/Label"));
+        Assert.Equal("4000", Label(Gz + "buttongroup/fun2/Label"));
+        TestEnv.Click(Gz + "buttongroup/fun3");
+        Assert.Equal("4001", Label(Gz + "buttongroup/fun2/Label"));
+
+        TestEnv.Click(Gz + "buttongroup/fun1");
+        Assert.Equal("关", Label(Gz + "buttongroup/fun1/Label"));
+        Assert.Equal("0", Label(Gz + "buttongroup/fun2/Label"));
+    }
+}
