@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -11,8 +12,15 @@ public class LanguageLuaTests : IDisposable
     const string Settings = "UI Root/SetingPanel(Clone)/";
     const string Gz = "UI Root/gzNode/";
 
+    readonly List<string> logged = new List<string>();
+
+    void Collect(string condition, string stackTrace, LogType type) { logged.Add(condition); }
+
+    public LanguageLuaTests() { Application.logMessageReceived += Collect; }
+
     public void Dispose()
     {
+        Application.logMessageReceived -= Collect;
         TestEnv.Quit();
         Debug.logger.logEnabled = true;
     }
@@ -53,7 +61,7 @@ public class LanguageLuaTests : IDisposable
     }
 
     [Fact]
-    public void DebugPanel_PetButton_SetsAndClearsTheTestPetInLua()
+    public void DebugPanel_PetButtonsSetAndClearTheTestPetInLua_LuaButtonsRunTheLuaTests()
     {
         Start(711855722);   // one of SettingPanelManager.isTestDevice's accounts
         TestEnv.Click(Lobby + "settingButtonContainer/settingButton");
@@ -73,5 +81,9 @@ public class LanguageLuaTests : IDisposable
         TestEnv.Click(Gz + "buttongroup/fun1");
         Assert.Equal("关", Label(Gz + "buttongroup/fun1/Label"));
         Assert.Equal("0", Label(Gz + "buttongroup/fun2/Label"));
+
+        TestEnv.Click(Gz + "testLogin/functionList/fun3");   // page 3, slot 3: lua
+        TestEnv.Click(Gz + "buttongroup/fun2");
+        Assert.Contains("Example_1.Test2 pet 0 border 2000", logged);
     }
 }
