@@ -1,5 +1,6 @@
-// Stands in for the game server's smaller requests: first charge (111) and today's free videos (110). Notices, update
-// tips and the marquee are in Notice.cs, team invitations in Team.cs, the new-player card (131) in Store.cs.
+// Stands in for the game server's smaller requests: first charge (111: whether the player paid yet, and the bonus
+// diamonds of the first paid order, Orders.cs) and today's free videos (110). Notices, update tips and the marquee are in
+// Notice.cs, team invitations in Team.cs, the new-player card (131) in Store.cs.
 using System.Text.Json.Nodes;
 
 namespace GameServerStub
@@ -24,7 +25,7 @@ namespace GameServerStub
             On(FIRST_CHARGE, req =>
             {
                 Player p = PlayerFor(req);
-                return p == null ? Reply(req.Key, -22, null, "no user") : Ok(req, new JsonObject { ["firstCharge"] = p.FirstCharge });
+                return p == null ? Reply(req.Key, -22, null, "no user") : Ok(req, new JsonObject { ["firstCharge"] = p.FirstCharge, ["diamond"] = FirstChargeBonus });
             });
             On(NEW_PLAYER_CARD, OnNewPlayerCard);   // Store.cs
             // today's free videos left (Store.cs's free-video reward uses them up)
