@@ -168,7 +168,7 @@ public class ActivityTests : IDisposable
         Assert.Equal("Weekly 1/3", Label(Shop + "shopPanel/Scroll View/ExchangeItem0/LimitLabel"));
 
         TestEnv.Click(Shop + "shopPanel/turnToBattle/Button");
-        Assert.Equal("[4694ff]Battle Royale[250050]earns event points", Label(Shop + "tipsPanel/back/tipLabel"));
+        Assert.Equal("[4694ff]Battle Royale[250050] earns event points", Label(Shop + "tipsPanel/back/tipLabel"));
         int requests = GameHost.Server.Log.Count;
         TestEnv.Click(Shop + "tipsPanel/back/beSureBtn");                                  // the weekend's mode: the battle royale
         Until(() => GameHost.Server.Log.Skip(requests).Any(l => l.StartsWith((int)NetConfig.HttpTaskType.HttpTaskType_BattleRoyale + " ")));
