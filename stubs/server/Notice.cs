@@ -18,6 +18,7 @@ namespace GameServerStub
         public readonly List<Notice> Notices = new List<Notice>
         {
             new Notice { title = "Welcome", content = "Welcome to the arena!" },
+            new Notice { title = "Weekend event", content = "Battle royale matches earn weekend event points." },
         };
 
         /// <summary>The newest client version ("1.1"), or null: no update tips.</summary>
