@@ -157,6 +157,8 @@ namespace GameServerStub
                 }
                 else if (path == "/feedback/report")
                     reply = Feedback(body);
+                else if (path == "/operator/mail")
+                    reply = OperatorMail(req);
                 else if (req.Key < 0 && path != "/arrow/operation")
                 {
                     ServeFile(ctx, path);

@@ -1,5 +1,5 @@
 // Stands in for the game server's mail requests: 138 the mail box (ids, re-fetched and new mail), 139 the new-mail
-// count and time.
+// count and time; and for its operators' mail tool (/operator/mail).
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -31,6 +31,20 @@ namespace GameServerStub
             m.time = NowMs();
             p.Mails.Add(m);
             return m;
+        }
+
+        /// <summary>The operators' mail tool: /operator/mail?title=..&amp;content=.. puts the mail in every player's box.</summary>
+        private JsonObject OperatorMail(Request req)
+        {
+            string title, content;
+            req.Query.TryGetValue("title", out title);
+            req.Query.TryGetValue("content", out content);
+            lock (Lock)
+            {
+                Log.Add("operator mail");
+                foreach (Player p in Players.Values) SendMail(p, title, content);
+            }
+            return Reply(-1, 0, null);
         }
 
         private JsonObject MailJson(Mail m, int langId)
