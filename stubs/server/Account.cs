@@ -1,5 +1,5 @@
 // Stands in for the game server's account requests: register (10), game config (63), account sync (40), coin change
-// (106), heartbeat (64), check time (152).
+// (106; the seven-day claims in SevenLogin.cs), heartbeat (64), check time (152).
 using System.Text.Json.Nodes;
 
 namespace GameServerStub
@@ -106,6 +106,7 @@ namespace GameServerStub
             p.IsNewUser = req.Int("isNewUser", p.IsNewUser);
             int skin = req.Int("currentSkinId", -1);
             if (skin > 0 && p.Skins.Contains(skin)) p.CurrentSkinId = skin;
+            CountLoginDay(p);
             return Ok(req, AccountData(p));
         }
 
@@ -163,10 +164,7 @@ namespace GameServerStub
             d["reviveBaseDiamond"] = 10.5;
             d["reviveBaseCoin"] = 25;
             d["settlementCoinMultiple"] = 3;
-            d["sevenLoginConfigs"] = "[]";
-            d["userSevenLoginCount"] = 7;
-            d["userSevenDrawLoginCount"] = 0;
-            d["userSevenDrawLoginRecord"] = 0;
+            SevenLoginFields(p, d);   // sevenLoginConfigs, userSevenLoginCount, userSevenDrawLoginCount, userSevenDrawLoginRecord
             d["summerOpen"] = 0;
             d["propAllStr"] = p.PropAllStr();
             EventFields(p, d);   // boxIsActive, boxContent, petBoxContent (Events.cs)
@@ -182,8 +180,9 @@ namespace GameServerStub
         {
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
-            JsonObject data = new JsonObject();
             int type = req.Int("type");
+            if (type == SEVEN_LOGIN_COIN || type == SEVEN_LOGIN_DIAMOND) return OnSevenLoginClaim(req, p);
+            JsonObject data = new JsonObject();
             int op = 0;
             if (type != 2)
             {

@@ -41,6 +41,12 @@ namespace GameServerStub
         /// <summary>Days left on the common and the advanced week card (0: not owned).</summary>
         public int WeekCardCommonDays;
         public int WeekCardAdvanceDays;
+        /// <summary>The seven-day login event: days logged in (up to 7), the last of them, the days claimed (bit d-1 for
+        /// day d) and how many.</summary>
+        public int LoginDays;
+        public System.DateTime LastLoginDay;
+        public int SevenDrawRecord;
+        public int SevenDraws;
 
         public string SkinList()
         {
