@@ -152,7 +152,8 @@ namespace GameServerStub
             return data;
         }
 
-        /// <summary>BattleResultUploadData: adds coinNum (up to the day limit); data: {coin, roomId, userId, dayLimit, dayNum}.</summary>
+        /// <summary>BattleResultUploadData: adds coinNum (up to the day limit), counts a finished match for the achievements;
+        /// data: {coin, roomId, userId, dayLimit, dayNum}.</summary>
         private JsonObject OnBattleResult(Request req)
         {
             Player p = PlayerFor(req);
@@ -162,6 +163,7 @@ namespace GameServerStub
             int add = Math.Max(0, Math.Min(req.Int("coinNum"), BattleDayLimit - today));
             p.Coin += add;
             m_battleCoinToday[p.UserId] = today + add;
+            CountAchievements(p, ACHIEVE_MATCHES);
             JsonObject data = new JsonObject();
             data["coin"] = p.Coin;
             data["roomId"] = req.Int("roomId");

@@ -113,7 +113,8 @@ namespace GameServerStub
         /// <summary>
         /// {userId, roomId, rank, ...}: the place's coins (BattleRoyaleGold, up to what is left of the day's battle limit,
         /// added to the account) and a session; with an event running, its score for the place and the kills
-        /// (11 - rank, at least 0, plus the kills), up to what is left of the day's event score.
+        /// (11 - rank, at least 0, plus the kills), up to what is left of the day's event score. Counts a finished battle
+        /// royale for the achievements.
         /// </summary>
         private JsonObject OnBattleRoyaleGift(Request req)
         {
@@ -124,6 +125,7 @@ namespace GameServerStub
             int gold = Math.Max(0, Math.Min(BattleRoyaleGold, BattleDayLimit - today));
             p.Coin += gold;
             m_battleCoinToday[p.UserId] = today + gold;
+            CountAchievements(p, ACHIEVE_ROYALES);
             JsonObject data = new JsonObject
             {
                 ["isHave"] = 1, ["gold"] = gold, ["session"] = "br" + m_royaleSession++,

@@ -3,7 +3,7 @@
 // the point events (weekend 1, double egg 2: sent with the sync, their points 132, the event shop 140) by
 // CSV/integral_config (what each exchange costs and gives); the Nian beast event (sent with the sync, its kill counts
 // 135, its rewards 136) by CSV/dragon_activity_reward; the holiday gift's login rewards (11); the event achievements'
-// rewards (141) by CSV/achievement_config.
+// progress (counted by play, sent with the points 132) and rewards (141) by CSV/achievement_config.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -149,7 +149,7 @@ namespace GameServerStub
             return list;
         }
 
-        /// <summary>{user}. data: {activityList: [{activityId, score}]}.</summary>
+        /// <summary>{user}. data: {activityList: [{activityId, score}], doubleAchievementInfo (the achievements' progress)}.</summary>
         private JsonObject OnGetActivityData(Request req)
         {
             Player p = PlayerFor(req);
@@ -157,7 +157,7 @@ namespace GameServerStub
             JsonArray list = new JsonArray();
             foreach (PointEvent e in PointEvents)
                 list.Add(new JsonObject { ["activityId"] = e.Id, ["score"] = EventScore(p, e.Id) });
-            return Ok(req, new JsonObject { ["activityList"] = list });
+            return Ok(req, new JsonObject { ["activityList"] = list, ["doubleAchievementInfo"] = AchievementInfo(p) });
         }
 
         /// <summary>
@@ -291,8 +291,8 @@ namespace GameServerStub
         /// <summary>Event achievements' progress: "userId:achievementId" -> count.</summary>
         public readonly Dictionary<string, int> AchievementProgress = new Dictionary<string, int>();
         private readonly HashSet<string> m_achievementsTaken = new HashSet<string>();
-        /// <summary>achievement_config rows: id -> (count needed, activity id, reward).</summary>
-        private readonly Dictionary<int, Tuple<int, int, string>> m_achievements = new Dictionary<int, Tuple<int, int, string>>();
+        /// <summary>achievement_config rows: id -> (count needed, activity id, reward, type).</summary>
+        private readonly Dictionary<int, Tuple<int, int, string, int>> m_achievements = new Dictionary<int, Tuple<int, int, string, int>>();
 
         public void LoadAchievements(string path)
         {
@@ -302,8 +302,45 @@ namespace GameServerStub
             {
                 string[] c = lines[i].TrimEnd('\r').Split('\t');
                 if (c.Length < 5 || c[0].Length == 0) continue;
-                m_achievements[int.Parse(c[0])] = Tuple.Create(int.Parse(c[2]), int.Parse(c[3]), c[4]);
+                m_achievements[int.Parse(c[0])] = Tuple.Create(int.Parse(c[2]), int.Parse(c[3]), c[4], int.Parse(c[1]));
             }
+        }
+
+        /// <summary>What play an achievement type counts: 1 a finished match (its result, 108), 2 a finished battle royale
+        /// (its reward, 128).</summary>
+        public const int ACHIEVE_MATCHES = 1;
+        public const int ACHIEVE_ROYALES = 2;
+
+        /// <summary>One more of what the achievements of this type count.</summary>
+        private void CountAchievements(Player p, int type)
+        {
+            foreach (KeyValuePair<int, Tuple<int, int, string, int>> a in m_achievements)
+            {
+                if (a.Value.Item4 != type) continue;
+                int progress;
+                AchievementProgress.TryGetValue(p.UserId + ":" + a.Key, out progress);
+                AchievementProgress[p.UserId + ":" + a.Key] = progress + 1;
+            }
+        }
+
+        /// <summary>The points' doubleAchievementInfo: {doubleEggAchievement: [{achievementId, achievementProgress (up
+        /// to the count needed), achievementStatus (1 under way, 2 reached, 3 taken), taskList}]}.</summary>
+        private JsonObject AchievementInfo(Player p)
+        {
+            JsonArray list = new JsonArray();
+            foreach (KeyValuePair<int, Tuple<int, int, string, int>> a in m_achievements.OrderBy(a => a.Key))
+            {
+                string key = p.UserId + ":" + a.Key;
+                int progress;
+                AchievementProgress.TryGetValue(key, out progress);
+                list.Add(new JsonObject
+                {
+                    ["achievementId"] = a.Key, ["achievementProgress"] = Math.Min(progress, a.Value.Item1).ToString(),
+                    ["achievementStatus"] = m_achievementsTaken.Contains(key) ? 3 : progress >= a.Value.Item1 ? 2 : 1,
+                    ["taskList"] = new JsonArray()
+                });
+            }
+            return new JsonObject { ["doubleEggAchievement"] = list };
         }
 
         /// <summary>
@@ -318,7 +355,7 @@ namespace GameServerStub
             string key = p.UserId + ":" + id;
             int progress;
             AchievementProgress.TryGetValue(key, out progress);
-            Tuple<int, int, string> a;
+            Tuple<int, int, string, int> a;
             JsonObject data = new JsonObject { ["achievementId"] = id, ["activityId"] = req.Int("activityId") };
             if (!m_achievements.TryGetValue(id, out a) || progress < a.Item1 || m_achievementsTaken.Contains(key))
                 data["code"] = 0;
