@@ -22,7 +22,6 @@ namespace GameServerStub
             On(CONFIG, OnConfig);
             On(SYNC_DATA, OnSync);
             On(COIN_CHANGE, OnCoinChange);
-            On(USER_ALIVE, req => Ok(req, new JsonObject()));
             On(CHECK_TIME, req => Ok(req, NowMs()));
         }
 
@@ -106,6 +105,7 @@ namespace GameServerStub
             p.IsNewUser = req.Int("isNewUser", p.IsNewUser);
             int skin = req.Int("currentSkinId", -1);
             if (skin > 0 && p.Skins.Contains(skin)) p.CurrentSkinId = skin;
+            if (SeasonEnded && m_seasonEndedFor.Add(p.UserId)) QualifyingSeasonRewardDue.Add(p.UserId);   // Settings.cs
             CountLoginDay(p);
             return Ok(req, AccountData(p));
         }
