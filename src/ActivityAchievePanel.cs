@@ -72,5 +72,7 @@ public class ActivityAchievePanel : MonoBehaviour
         Singleton<AudioManager>.Instance.playButton();
         gameObject.SetActive(false);
         shopPanel.SetActive(true);
+        // A claimed reward changed the coins and diamonds the shop shows.
+        EventDispatcher.instance.InvokeEvent(EventNameList.eEventActivityPanelDiamondAndGoldRefresh, null);
     }
 }

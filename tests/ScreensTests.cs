@@ -143,6 +143,6 @@ public class ScreensTests : IDisposable
         Assert.Equal(coin + 100, p.Coin);
         Assert.Equal(p.Coin, UserDataManager.Instance.CoinNum);
         TestEnv.Click(Shop + "achievePanel/closeBtn");
-        Assert.True(Shown(Shop + "shopPanel"));
+        Assert.Equal(p.Coin.ToString(), Label(Shop + "shopPanel/home_gold/gold_label"));
     }
 }
