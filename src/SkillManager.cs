@@ -18,7 +18,7 @@ public class SkillManager : Singleton<SkillManager>
     private GameObject m_skillObject;
 
     /// <summary>
-    /// 技能选择界面; a blank holder until the battle scene gives one.
+    /// 技能选择界面 (UIPanels/SkillPanel under UI Root): the three offers skill0..skill2, a click learns one.
     /// </summary>
     public GameObject SkillObject
     {
@@ -26,8 +26,13 @@ public class SkillManager : Singleton<SkillManager>
         {
             if (m_skillObject == null)
             {
-                m_skillObject = new GameObject("SkillObject");
+                m_skillObject = NGUITools.AddChild(GameObject.Find("UI Root"), (GameObject)Resources.Load("UIPanels/SkillPanel"));
+                m_skillObject.name = "SkillObject";
                 m_skillObject.SetActive(false);
+                for (int i = 0; i < 3; i++)
+                {
+                    UIEventListener.Get(m_skillObject.transform.Find("skill" + i).gameObject).onClick = onSkillClick;
+                }
             }
             return m_skillObject;
         }
@@ -81,8 +86,32 @@ public class SkillManager : Singleton<SkillManager>
             return;
         }
         skillController.random9();
+        for (int i = 0; i < 3; i++)
+        {
+            // 三个选项是 random9 的第 2, 5, 8 格
+            SkillData data = GetSkillData(skillController.m_ran9[i * 3 + 2]);
+            Transform offer = SkillObject.transform.Find("skill" + i);
+            offer.Find("icon").GetComponent<UISprite>().spriteName = data != null ? data.icon : string.Empty;
+            offer.Find("name").GetComponent<UILabel>().text = data != null ? LanguageManager.Instance.getLanguageByTID("skill_content_title_" + data.ContentID) : string.Empty;
+            offer.Find("des").GetComponent<UILabel>().text = data != null ? LanguageManager.Instance.getLanguageByTID("skill_content_des_" + data.ContentID) : string.Empty;
+        }
         SkillObject.SetActive(true);
         Singleton<EnemyManager>.Instance.isShowingMachine = true;
+    }
+
+    /// <summary>
+    /// 选中一个技能: the player learns the offer (online it goes up with the next move) and the view closes.
+    /// </summary>
+    private void onSkillClick(GameObject go)
+    {
+        SkillController skillController = Singleton<GameValues>.Instance.m_skillController;
+        SkillObject.SetActive(false);
+        Singleton<EnemyManager>.Instance.isShowingMachine = false;
+        Singleton<GuideManager>.Instance.removeChooseSkillLabel();
+        if (skillController != null)
+        {
+            skillController.switchSkillType(skillController.m_ran9[int.Parse(go.name.Substring(5)) * 3 + 2]);
+        }
     }
 
     /// <summary>
