@@ -18,7 +18,7 @@ public class SkillManager : Singleton<SkillManager>
     private GameObject m_skillObject;
 
     /// <summary>
-    /// 技能选择界面 (UIPanels/SkillPanel under UI Root): the three offers skill0..skill2, a click learns one.
+    /// 技能选择界面 (UIPanels/SkillPanel under UI Root): the three offers skill0..skill2 with their icons, a click learns one.
     /// </summary>
     public GameObject SkillObject
     {
@@ -90,10 +90,7 @@ public class SkillManager : Singleton<SkillManager>
         {
             // 三个选项是 random9 的第 2, 5, 8 格
             SkillData data = GetSkillData(skillController.m_ran9[i * 3 + 2]);
-            Transform offer = SkillObject.transform.Find("skill" + i);
-            offer.Find("icon").GetComponent<UISprite>().spriteName = data != null ? data.icon : string.Empty;
-            offer.Find("name").GetComponent<UILabel>().text = data != null ? LanguageManager.Instance.getLanguageByTID("skill_content_title_" + data.ContentID) : string.Empty;
-            offer.Find("des").GetComponent<UILabel>().text = data != null ? LanguageManager.Instance.getLanguageByTID("skill_content_des_" + data.ContentID) : string.Empty;
+            SkillObject.transform.Find("skill" + i + "/icon").GetComponent<UISprite>().spriteName = data != null ? data.icon : string.Empty;
         }
         SkillObject.SetActive(true);
         Singleton<EnemyManager>.Instance.isShowingMachine = true;
