@@ -35,6 +35,7 @@ public static class GameHost
         GameValues values = new GameObject("GameValues").AddComponent<GameValues>();
         values.UIRoot = uiRoot;
         values.camera = camera;
+        values.isUpdateNetFood = true;   // the scene's setting: HP, experience and food come from the server
         values.UITipsPanel = Node(uiRoot, "TipsPanel");
         values.skyPanel = Node(uiRoot, "skyPanel");
         values.skyPanel.SetActive(false);

@@ -138,10 +138,13 @@ public class GameValues : Singleton<GameValues>
         }
     }
 
-    // 复活后继续
+    // 复活后继续 (联网时英雄已按服务器数据创建: BattleManager.createPlayerByData)
     public void playAgainByRevive()
     {
-        createPlayer(true);
+        if (!OnNet)
+        {
+            createPlayer(true);
+        }
         showMoveJoy(true);
         showArrowJoy(true);
     }

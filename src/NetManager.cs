@@ -1013,12 +1013,12 @@ public class NetManager : Singleton<NetManager>, SocketListener
 		int readCount = 0;
 		netState = NetState.E_Connent_Success;
 
-		// The update frame carries a two-byte marker at the start; a non-zero third byte means the
-		// server ended the session, so cached match data is dropped and the main thread is asked
-		// to send the player out.
+		// The update frame carries a two-byte marker at the start; a non-zero third byte other than 11
+		// (the local hero died, handed on to BattleManager) means the server ended the session, so
+		// cached match data is dropped and the main thread is asked to send the player out.
 		if (content[0] == 68 && content[1] == 97)
 		{
-			if (content[2] != 0)
+			if (content[2] != 0 && content[2] != 11)
 			{
 				//清空数据
 				Singleton<TempNetData>.Instance.clear();

@@ -18,6 +18,7 @@ public class Issue10Tests : IDisposable
     {
         GameHost.Server.SnapshotInterval = 100;
         GameHost.Server.RoomOpenTime = 180;
+        GameHost.Server.Bots = true;
         TestEnv.Quit();
     }
 
@@ -38,6 +39,7 @@ public class Issue10Tests : IDisposable
         UserDataManager.Instance.setCurDayFirstInGame();   // no daily pop-ups
         GameHost.Start(dir);
         GameHost.Server.SnapshotInterval = 20;            // the battle stream 5 times faster than the game's 100 ms
+        GameHost.Server.Bots = false;                     // the player alone: no bot hits, no food
         TestEnv.Frames(30);
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
         GameObject.Find("UI Root/LoginPanel/Container/nameInput").GetComponent<UIInput>().value = "Bob";
@@ -158,10 +160,10 @@ public class Issue10Tests : IDisposable
         TestEnv.Click("UI Root/LoginPanel/Container/unlock/TimerActivity");
         Until(() => BattleManager.Instance.getMainPlay() != null);
         Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
-        // the server's end flag once the 3 s are up: the chest (no rank list: the base 10 coins), then the results
-        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "10");
+        // the server's end flag once the 3 s are up: the chest (alone, first in the ranking: 80 coins), then the results
+        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "80");
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         Until(() => GameObject.Find("UI Root/TimerOverPanel(Clone)") != null);
-        Assert.Equal(510, p.Coin);
+        Assert.Equal(580, p.Coin);
     }
 }

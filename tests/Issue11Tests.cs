@@ -21,6 +21,7 @@ public class Issue11Tests : IDisposable
         Team5v5Manager.Instance.reset();
         TeamManager.Instance.reset();
         GameHost.Server.Pair5v5MatePolls = 3;
+        GameHost.Server.Bots = true;
     }
 
     static GameServerStub.GameServer Server { get { return GameHost.Server; } }
@@ -33,6 +34,7 @@ public class Issue11Tests : IDisposable
         NativeDataManager.Instance.saveNewUser(true);
         UserDataManager.Instance.setCurDayFirstInGame();
         GameHost.Start(dir);
+        GameHost.Server.Bots = false;   // the team alone in its room: no bot hits
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
         GameObject.Find(Lobby + "Container/nameInput").GetComponent<UIInput>().value = "Alice";
         return UserDataManager.Instance.UserId;

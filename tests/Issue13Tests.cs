@@ -23,6 +23,7 @@ public class Issue13Tests : IDisposable
         server.BattleRoyalePolls = 2;
         server.BattleDayLimit = 2000;
         server.RoyaleActivityId = 0;
+        server.Bots = true;
         UmengUtils.m_channel = ChannelType.GP;
         TestEnv.Quit();
     }
@@ -38,6 +39,7 @@ public class Issue13Tests : IDisposable
         UserDataManager.Instance.setCurDayFirstInGame();
         GameHost.Start(dir);
         GameHost.Server.BattleRoyaleCDTime = cdTime;
+        GameHost.Server.Bots = false;   // only the players queued: no bots
         GameHost.Server.RoyaleQueue.Clear();
         Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
         TestEnv.Frames(5);

@@ -28,6 +28,20 @@ namespace GameServerStub
         public readonly SemaphoreSlim SendLock = new SemaphoreSlim(1, 1);
         /// <summary>Receive time (ms) of the last move, echoed as the snapshot's upTimestamp.</summary>
         public long UpTimestamp;
+        /// <summary>The fight (Match.cs): a bot; its side; experience in its level; kills; who hit it last; dead (its
+        /// death counted); the frames its player is still to get before (2) and with (1) the dead code; safe from hits
+        /// until (ms); the kill broadcasts sent.</summary>
+        public bool Bot;
+        public long Side;
+        public int Exp;
+        public int Kills;
+        public Hero LastHitter;
+        public bool Dead;
+        public int DeadFrames;
+        public long SafeUntil;
+        public int FeedSent;
+        /// <summary>Skills the player learned (learnSkillType -> learnSkillId in order).</summary>
+        public readonly SortedDictionary<int, List<int>> Skills = new SortedDictionary<int, List<int>>();
     }
 
     public class Room
@@ -41,6 +55,12 @@ namespace GameServerStub
         public bool Open = true;
         public readonly List<Hero> Heros = new List<Hero>();
         public Timer Ticker;
+        /// <summary>The fight (Match.cs): food on the map, the kill broadcasts, the last tick and the end (ms, 0: going on).</summary>
+        public readonly List<Food> Foods = new List<Food>();
+        public int NextFood = 1;
+        public readonly List<byte[]> Feed = new List<byte[]>();
+        public long LastTick;
+        public long EndTime;
     }
 
     public partial class GameServer
@@ -77,9 +97,12 @@ namespace GameServerStub
             Player p = PlayerFor(req);
             if (p == null) return Reply(req.Key, -22, null, "no user");
             int pairType = req.Int("pairType");
-            Room room = Rooms.Values.FirstOrDefault(r => r.PairType == pairType && r.Open && r.Heros.Count < RoomCapacity && !r.Heros.Any(h => h.UserId == p.UserId));
+            Room room = Rooms.Values.FirstOrDefault(r => r.PairType == pairType && r.Open && r.Heros.Count(h => !h.Bot) < RoomCapacity && !r.Heros.Any(h => h.UserId == p.UserId));
             if (room == null) room = NewRoom(pairType);
+            Hero bot = room.Heros.LastOrDefault(h => h.Bot);
+            if (bot != null) room.Heros.Remove(bot);   // the player takes a bot's seat
             AddHero(room, p, req.Int("skinId", p.CurrentSkinId));
+            FillBots(room, RoomCapacity);
             return Ok(req, RoomData(room));
         }
 
@@ -103,6 +126,7 @@ namespace GameServerStub
             hero.SkinId = skinId > 0 ? skinId : 1;
             hero.X = (room.Heros.Count % 5) * 4f - 8f;
             hero.Y = (room.Heros.Count / 5) * 4f - 4f;
+            hero.Side = hero.EntityId;
             room.Heros.Add(hero);
             return hero;
         }
@@ -131,7 +155,7 @@ namespace GameServerStub
                 o["hpMax"] = h.HpMax;
                 o["blueHp"] = 0;
                 o["level"] = h.Level;
-                o["exp"] = 0;
+                o["exp"] = h.Exp;
                 o["moving"] = 0;
                 o["skinId"] = h.SkinId;
                 JsonObject point = new JsonObject();
@@ -148,7 +172,10 @@ namespace GameServerStub
             data["enterRoomTime"] = room.EnterRoomTime;
             data["room"] = roomJson;
             data["heros"] = heros;
-            data["objs"] = new JsonArray();
+            JsonArray objs = new JsonArray();
+            foreach (Food f in room.Foods.Where(f => f.Count > 0))
+                objs.Add(new JsonObject { ["id"] = f.Id, ["type"] = 6, ["count"] = f.Count, ["x"] = f.X, ["y"] = f.Y });
+            data["objs"] = objs;
             return data;
         }
 
@@ -183,8 +210,8 @@ namespace GameServerStub
             lock (Lock)
             {
                 if (parts.Length == 3 && parts[0] == "ws" && int.TryParse(parts[1], out roomId) && long.TryParse(parts[2], out entityId)
-                    && Rooms.TryGetValue(roomId, out room))
-                    hero = room.Heros.FirstOrDefault(h => h.EntityId == entityId);
+                    && Rooms.TryGetValue(roomId, out room) && room.EndTime == 0)   // an ended room takes no one back
+                    hero = room.Heros.FirstOrDefault(h => h.EntityId == entityId && !h.Bot);
             }
             if (hero == null)
             {
@@ -198,7 +225,10 @@ namespace GameServerStub
                 hero.Socket = socket;
                 hero.UpTimestamp = NowMs();
                 if (room.Ticker == null)
-                    room.Ticker = new Timer(_ => SendSnapshots(room), null, 0, SnapshotInterval);
+                {
+                    room.LastTick = NowMs();
+                    room.Ticker = new Timer(_ => Tick(room), null, 0, SnapshotInterval);   // Match.cs
+                }
             }
             byte[] buffer = new byte[4096];
             try
@@ -227,7 +257,8 @@ namespace GameServerStub
             }
         }
 
-        /// <summary>{"type":"move","roomId","entityId","x","y"}: the hero's new position.</summary>
+        /// <summary>{"type":"move","roomId","entityId","x","y"[,"learnSkillId","learnSkillType"]}: the living hero's new
+        /// position, and the skill its player learned.</summary>
         private void OnBattleMessage(Hero hero, string text)
         {
             JsonObject msg = ParseContent(text);
@@ -236,6 +267,13 @@ namespace GameServerStub
             if (m.Str("type") != "move") return;
             lock (Lock)
             {
+                if (msg["learnSkillId"] != null)
+                {
+                    int type = m.Int("learnSkillType");
+                    if (!hero.Skills.ContainsKey(type)) hero.Skills[type] = new List<int>();
+                    hero.Skills[type].Add(m.Int("learnSkillId"));
+                }
+                if (hero.Hp <= 0) return;
                 float x = (float)(double)(msg["x"] ?? 0.0).GetValue<double>();
                 float y = (float)(double)(msg["y"] ?? 0.0).GetValue<double>();
                 hero.Moving = x != hero.X || y != hero.Y;
@@ -245,37 +283,15 @@ namespace GameServerStub
             }
         }
 
-        private void SendSnapshots(Room room)
-        {
-            List<Hero> targets;
-            lock (Lock)
-            {
-                targets = room.Heros.Where(h => h.Socket != null && h.Socket.State == WebSocketState.Open).ToList();
-            }
-            foreach (Hero to in targets)
-            {
-                byte[] frame;
-                lock (Lock)
-                {
-                    frame = Snapshot(room, to.UpTimestamp);
-                    if (room.PairType == PAIR_TYPE_BATTLE_ROYALE) frame = RoyaleFrame(room, to, frame);   // BattleRoyale.cs
-                    else if (Teams.Values.Any(t => (t.Five || t.Id.StartsWith("Q")) && t.Room == room)) frame = Team5Frame(room, frame);   // Team.cs (ranked: Qualifying.cs)
-                }
-                if (!to.SendLock.Wait(0)) continue;
-                try
-                {
-                    to.Socket.SendAsync(new ArraySegment<byte>(frame), WebSocketMessageType.Binary, true, CancellationToken.None).GetAwaiter().GetResult();
-                }
-                catch (Exception) { }
-                finally { to.SendLock.Release(); }
-            }
-        }
-
         /// <summary>
-        /// "Da", code 0, server time (Int64), upTimestamp (Int64), then "En" 0x00 and the hero (see getHeroNew) for
-        /// each joined hero, "er" and the enter-room time, and the 0x00 0x00 end. Little-endian like BitConverter.
+        /// One player's frame: "Da", code 0, server time (Int64), the player's upTimestamp (Int64); "En" 0x00 and the hero
+        /// (see getHeroNew; "s}" its learned skills) for each living hero in the room; "En" 0x01 and each food (type 6,
+        /// count: its experience, 0 once eaten); the kill broadcasts the player has not had (0x11 0x12); "er" and the
+        /// enter-room time; then the sections NetManager reads after them: in a 5v5 or ranked room the score board and
+        /// the end flag (Team.cs), in the others the ranking "sl" (by kills), the timed battles' end flag "tm" and the
+        /// royale's alive count and place (BattleRoyale.cs); the 0x00 0x00 end. Little-endian like BitConverter.
         /// </summary>
-        public byte[] Snapshot(Room room, long upTimestamp)
+        public byte[] Snapshot(Room room, Hero to)
         {
             bool typed = room.PairType == 5 || room.PairType == 8 || room.PairType == 9;
             MemoryStream ms = new MemoryStream();
@@ -284,10 +300,10 @@ namespace GameServerStub
             w.Write((byte)'a');
             w.Write((byte)0);
             w.Write(NowMs());
-            w.Write(upTimestamp);
+            w.Write(to.UpTimestamp);
             foreach (Hero h in room.Heros)
             {
-                if (h.Socket == null || IsDead(h)) continue;   // a dead hero is out of the room until it respawns (Match.cs)
+                if (!InRoom(h) || IsDead(h)) continue;   // a dead hero is out of the room until it respawns (Match.cs)
                 w.Write((byte)0x45);
                 w.Write((byte)0x6E);
                 w.Write((byte)0x00);
@@ -298,23 +314,68 @@ namespace GameServerStub
                 w.Write(h.Hp);
                 w.Write(0f);
                 w.Write(h.UserId);
-                byte[] name = Encoding.UTF8.GetBytes(h.NickName);
-                w.Write(name, 0, Math.Min(name.Length, 99));
-                w.Write((byte)0);
+                WriteName(w, h.NickName);
                 w.Write((byte)h.Level);
-                w.Write(0);
+                w.Write(h.Exp);
                 w.Write((short)h.HpMax);
                 w.Write((byte)(h.Moving ? 1 : 0));
                 w.Write(0L);
-                w.Write((short)0);
-                w.Write((short)0);
+                w.Write((short)h.Kills);
+                w.Write((short)h.Kills);
                 w.Write((byte)h.SkinId);
                 if (typed) w.Write((byte)0);
+                if (h.Skills.Count > 0)
+                {
+                    w.Write((byte)0x73);
+                    w.Write((byte)0x7D);
+                    w.Write((byte)h.Skills.Count);
+                    foreach (KeyValuePair<int, List<int>> group in h.Skills)
+                    {
+                        w.Write((byte)group.Key);
+                        w.Write((byte)group.Value.Count);
+                        foreach (int id in group.Value) w.Write((short)id);
+                    }
+                }
+            }
+            foreach (Food f in room.Foods)
+            {
+                w.Write((byte)0x45);
+                w.Write((byte)0x6E);
+                w.Write((byte)0x01);
+                w.Write((short)f.Id);
+                w.Write((byte)6);
+                w.Write((short)f.Count);
+                w.Write((short)Math.Round(f.X * 100f));
+                w.Write((short)Math.Round(f.Y * 100f));
+            }
+            if (room.Feed.Count > to.FeedSent)
+            {
+                w.Write((byte)0x11);
+                w.Write((byte)0x12);
+                w.Write((byte)(room.Feed.Count - to.FeedSent));
+                for (int i = to.FeedSent; i < room.Feed.Count; i++) w.Write(room.Feed[i]);
+                to.FeedSent = room.Feed.Count;
             }
             w.Write((byte)0x65);
             w.Write((byte)0x72);
             w.Write(room.EnterRoomTime);
-            if (room.PairType == 1) { w.Write((byte)0x74); w.Write((byte)0x6d); w.Write((byte)(NowMs() >= room.CreateTime + RoomOpenTime * 1000L ? 1 : 0)); }   // timed battle (eOneLimited): the end flag "tm", 1 once the room's time is up
+            List<Hero> ranking = room.Heros.Where(InRoom).OrderByDescending(h => h.Kills).ToList();
+            if (IsTeam5Room(room)) Team5Frame(w, room, ranking);   // Team.cs (ranked: Qualifying.cs)
+            else
+            {
+                w.Write((byte)0x73);
+                w.Write((byte)0x6c);
+                w.Write((byte)ranking.Count);
+                foreach (Hero h in ranking)
+                {
+                    w.Write(h.EntityId);
+                    w.Write((short)h.Kills);
+                    w.Write((byte)h.SkinId);
+                    WriteName(w, h.NickName);
+                }
+                if (room.PairType == 1 || room.PairType == 3 || room.PairType == 6) { w.Write((byte)0x74); w.Write((byte)0x6d); w.Write((byte)(room.EndTime != 0 ? 1 : 0)); }   // the timed battles' end flag "tm"
+                if (room.PairType == PAIR_TYPE_BATTLE_ROYALE) RoyaleFrame(w, room, to);   // BattleRoyale.cs
+            }
             w.Write((byte)0);
             w.Write((byte)0);
             w.Flush();

@@ -1,6 +1,6 @@
 // Stands in for the game server's battle royale: 125 the matching poll (waiting list, then the room), 127 leave the
 // queue, 128 the after-battle gift (coins up to the day's battle limit, the event score); in the royale's battle frames
-// the kill feed, the kill ranking and the alive count / own place.
+// the alive count / own place (the kill feed and the ranking are every room's: Battle.cs, Match.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,14 +28,10 @@ namespace GameServerStub
         public int RoyaleActivityId;
         public int RoyaleScoreDayLimit = 30;
 
-        /// <summary>Kills of each royale hero (entityId), and the place a hero finished at when it died.</summary>
-        public readonly Dictionary<long, int> RoyaleKills = new Dictionary<long, int>();
+        /// <summary>The place a royale hero (entityId) finished at when it died.</summary>
         public readonly Dictionary<long, int> RoyalePlace = new Dictionary<long, int>();
         private readonly Dictionary<int, int> m_royaleScoreToday = new Dictionary<int, int>();
         private readonly Dictionary<int, int> m_royaleScore = new Dictionary<int, int>();
-        /// <summary>Kill broadcasts of each room (in the frame's form), and how many of them each hero has been sent.</summary>
-        private readonly Dictionary<Room, List<byte[]>> m_royaleFeed = new Dictionary<Room, List<byte[]>>();
-        private readonly Dictionary<Hero, int> m_royaleFeedSent = new Dictionary<Hero, int>();
 
         /// <summary>Waiting players in order.</summary>
         public readonly List<int> RoyaleQueue = new List<int>();
@@ -90,6 +86,7 @@ namespace GameServerStub
                     AddHero(room, m, m_royaleLooks[uid][0]);
                     if (uid != p.UserId) m_royaleRoomOf[uid] = room;
                 }
+                FillBots(room, BattleRoyaleSize);
                 RoyaleQueue.Clear();
                 m_royalePolls = 0;
                 JsonObject started = RoomData(room);
@@ -133,7 +130,7 @@ namespace GameServerStub
             {
                 Room room;
                 Rooms.TryGetValue(req.Int("roomId"), out room);
-                int kills = room == null ? 0 : room.Heros.Where(h => h.UserId == p.UserId).Sum(h => RoyaleKills.TryGetValue(h.EntityId, out int k) ? k : 0);
+                int kills = room == null ? 0 : room.Heros.Where(h => h.UserId == p.UserId).Sum(h => h.Kills);
                 int scoreToday, score;
                 m_royaleScoreToday.TryGetValue(p.UserId, out scoreToday);
                 m_royaleScore.TryGetValue(p.UserId, out score);
@@ -147,75 +144,24 @@ namespace GameServerStub
             return Ok(req, data);
         }
 
-        /// <summary>
-        /// A royale hero is out: its place is the number still alive, the killer (null: the poison) gets the kill, and
-        /// every player of the room is told in the kill feed.
-        /// </summary>
+        /// <summary>A royale hero is out: the killer (null: the poison) gets the kill (Match.cs).</summary>
         public void RoyaleKill(Hero victim, Hero killer)
         {
             lock (Lock)
             {
                 Room room = Rooms.Values.FirstOrDefault(r => r.Heros.Contains(victim));
-                if (room == null || RoyalePlace.ContainsKey(victim.EntityId)) return;
-                RoyalePlace[victim.EntityId] = RoyaleAlive(room);
-                victim.Hp = 0;
-                MemoryStream ms = new MemoryStream();
-                BinaryWriter w = new BinaryWriter(ms);
-                w.Write(victim.EntityId);
-                WriteName(w, victim.NickName);
-                w.Write((byte)(killer != null ? 1 : 5));
-                if (killer != null)
-                {
-                    RoyaleKills[killer.EntityId] = (RoyaleKills.TryGetValue(killer.EntityId, out int k) ? k : 0) + 1;
-                    w.Write(killer.EntityId);
-                    WriteName(w, killer.NickName);
-                }
-                w.Flush();
-                if (!m_royaleFeed.ContainsKey(room)) m_royaleFeed[room] = new List<byte[]>();
-                m_royaleFeed[room].Add(ms.ToArray());
+                if (room != null) Kill(room, victim, killer);
             }
         }
 
-        /// <summary>
-        /// A royale room's frame for one hero: after the heroes, the kill broadcasts it has not had yet (0x11 0x12), the
-        /// kill ranking ("sl": eid, kills, skin, name) and "s`" the alive count and the hero's place, then the end.
-        /// </summary>
-        private byte[] RoyaleFrame(Room room, Hero to, byte[] frame)
+        /// <summary>The royale's section of a frame for one hero: "s`", the alive count and the hero's place.</summary>
+        private void RoyaleFrame(BinaryWriter w, Room room, Hero to)
         {
-            MemoryStream ms = new MemoryStream();
-            ms.Write(frame, 0, frame.Length - 2);
-            BinaryWriter w = new BinaryWriter(ms);
-            List<byte[]> feed;
-            int sent;
-            m_royaleFeedSent.TryGetValue(to, out sent);
-            if (m_royaleFeed.TryGetValue(room, out feed) && feed.Count > sent)
-            {
-                w.Write((byte)0x11);
-                w.Write((byte)0x12);
-                w.Write((byte)(feed.Count - sent));
-                for (int i = sent; i < feed.Count; i++) w.Write(feed[i]);
-                m_royaleFeedSent[to] = feed.Count;
-            }
-            List<Hero> ranking = room.Heros.OrderByDescending(h => RoyaleKills.TryGetValue(h.EntityId, out int k) ? k : 0).ToList();
-            w.Write((byte)0x73);
-            w.Write((byte)0x6c);
-            w.Write((byte)ranking.Count);
-            foreach (Hero h in ranking)
-            {
-                w.Write(h.EntityId);
-                w.Write((short)(RoyaleKills.TryGetValue(h.EntityId, out int k) ? k : 0));
-                w.Write((byte)h.SkinId);
-                WriteName(w, h.NickName);
-            }
             int alive = RoyaleAlive(room);
             w.Write((byte)0x73);
             w.Write((byte)0x60);
             w.Write((byte)alive);
             w.Write((byte)(RoyalePlace.TryGetValue(to.EntityId, out int place) ? place : alive));
-            w.Write((byte)0);
-            w.Write((byte)0);
-            w.Flush();
-            return ms.ToArray();
         }
 
         private int RoyaleAlive(Room room)

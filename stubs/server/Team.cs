@@ -255,36 +255,40 @@ namespace GameServerStub
                 int[] look;
                 t.Looks.TryGetValue(uid, out look);
                 Hero h = AddHero(t.Room, m, look != null ? look[0] : m.CurrentSkinId);
-                if (t.Five) h.EntityId = h.EntityId * 2 + 1;   // one side: the client tells the red team by an odd entity id
+                h.Side = -t.LeaderUserId;   // the team is one side (Match.cs)
+                if (t.Five || t.Id.StartsWith("Q"))
+                {
+                    h.EntityId = h.EntityId * 2 + 1;   // one side: the client tells the red team by an odd entity id
+                    h.Side = 1;
+                }
             }
+            if (t.Five || t.Id.StartsWith("Q"))
+            {
+                FillBots(t.Room, Team5Size, 1);   // the rest of the red team and the blue team
+                FillBots(t.Room, Team5Size, 0);
+            }
+            else FillBots(t.Room, RoomCapacity);
         }
 
         /// <summary>
-        /// A 5v5 room's snapshot ends with the score board (0x83 0x8c: count, then entity id, kills, skin, name) and the
-        /// end flag (0x84 0x8d: 1 once the room's time is over), before the frame's closing two bytes.
+        /// A 5v5 or ranked room's frame ends with the score board (0x83 0x8c: count, then entity id, kills, skin, name) and
+        /// the end flag (0x84 0x8d: 1 once the room's time is over).
         /// </summary>
-        private byte[] Team5Frame(Room room, byte[] frame)
+        private void Team5Frame(BinaryWriter w, Room room, List<Hero> ranking)
         {
-            MemoryStream ms = new MemoryStream();
-            ms.Write(frame, 0, frame.Length - 2);
-            BinaryWriter w = new BinaryWriter(ms);
             w.Write((byte)0x83);
             w.Write((byte)0x8c);
-            w.Write((byte)room.Heros.Count);
-            foreach (Hero h in room.Heros)
+            w.Write((byte)ranking.Count);
+            foreach (Hero h in ranking)
             {
                 w.Write(h.EntityId);
-                w.Write((short)0);
+                w.Write((short)h.Kills);
                 w.Write((byte)h.SkinId);
                 WriteName(w, h.NickName);
             }
             w.Write((byte)0x84);
             w.Write((byte)0x8d);
-            w.Write((byte)(NowMs() >= room.CreateTime + RoomOpenTime * 1000L ? 1 : 0));
-            w.Write((byte)0);
-            w.Write((byte)0);
-            w.Flush();
-            return ms.ToArray();
+            w.Write((byte)(room.EndTime != 0 ? 1 : 0));
         }
 
         private JsonObject Team5Reply(Request req, Team t)
