@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 房间结算界面（UIPanels/RoomOverPanel，秒杀单挑结算也用它）：按结束类型显示按钮。
+/// 房间结算界面（UIPanels/RoomOverPanel，秒杀单挑结算也用它）：按结束类型显示按钮，回到首页或再来一局。
 /// </summary>
 public class UIRoomOverController : MonoBehaviour
 {
@@ -22,6 +22,33 @@ public class UIRoomOverController : MonoBehaviour
             button_again.gameObject.SetActive(normal);
         if (button_match != null)
             button_match.gameObject.SetActive(!normal);
+    }
+
+    /// <summary>
+    /// 回到首页
+    /// </summary>
+    public void OnButtonReturn()
+    {
+        Singleton<AudioManager>.Instance.playButton();
+        Singleton<TempNetData>.Instance.ReviveTimesInARound = 0;
+        Singleton<BattleOverData>.Instance.ClearReliveNum();
+        Singleton<BattleManager>.Instance.resetReward();
+        UIManager.PopAll();
+        UIManager.CreateUI(UIType.UI_Start);
+    }
+
+    /// <summary>
+    /// 再来一局: registers for a match of the same mode again.
+    /// </summary>
+    public void OnButtonAgain()
+    {
+        Singleton<AudioManager>.Instance.playButton();
+        Singleton<BattleManager>.Instance.resetReward();
+        Singleton<TempNetData>.Instance.ReliveTimes = 0;
+        Singleton<TempNetData>.Instance.ReviveTimesInARound = 0;
+        Singleton<BattleOverData>.Instance.ClearReliveNum();
+        Singleton<BattleStartNet>.Instance.requestRegister(Singleton<TempNetData>.Instance.nickName);
+        Singleton<TempNetData>.Instance.clearFightNumLogic();
     }
 
     /// <summary>
