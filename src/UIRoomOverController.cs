@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 房间结算界面（UIPanels/RoomOverPanel，秒杀单挑结算也用它）：按结束类型显示按钮，回到首页或再来一局。
+/// 房间结算界面（UIPanels/RoomOverPanel，秒杀单挑结算也用它）：按结束类型显示按钮：回到首页、再来一局，或加入邀请的5v5队伍。
 /// </summary>
 public class UIRoomOverController : MonoBehaviour
 {
@@ -49,6 +49,23 @@ public class UIRoomOverController : MonoBehaviour
         Singleton<BattleOverData>.Instance.ClearReliveNum();
         Singleton<BattleStartNet>.Instance.requestRegister(Singleton<TempNetData>.Instance.nickName);
         Singleton<TempNetData>.Instance.clearFightNumLogic();
+    }
+
+    /// <summary>
+    /// 加入邀请的5v5队伍 (an invitation ended the match: GameOver_5v5Match)
+    /// </summary>
+    public void OnButtonMatch()
+    {
+        Singleton<BattleManager>.Instance.resetReward();
+        UIManager.PopAll();
+        UIManager.CreateUI(UIType.UI_Start);
+        Singleton<Team5v5Manager>.Instance.joinTeam(Singleton<Team5v5Manager>.Instance.m_strFromTeamId, Singleton<Team5v5Manager>.Instance.m_strFromUserId, (bSuccess, code) =>
+        {
+            if (!bSuccess)
+            {
+                Debugger.Log("jointeam fail, code is " + code);
+            }
+        });
     }
 
     /// <summary>
