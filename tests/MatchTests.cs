@@ -80,7 +80,8 @@ public class MatchTests : IDisposable
         int score = TempNetData.Instance.score;
         long me = TempNetData.Instance.entityId;
         Until(() => NetDataCache.Instance.getRankList().Any(s => s.eid == me && s.killed > 0) && TempNetData.Instance.score > score);
-        Assert.Equal(me, NetDataCache.Instance.getRankList()[0].eid);   // the ranking goes by kills
+        int[] kills = NetDataCache.Instance.getRankList().Select(s => s.killed).ToArray();
+        Assert.Equal(kills.OrderByDescending(k => k), kills);   // the ranking goes by kills
         // one HP left: the next hit kills the player's hero, the client opens the revive panel
         lock (GameHost.Server.Lock) ServerHero(p).Hp = 1;
         Until(() => Shown("UI Root/ResurrectionPanel(Clone)"));
