@@ -1,9 +1,10 @@
-// Stand-in for UnityEngine.Random: Range over a seeded generator (re-seeded by EngineLoop.Reset, so runs repeat).
+// Stand-in for UnityEngine.Random: Range over a generator seeded as Unity seeds it when the app starts, differently
+// each run; EngineLoop.Reset (a test's fresh start) seeds it with 0, so a test's draws repeat.
 namespace UnityEngine
 {
     public static class Random
     {
-        static System.Random s_Random = new System.Random(0);
+        static System.Random s_Random = new System.Random();
 
         internal static void Reset() { s_Random = new System.Random(0); }
 
