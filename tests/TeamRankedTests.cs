@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using GameServerStub;
 using UnityEngine;
@@ -17,6 +18,9 @@ public class TeamRankedTests : IDisposable
     const string RoyaleRoom = "UI Root/BattleRoyalePanel(Clone)/bg/";
     const string RankedReady = "UI Root/TeamQualifyingPanel(Clone)/";
     const string RankedOver = "UI Root/TeamQualifyingOverPanel(Clone)/";
+    const string Board = "UI Root/QualifyingRankPanel(Clone)/";
+    const string Over5 = "UI Root/Team5V5OverPanel(Clone)/";
+    const string RoyaleOver = "UI Root/BattleRoyaleOverPanel(Clone)/bg/";
 
     static GameServer Server { get { return GameHost.Server; } }
 
@@ -29,6 +33,9 @@ public class TeamRankedTests : IDisposable
         Server.RoomOpenTime = 180;
         Server.BattleRoyalePolls = 2;
         Server.BattleRoyaleCDTime = 30;
+        Server.Bots = true;
+        Server.HitPerSecond = 20f;
+        Server.HitPerLevel = 5f;
     }
 
     // a returning player "Alice" in the lobby, synced
@@ -59,6 +66,25 @@ public class TeamRankedTests : IDisposable
     {
         GameObject go = GameObject.Find(path);
         return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    // the fight's kills come only from the test's own calls
+    static void NoHits()
+    {
+        Server.HitPerSecond = 0;
+        Server.HitPerLevel = 0;
+    }
+
+    static GameServerStub.Room RoomOf(Player p)
+    {
+        lock (Server.Lock) return Server.Rooms.Values.Last(r => r.Heros.Any(h => h.UserId == p.UserId));
+    }
+
+    // kills as the fight rule counts them: (victim, killer) pairs
+    static void Kills(GameServerStub.Room room, params Hero[] pairs)
+    {
+        lock (Server.Lock)
+            for (int i = 0; i < pairs.Length; i += 2) Server.Kill(room, pairs[i], pairs[i + 1]);
     }
 
     // the lobby's 5v5 team matching (the mates found on the first poll) until the match-found board
@@ -126,6 +152,7 @@ public class TeamRankedTests : IDisposable
     public void Ranked_NoKillsAtScoreZero_ResultShowsTheTierAtTheFloor()
     {
         Player me = Start();
+        Server.Bots = false;
         TestEnv.Click(Lobby + "unlock/qualifying");
         Until(() => Shown(RankedReady + "startButton"));
         Server.RoomOpenTime = 2;
@@ -135,5 +162,81 @@ public class TeamRankedTests : IDisposable
         Assert.Equal("1", Label(RankedOver + "segment/score"));
         Assert.False(string.IsNullOrEmpty(Label(RankedOver + "segment/name")));
         Assert.Equal(1, me.QualifyingScore);
+    }
+
+    [Fact]
+    public void Ranked_ScoreboardCountsBothTeamsKills_TheResultIsAWinFromThem()
+    {
+        Player me = Start();
+        NoHits();
+        TestEnv.Click(Lobby + "unlock/qualifying");
+        Until(() => Shown(RankedReady + "startButton"));
+        TestEnv.Click(RankedReady + "startButton");
+        Until(() => Shown(Board + "Anchor2/teamkilling5V5_bg/my"), 40);
+        GameServerStub.Room room = RoomOf(me);
+        Hero mine = room.Heros.Single(h => h.UserId == me.UserId);
+        List<Hero> blue = room.Heros.Where(h => h.Side == 0).ToList();
+        Kills(room, blue[0], mine, blue[1], mine, room.Heros.First(h => h.Side == 1 && h.Bot), blue[2]);
+        Until(() => Label(Board + "Anchor2/teamkilling5V5_bg/my") == "2" && Label(Board + "Anchor2/teamkilling5V5_bg/enemy") == "1");
+        Assert.Equal("2", Label(Board + "Anchor1/rank6/killed"));   // the player's own row: first by kills
+        Assert.Equal("1", Label(Board + "Anchor1/rank6/rank"));
+
+        Server.RoomOpenTime = 0;   // the room's time is up
+        Until(() => Label(RankedOver + "segment/score") == "20", 40);
+        Assert.Equal("WIN", Label(RankedOver + "title"));
+        Assert.Equal("2", Label(RankedOver + "teamKilled"));
+        Assert.False(string.IsNullOrEmpty(Label(RankedOver + "segment/name")));
+        Assert.Equal(20, me.QualifyingScore);
+    }
+
+    [Fact]
+    public void FiveVsFive_TheEnemyTeamKillsMore_ALossWithTheKillsAndTheMvp()
+    {
+        Player me = Start();
+        NoHits();
+        Server.RoomOpenTime = 60;
+        MatchFound();
+        Until(() => Shown("UI Root/rank5V5(Clone)/rank5v5/ownKilled"), 40);
+        GameServerStub.Room room = RoomOf(me);
+        Hero mine = room.Heros.Single(h => h.UserId == me.UserId);
+        List<Hero> red = room.Heros.Where(h => h.Side == 1 && h.Bot).ToList();
+        List<Hero> blue = room.Heros.Where(h => h.Side == 0).ToList();
+        Kills(room, blue[0], mine, red[0], blue[1], red[1], blue[1]);
+        Until(() => Label("UI Root/rank5V5(Clone)/rank5v5/enemyKilled") == "2");
+        Assert.Equal("1", Label("UI Root/rank5V5(Clone)/rank5v5/ownKilled"));
+
+        Server.RoomOpenTime = 0;   // the room's time is up: the chest, then the result
+        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") is string n && n != "", 40);
+        TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
+        Until(() => Label(Over5 + "title") is string t && t != "");
+        Assert.Equal("LOSE", Label(Over5 + "title"));
+        Assert.Equal("1", Label(Over5 + "allkills/Label_allkills_number"));
+        Assert.Equal("1", Label(Over5 + "kill/Label_kill_number"));
+        Assert.True(Shown(Over5 + "players/p1/me"));         // first by kills in the own team
+        Assert.True(Shown(Over5 + "players/p1/mvp_bg"));
+        Assert.Equal("1", Label(Over5 + "players/p1/Label_kill"));
+        Assert.False(Shown(Over5 + "players/p2/mvp_bg"));
+    }
+
+    [Fact]
+    public void Royale_TheFeedListsKills_TheLastOneStandingGetsTheResults_HomeToTheLobby()
+    {
+        Player me = Start();
+        NoHits();
+        Server.BattleRoyalePolls = 0;   // the room at once, its other seats bots
+        TestEnv.Click(Royale + "startBtn");
+        Until(() => BattleManager.Instance.getMainPlay() != null && Shown("UI Root/EscapeManager(Clone)"), 40);
+        GameServerStub.Room room = RoomOf(me);
+        Hero mine = room.Heros.Single(h => h.UserId == me.UserId);
+        List<Hero> bots = room.Heros.Where(h => h.Bot).ToList();
+        Kills(room, bots[0], mine);
+        Until(() => Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label2") == bots[0].NickName);
+        Assert.Equal("Alice", Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label1"));
+
+        Kills(room, bots.Skip(1).SelectMany(b => new[] { b, mine }).ToArray());   // Alice is the last one standing
+        Until(() => Label(RoyaleOver + "rank/num") == "1", 40);
+        Assert.Equal(bots.Count.ToString(), Label(RoyaleOver + "kill/num"));
+        TestEnv.Click(RoyaleOver + "homeBtn");
+        Until(() => Shown(Royale + "startBtn"));   // the lobby, the royale's cool-down over
     }
 }
