@@ -123,6 +123,7 @@ public class TeamRankedTests : IDisposable
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
         const string Over = "UI Root/Team5V5OverPanel(Clone)/";
         Until(() => Shown(Over + "button_again"));
+        Assert.False(Shown("UI Root/wifiGood") || Shown("UI Root/wifibed") || Shown("UI Root/wifioff"));   // the battle's socket is quit
         int rooms;
         lock (Server.Lock) rooms = Server.Rooms.Values.Count(r => r.Heros.Any(h => h.UserId == me.UserId));
         Server.RoomOpenTime = 180;
