@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// dotnet run --project host [-- --data DIR] [--screen WxH] [--update DIR] [--device ID]: starts the game (GameHost), runs its first frames, then reads commands
-/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit. PATH is an active object's path,
+/// a line at a time: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | hold PATH X Y | release PATH | send OBJECT METHOD [ARG] |
+/// step [N] | quit. PATH is an active object's path,
 /// e.g. "UI Root/LoginPanel/Container/unlock/startButton".
 /// </summary>
 public static class Program
@@ -76,14 +77,38 @@ public static class Program
                 }
                 case "set":
                 {
-                    // the inspector: a public field of a component on an active object, e.g. set GzTools GzToolsManager.clearSkin true
-                    string[] s = arg.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-                    GameObject go = s.Length < 3 ? null : GameObject.Find(s[0]);
-                    int dot = go == null ? -1 : s[1].LastIndexOf('.');
-                    Component c = dot < 0 ? null : go.GetComponent(PrefabLoader.FindType(s[1].Substring(0, dot)));
-                    System.Reflection.FieldInfo f = c == null ? null : c.GetType().GetField(s[1].Substring(dot + 1));
+                    // the inspector: a public field of a component on an active object, e.g. set GzTools GzToolsManager.clearSkin true;
+                    // the path may hold spaces ("UI Root/..."): it is the leading part of the line that names an object with that component
+                    Component c = null;
+                    System.Reflection.FieldInfo f = null;
+                    string value = null;
+                    for (int sp = arg.IndexOf(' '); sp > 0 && f == null; sp = arg.IndexOf(' ', sp + 1))
+                    {
+                        string[] s = arg.Substring(sp + 1).Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                        GameObject go = GameObject.Find(arg.Substring(0, sp));
+                        int dot = go == null || s.Length < 2 ? -1 : s[0].LastIndexOf('.');
+                        System.Type type = dot < 0 ? null : PrefabLoader.FindType(s[0].Substring(0, dot));
+                        c = type == null ? null : go.GetComponent(type);
+                        f = c == null ? null : c.GetType().GetField(s[0].Substring(dot + 1));
+                        value = s.Length > 1 ? s[1] : null;
+                    }
                     if (f == null) { Console.WriteLine("no field " + arg); break; }
-                    f.SetValue(c, Convert.ChangeType(s[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    f.SetValue(c, Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    Step(1);
+                    break;
+                }
+                case "hold":
+                case "release":
+                {
+                    // a thumb on an on-screen stick: hold PATH X Y holds it in the direction (X, Y each -1..1), release PATH lets it go
+                    int sp = p[0] == "hold" ? arg.LastIndexOf(' ', Math.Max(0, arg.LastIndexOf(' ') - 1)) : arg.Length;
+                    GameObject go = sp > 0 ? GameObject.Find(arg.Substring(0, sp)) : null;
+                    EasyJoystick stick = go == null ? null : go.GetComponent<EasyJoystick>();
+                    if (stick == null) { Console.WriteLine("no stick at " + arg); break; }
+                    string[] xy = p[0] == "hold" ? arg.Substring(sp + 1).Split(' ') : new[] { "0", "0" };
+                    System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+                    stick.JoystickTouch = new Vector2(float.Parse(xy[0], inv), float.Parse(xy[1], inv));
+                    Console.WriteLine(p[0] == "hold" ? "holding " + arg : "released " + arg);
                     Step(1);
                     break;
                 }
@@ -101,7 +126,7 @@ public static class Program
                     break;
                 }
                 default:
-                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | send OBJECT METHOD [ARG] | step [N] | quit");
+                    Console.WriteLine("commands: click PATH | type PATH TEXT | show [PATH] | set PATH Component.field VALUE | hold PATH X Y | release PATH | send OBJECT METHOD [ARG] | step [N] | quit");
                     break;
             }
         }

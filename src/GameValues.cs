@@ -117,6 +117,19 @@ public class GameValues : Singleton<GameValues>
         player = Object.Instantiate(playerPrefab) as GameObject;
         m_playerEvent = player.GetComponent<PlayerEvent>();
         m_skillController = player.GetComponent<SkillController>();
+        // 技能即可学 (复活时立刻补回), 移动摇杆按英雄的速度移动它
+        m_skillController.check();
+        if (isRelive)
+        {
+            m_skillController.updateLevel(Singleton<LevelManager>.Instance.getLevel());
+        }
+        m_skillController.updateBaseAttributes();
+        EasyJoystick joystick = moveJoy != null ? moveJoy.GetComponent<EasyJoystick>() : null;
+        if (joystick != null)
+        {
+            joystick.XAxisTransform = player.transform;
+            joystick.YAxisTransform = player.transform;
+        }
         return player;
     }
 
@@ -128,6 +141,20 @@ public class GameValues : Singleton<GameValues>
         {
             reset();
             createPlayer(false);
+            // 单机: 等级从1开始, 放食物; 首局是新手引导, 其他局有AI
+            Singleton<TempNetData>.Instance.gameState = GameState.E_Game_In_Game;
+            Singleton<EnemyManager>.Instance.isShowingMachine = false;
+            Singleton<LevelManager>.Instance.setLevel(1, 0f);
+            Singleton<FoodsManager>.Instance.createOfflineFoods();
+            if (Singleton<UserDataManager>.Instance.getIsFirstGame())
+            {
+                Singleton<AIManager>.Instance.clear();
+                Singleton<GuideManager>.Instance.startGuide();
+            }
+            else
+            {
+                Singleton<AIManager>.Instance.createAIs();
+            }
         }
         showMoveJoy(true);
         showArrowJoy(true);

@@ -2,7 +2,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// 等级经验: the player's level and experience in this match, the experience each level needs,
-/// the total collected (the score) and the level of the guided tutorial match.
+/// the total collected (the score) and the level of the guided tutorial match. Offline the experience is
+/// added here and each level the player has not chosen a skill for offers one (online BattleManager offers
+/// them as the snapshots come).
 /// </summary>
 public class LevelManager : Singleton<LevelManager>
 {
@@ -40,5 +42,42 @@ public class LevelManager : Singleton<LevelManager>
             total += m_expList[i];
         }
         totalCount = (int)total;
+    }
+
+    /// <summary>
+    /// 单机加经验: each full level's experience raises the level, and the player's hero grows with it.
+    /// </summary>
+    public void addExp(float exp)
+    {
+        float current = CurrentExp + exp;
+        int level = m_level;
+        while (level < MaxLevel && current >= m_expList[level])
+        {
+            current -= m_expList[level];
+            level++;
+        }
+        setLevel(level, current);
+        SkillController skillController = Singleton<GameValues>.Instance.m_skillController;
+        if (skillController != null)
+        {
+            skillController.updateLevel(level);
+        }
+    }
+
+    void Update()
+    {
+        if (Singleton<GameValues>.Instance.OnNet || !Singleton<TempNetData>.Instance.isInGame)
+        {
+            return;
+        }
+        if (Singleton<EnemyManager>.Instance.getIsShowSlotMachine())
+        {
+            // 新手引导: the fixed offers (SkillController.random9) go by the guided level-up it is
+            if (Singleton<GuideManager>.Instance.guideStep != eGuideStep.None)
+            {
+                guideCurrentLevel = Singleton<GameValues>.Instance.m_skillController.m_learnSkillList.Count + 1;
+            }
+            Singleton<SkillManager>.Instance.showSkill();
+        }
     }
 }
