@@ -224,12 +224,16 @@ public class PlayerEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// 倒地: the player's run ends with the game-over type set before.
+    /// 倒地: the player's run ends with the game-over type set before; offline its score is the final score.
     /// </summary>
     public void playFellGround()
     {
         if (playerType == PlayerType.ePlayer)
         {
+            if (!Singleton<GameValues>.Instance.OnNet)
+            {
+                Singleton<UserDataManager>.Instance.setFinalScore(Singleton<LevelManager>.Instance.totalCount * Singleton<AgeManager>.Instance.getArenaTimes());
+            }
             GameConfigs.GameOver(m_gameOverType);
         }
     }

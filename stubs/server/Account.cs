@@ -94,7 +94,8 @@ namespace GameServerStub
 
         /// <summary>
         /// The client sends its account (SendUserDataContent); the server keeps its own coins, diamonds, skins and
-        /// props, takes the arena records and the new-user flag, and answers with the account (RecvUserDataContent).
+        /// props, takes the arena records, and answers with the account (RecvUserDataContent): isNewUser 0 until the
+        /// account has played, 1 from then on.
         /// </summary>
         private JsonObject OnSync(Request req)
         {
@@ -103,10 +104,19 @@ namespace GameServerStub
             JsonObject arena = req.Content["arenaData"] as JsonObject;
             if (arena != null && arena["list"] is JsonArray list)
                 p.Arena = (JsonArray)list.DeepClone();
-            p.IsNewUser = req.Int("isNewUser", p.IsNewUser);
+            // new until the account has played: a game in its arena records, a battle result (Battle.cs), or the
+            // client's own flag that it is no longer new
+            if (req.Int("isNewUser") != 0 || Played(p.Arena)) p.IsNewUser = 1;
             int skin = req.Int("currentSkinId", -1);
             if (skin > 0 && p.Skins.Contains(skin)) p.CurrentSkinId = skin;
             return Ok(req, AccountData(p));
+        }
+
+        private static bool Played(JsonArray arena)
+        {
+            foreach (JsonNode a in arena)
+                if (a is JsonObject o && o["gameNumber"] != null && o["gameNumber"].GetValue<int>() > 0) return true;
+            return false;
         }
 
         /// <summary>The RecvUserDataContent fields the sync handler reads.</summary>

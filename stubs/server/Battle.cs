@@ -162,6 +162,7 @@ namespace GameServerStub
             int add = Math.Max(0, Math.Min(req.Int("coinNum"), BattleDayLimit - today));
             p.Coin += add;
             m_battleCoinToday[p.UserId] = today + add;
+            p.IsNewUser = 1;   // the account has played (Account.cs)
             JsonObject data = new JsonObject();
             data["coin"] = p.Coin;
             data["roomId"] = req.Int("roomId");

@@ -29,7 +29,7 @@ namespace GameServerStub
         /// <summary>Prop id -> count.</summary>
         public Dictionary<int, int> Props = new Dictionary<int, int>();
         public List<Mail> Mails = new List<Mail>();
-        /// <summary>As the client sends it in the sync: 0 while the player is new, 1 after.</summary>
+        /// <summary>0 while the player is new, 1 once the account has played (kept: it never goes back to 0).</summary>
         public int IsNewUser;
         /// <summary>0 until the player's first purchase (the client shows the first-charge offer while it is 0), 1 after.</summary>
         public int FirstCharge;
