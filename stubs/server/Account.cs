@@ -22,7 +22,6 @@ namespace GameServerStub
             On(CONFIG, OnConfig);
             On(SYNC_DATA, OnSync);
             On(COIN_CHANGE, OnCoinChange);
-            On(USER_ALIVE, req => Ok(req, new JsonObject()));
             On(CHECK_TIME, req => Ok(req, NowMs()));
         }
 
@@ -109,6 +108,7 @@ namespace GameServerStub
             if (req.Int("isNewUser") != 0 || Played(p.Arena)) p.IsNewUser = 1;
             int skin = req.Int("currentSkinId", -1);
             if (skin > 0 && p.Skins.Contains(skin)) p.CurrentSkinId = skin;
+            if (SeasonEnded && m_seasonEndedFor.Add(p.UserId)) QualifyingSeasonRewardDue.Add(p.UserId);   // Settings.cs
             return Ok(req, AccountData(p));
         }
 
