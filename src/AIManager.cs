@@ -70,6 +70,8 @@ public class AIManager : Singleton<AIManager>
 
     void Update()
     {
+        // 结算时 GameValues.reset 清掉了 AIObjects 下的英雄
+        m_AIList.RemoveAll(ai => ai == null);
         if (Singleton<GameValues>.Instance.OnNet || !Singleton<TempNetData>.Instance.isInGame || m_AIList.Count == 0)
         {
             return;
