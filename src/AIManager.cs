@@ -13,6 +13,7 @@ public class AIManager : Singleton<AIManager>
     public const float FIGHT_TICK = 1f;     //每次攻击间隔(秒)
     public const float KILL_EXP = 10f;      //击杀经验
     public const float AI_SPEED_RATIO = 0.5f;   //AI比玩家走得慢
+    public const float SPAWN_DISTANCE = 8f;     //AI出生点离玩家的距离
 
     public List<GameObject> m_AIList = new List<GameObject>();
     private Dictionary<GameObject, GameObject> m_lastHitter = new Dictionary<GameObject, GameObject>();
@@ -51,7 +52,7 @@ public class AIManager : Singleton<AIManager>
     {
         GameObject go = new GameObject(Singleton<GameValues>.Instance.getRandomName());
         go.transform.parent = Singleton<GameValues>.Instance.AIObjects.transform;
-        go.transform.position = randomPoint();
+        go.transform.position = spawnPoint();
         go.AddComponent<HPController>();
         PlayerEvent playerEvent = go.AddComponent<PlayerEvent>();
         playerEvent.playerType = PlayerType.eEnemy;
@@ -66,6 +67,18 @@ public class AIManager : Singleton<AIManager>
         Vector2 pos = Singleton<TileMapManager>.Instance.randomXY(ref cell);
         Singleton<TileMapManager>.Instance.removeXY(pos.x, pos.y);
         return new Vector3(pos.x, 1f, pos.y);
+    }
+
+    // a bot comes in out of the player's reach
+    private Vector3 spawnPoint()
+    {
+        GameObject player = Singleton<GameValues>.Instance.player;
+        Vector3 pos = randomPoint();
+        while (player != null && (pos - player.transform.position).magnitude <= SPAWN_DISTANCE)
+        {
+            pos = randomPoint();
+        }
+        return pos;
     }
 
     void Update()
