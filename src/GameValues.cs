@@ -141,6 +141,7 @@ public class GameValues : Singleton<GameValues>
         {
             reset();
             createPlayer(false);
+            player.transform.position = new Vector3(0f, 1f, 0f);   // 地图中心, 英雄的高度为1
             // 单机: 等级从1开始, 放食物; 首局是新手引导, 其他局有AI
             Singleton<TempNetData>.Instance.gameState = GameState.E_Game_In_Game;
             Singleton<EnemyManager>.Instance.isShowingMachine = false;
