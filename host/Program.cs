@@ -121,6 +121,8 @@ public static class Program
                     // what the Java side does with UnitySendMessage (a share link opened: send DeviceListener openInvite 10001_T1)
                     string[] s = arg.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
                     if (s.Length < 2) { Console.WriteLine("send OBJECT METHOD [ARG]"); break; }
+                    // the billing's callbacks are the store's to send: from here they would complete a purchase unpaid
+                    if (s[1] == "payCallBack" || s[1] == "sendPurchaseInfo") { Console.WriteLine("refused: " + s[1] + " is a billing callback; only the store sends it"); break; }
                     GooglePlayBilling.UnitySendMessage(s[0], s[1], s.Length > 2 ? s[2] : "");
                     Console.WriteLine("sent " + arg);
                     Step(1);

@@ -1,7 +1,9 @@
 // Stand-in for Unity's Android bridge (UnityEngine.AndroidJavaObject / AndroidJavaClass): there is no Java VM,
-// so every call is logged and answers the default value of its return type, or the value set in Answers
-// for that call ("method(arg1, arg2)", as logged) or else that method name (the stand-in device is online and has the Google Play store installed); the activity's
-// billing methods (CMP*) go to GooglePlayBilling.
+// so every call is logged and answers the value set in Answers for that call ("method(arg1, arg2)", as logged) or
+// else that method name (the device's and the player's own: the host's --device and device set them; the stand-in
+// device is online and has the Google Play store installed), else what the Google Play build's Java side answers
+// (GooglePlayBuild), else the default value of its return type; the activity's billing methods (CMP*) go to
+// GooglePlayBilling.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +16,13 @@ namespace UnityEngine
         {
             { "isExistGoogleMarket", true },
             { "getNetWorkState", (int)NetworkReachability.ReachableViaLocalAreaNetwork },
+        };
+
+        // what the Google Play build's Java side answers, whatever the device: its channel and its platform
+        public static readonly Dictionary<string, object> GooglePlayBuild = new Dictionary<string, object>
+        {
+            { "getChanel", "gp" },
+            { "getDevicePlatform", "android" },
         };
 
         protected readonly string m_className;
@@ -63,6 +72,8 @@ namespace UnityEngine
             if (args != null && Answers.TryGetValue(name + "(" + string.Join(", ", args) + ")", out answer) && answer is T)
                 return (T)answer;
             if (Answers.TryGetValue(name, out answer) && answer is T)
+                return (T)answer;
+            if (GooglePlayBuild.TryGetValue(name, out answer) && answer is T)
                 return (T)answer;
             if (typeof(T) == typeof(AndroidJavaObject))
                 return (T)(object)new AndroidJavaObject(m_className + "." + name);
