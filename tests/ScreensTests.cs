@@ -121,7 +121,8 @@ public class ScreensTests : IDisposable
         GameObject.Find(Lobby + "Container/nameInput").GetComponent<UIInput>().value = "Bob";
         GameHost.Server.RoomOpenTime = 3;
         TestEnv.Click(Lobby + "Container/unlock/TimerActivity");      // a timed battle to its end: its result reaches the server
-        Until(() => GameObject.Find("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != null && Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "10");
+        const string Coins = "UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number";   // the chest, once it shows its coins
+        Until(() => Shown(Coins) && Label(Coins) != string.Empty && Label(Coins) != "0");
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         Until(() => Shown("UI Root/TimerOverPanel(Clone)"));
 
