@@ -201,7 +201,8 @@ namespace GameServerStub
         public void Kill(Room room, Hero victim, Hero killer)
         {
             if (victim.Dead) return;
-            if (room.PairType == PAIR_TYPE_BATTLE_ROYALE && !RoyalePlace.ContainsKey(victim.EntityId)) RoyalePlace[victim.EntityId] = RoyaleAlive(room);
+            if (room.PairType == PAIR_TYPE_BATTLE_ROYALE && !RoyalePlace.ContainsKey(victim.EntityId))   // its place: the ones still in, itself too
+                RoyalePlace[victim.EntityId] = room.Heros.Count(h => (h.Hp > 0 || h == victim) && !RoyalePlace.ContainsKey(h.EntityId));
             victim.Hp = 0;
             victim.Dead = true;
             victim.DeadFrames = victim.Socket != null ? 2 : 0;
