@@ -516,6 +516,7 @@ public class GameConfigs
         Debugger.Log("marek entityId 1 : " + Singleton<TempNetData>.Instance.entityId + " userid : " + Singleton<TempNetData>.Instance.userId);
         Debugger.Log("Team5V5TimeOver:   Team5V5TimeOver");
         GameLogic.UIRootController.endCommonBattleOnline();
+        GameLogic.UITimeController.EndTime();   // a running death countdown would clear the match's rankings before the result
 
         if (Singleton<GameOverGiftManager>.Instance.ifShowGiftBox())
         {
@@ -527,8 +528,6 @@ public class GameConfigs
                         Singleton<BattleManager>.Instance.GetReward = true;
                         Singleton<SkillManager>.Instance.clear();
                         InfocUtils.reportBattleReward(Singleton<TempNetData>.Instance.playerLevel, 2, 1, Singleton<BattleManager>.Instance.RewardCoin, 1, 0, 0);
-                        // The timer stops inside the callback, after BattleEnd, not before it as
-                        // in the other end paths.
                         GameLogic.UITimeController.EndTime();
                         UIManager.CreateUI(UIType.UI_Team5V5Over);
                     });

@@ -206,8 +206,11 @@ public class TeamRankedTests : IDisposable
         Until(() => Label("UI Root/rank5V5(Clone)/rank5v5/enemyKilled") == "2");
         Assert.Equal("1", Label("UI Root/rank5V5(Clone)/rank5v5/ownKilled"));
 
-        Server.RoomOpenTime = 0;   // the room's time is up: the chest, then the result
+        Kills(room, mine, blue[1]);   // the player is dead as the time is up: the chest, then the result
+        Until(() => Shown("UI Root/UITimeController/DeadTime_BG"));
+        Server.RoomOpenTime = 0;
         Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") is string n && n != "", 40);
+        TestEnv.Frames(200);   // longer than the death countdown
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
         Until(() => Label(Over5 + "title") is string t && t != "");
         Assert.Equal("LOSE", Label(Over5 + "title"));

@@ -108,13 +108,26 @@ namespace GameServerStub
                 bot.EntityId = side == null ? m_nextEntityId++ : m_nextEntityId++ * 2 + side.Value;
                 bot.Side = side ?? bot.EntityId;
                 bot.NickName = "Bot" + m_nextBot++;
-                bot.SkinId = 1 + m_random.Next(5);
+                bot.SkinId = BotSkins[m_random.Next(BotSkins.Length)];
                 bot.X = RandomSpot();
                 bot.Y = RandomSpot();
                 room.Heros.Add(bot);
             }
             while (room.Foods.Count < FoodCount) room.Foods.Add(NewFood(room));
         }
+
+        /// <summary>The skins bots wear: the ids of the client's skin_config (its results look each hero's skin up).</summary>
+        private int[] BotSkins
+        {
+            get
+            {
+                if (m_botSkins == null)
+                    m_botSkins = Rows(Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "skin_config"))
+                        .Select(c => int.TryParse(c[0], out int id) ? id : 0).Where(id => id > 0).DefaultIfEmpty(1).ToArray();
+                return m_botSkins;
+            }
+        }
+        private int[] m_botSkins;
 
         private Food NewFood(Room room)
         {
