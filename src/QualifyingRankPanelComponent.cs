@@ -96,9 +96,9 @@ public class QualifyingRankPanelComponent : MonoBehaviour
 			}
 		}
 
-		// The blue entries are appended into the list that getRank5V5RedList returned.
-		redList.AddRange(blueList);
-		Refresh(Singleton<TempNetData>.Instance.myAllKills, Singleton<TempNetData>.Instance.enemyAllKills, Singleton<QualifyingDataManager>.Instance.WinKilledNumber, redList);
+		List<ScoreData> allList = new List<ScoreData>(redList);
+		allList.AddRange(blueList);
+		Refresh(Singleton<TempNetData>.Instance.myAllKills, Singleton<TempNetData>.Instance.enemyAllKills, Singleton<QualifyingDataManager>.Instance.WinKilledNumber, allList);
 
 	}
 

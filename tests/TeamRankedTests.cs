@@ -188,6 +188,8 @@ public class TeamRankedTests : IDisposable
         Assert.Equal("2", Label(RankedOver + "teamKilled"));
         Assert.False(string.IsNullOrEmpty(Label(RankedOver + "segment/name")));
         Assert.Equal(20, me.QualifyingScore);
+        string[] red = room.Heros.Where(h => h.Side == 1).Select(h => h.NickName).ToArray();
+        for (int i = 0; i < 5; i++) Assert.Contains(Label(RankedOver + "players/player" + i + "/name"), red);   // the player's own team
     }
 
     [Fact]
