@@ -64,6 +64,7 @@ namespace GameServerStub
                 if (p == null) return Reply(req.Key, -22, null, "no user");
                 if (!QualifyingSeasonRewardDue.Remove(p.UserId)) return Reply(req.Key, -206, null, "no season reward");
                 List<string> skins = new List<string>();
+                int coin = p.Coin, diamond = p.Diamond;
                 JsonNode row = JsonNode.Parse(QualifyingSeasonRewardTable).AsArray()
                     .Where(r => (int)r["minScore"] <= p.QualifyingScore).OrderBy(r => (int)r["minScore"]).LastOrDefault();
                 foreach (JsonNode reward in row != null ? row["rewards"].AsArray() : new JsonArray())
@@ -76,7 +77,9 @@ namespace GameServerStub
                 }
                 return Ok(req, new JsonObject
                 {
-                    ["coin"] = p.Coin, ["diamond"] = p.Diamond, ["skin"] = string.Join(",", skins), ["score"] = p.QualifyingScore,
+                    // the new balances, 0 for one the row does not pay (the client shows and sets only the others)
+                    ["coin"] = p.Coin != coin ? p.Coin : 0, ["diamond"] = p.Diamond != diamond ? p.Diamond : 0,
+                    ["skin"] = string.Join(",", skins), ["score"] = p.QualifyingScore,
                     ["changeQualifyingReward"] = string.Empty, ["finalQualifyingReward"] = string.Empty, ["headBorderReward"] = string.Empty
                 });
             });
