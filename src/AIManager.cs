@@ -3,9 +3,10 @@ using UnityEngine;
 
 /// <summary>
 /// AI管理: the computer heroes of an offline match, under GameValues.AIObjects. They walk the map and fight
-/// under the same plain rule as the server's rooms: each tick, every living hero hits the heroes of other
-/// sides within its reach (PlayerEvent.realDistance) by its hit; a hero at 0 HP is dead, its last hitter gets
-/// the kill and its experience. A dead bot's seat takes a new one; the player's death opens the revive panel.
+/// under the same plain rule as the server's rooms: each tick, every living hero (each its own side) hits the
+/// nearest other hero within its reach (PlayerEvent.realDistance) by its hit; a hero at 0 HP is dead, its last
+/// hitter gets the kill and the kill's experience. A dead bot's seat takes a new one; the player's death opens
+/// the revive panel.
 /// </summary>
 public class AIManager : Singleton<AIManager>
 {
@@ -120,19 +121,27 @@ public class AIManager : Singleton<AIManager>
         }
         foreach (GameObject a in heroes)
         {
+            // 每个英雄各是一方: 打射程内最近的一个
             PlayerEvent attacker = a.GetComponent<PlayerEvent>();
-            foreach (GameObject b in heroes)
+            GameObject b = null;
+            float nearest = attacker.realDistance;
+            foreach (GameObject other in heroes)
             {
-                PlayerEvent target = b.GetComponent<PlayerEvent>();
-                // 每个英雄各是一方
-                if (a == b || (b.transform.position - a.transform.position).magnitude > attacker.realDistance)
+                float distance = (other.transform.position - a.transform.position).magnitude;
+                if (other != a && distance <= nearest)
                 {
-                    continue;
+                    b = other;
+                    nearest = distance;
                 }
-                HPController hp = target.m_hpController;
-                hp.setHP(hp.getHP() - attacker.hit * target.hitted, hp.MaxHP);
-                m_lastHitter[b] = a;
             }
+            if (b == null)
+            {
+                continue;
+            }
+            PlayerEvent target = b.GetComponent<PlayerEvent>();
+            HPController hp = target.m_hpController;
+            hp.setHP(hp.getHP() - attacker.hit * target.hitted, hp.MaxHP);
+            m_lastHitter[b] = a;
         }
         foreach (GameObject b in heroes)
         {
