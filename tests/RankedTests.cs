@@ -88,6 +88,7 @@ public class RankedTests : IDisposable
         // start matching: polls -> the hero select with its countdown; pick the last hero, it goes into the room
         int before = p.QualifyingScore;
         GameHost.Server.RoomOpenTime = 2;
+        GameHost.Server.HitPerSecond = GameHost.Server.HitPerLevel = 0;   // the fight's kills: only the test's
         try
         {
             TestEnv.Click(Ready + "startButton");
@@ -104,10 +105,12 @@ public class RankedTests : IDisposable
             Assert.Equal(skin, team.Room.Heros.Single(h => h.UserId == p.UserId).SkinId);
 
             // the room's time is up (the end flag): three settlement polls count once on the server; the result shows the new score
-            TempNetData.Instance.myAllKills = 3;
+            lock (GameHost.Server.Lock)   // the player kills three of the enemy team: a win
+                foreach (GameServerStub.Hero blue in team.Room.Heros.Where(h => h.Side == 0).Take(3))
+                    GameHost.Server.Kill(team.Room, blue, team.Room.Heros.Single(h => h.UserId == p.UserId));
             Until(() => GameObject.Find("UI Root/TeamQualifyingOverPanel(Clone)/segment") != null);
         }
-        finally { GameHost.Server.RoomOpenTime = 180; }
+        finally { GameHost.Server.RoomOpenTime = 180; GameHost.Server.HitPerSecond = 20f; GameHost.Server.HitPerLevel = 5f; }
         TestEnv.Until(() => p.QualifyingScore == before + GameHost.Server.QualifyingWinScore);
         Assert.Equal(before + GameHost.Server.QualifyingWinScore, p.QualifyingScore);
         Assert.Equal("WIN", Label("UI Root/TeamQualifyingOverPanel(Clone)/title"));

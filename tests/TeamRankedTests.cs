@@ -153,7 +153,7 @@ public class TeamRankedTests : IDisposable
     public void Ranked_NoKillsAtScoreZero_ResultShowsTheTierAtTheFloor()
     {
         Player me = Start();
-        Server.Bots = false;
+        NoHits();
         TestEnv.Click(Lobby + "unlock/qualifying");
         Until(() => Shown(RankedReady + "startButton"));
         Server.RoomOpenTime = 2;
