@@ -3,14 +3,14 @@
 //   side within Reach: HitPerSecond + HitPerLevel per level above 1, times the tick's length. Sides: each hero is its
 //   own side; a 3-player team is one side; in a 5v5 or ranked room the side is the entity id's parity (odd: red).
 // - A hero at 0 HP is dead: its player gets the dead frame (code 11), every player the kill broadcast, and its last
-//   hitter the kill (its kill count) and KillExp experience per level of the dead hero.
+//   hitter the kill (its kill count) and KillExp experience.
 // - A hero that reaches a food (objs, within FoodReach) gets the food's experience; the food comes back elsewhere.
 // - Experience raises the level by the client's LevelManager table: level n needs 5 + 5n to reach n + 1, up to 30.
 // - The skill a player sends with its move (learnSkillId, learnSkillType) is kept on its hero and sent back with it.
-// - Seats no player fills are bots: a bot walks to the nearest living enemy (none: the nearest food) and fights by
-//   the same rule. A player who joins a room takes a bot's seat.
+// - Seats no player fills are bots: a bot walks to the nearest living enemy within Sight (none: the nearest food)
+//   and fights by the same rule. A player who joins a room takes a bot's seat.
 // - A dead hero respawns with full HP RespawnDelay ms later at a random spot (not in a battle royale), safe from hits
-//   for SpawnSafe ms; the client shows it again after a revive or its death countdown.
+//   and harmless for SpawnSafe ms; the client shows it again after a revive or its death countdown.
 // - Ends: a timed room (timed battle, team battle, 5v5, ranked) at its time, with the end flag in its frames; a
 //   battle royale when a death leaves one hero or none (the last one's player gets the dead frame: the client's
 //   royale end). EndGrace ms after its end the room closes its players' sockets.
@@ -36,10 +36,10 @@ namespace GameServerStub
     {
         /// <summary>Milliseconds a dead hero stays out of the room.</summary>
         public int RespawnDelay = 1000;
-        public int SpawnSafe = 2000;
+        public int SpawnSafe = 5000;
         /// <summary>Whether a room gets bots in the seats no player fills, and food on its map.</summary>
         public bool Bots = true;
-        public float Reach = 3f, HitPerSecond = 20f, HitPerLevel = 5f, BotSpeed = 2f, FoodReach = 1.5f, Area = 10f;
+        public float Reach = 3f, Sight = 8f, HitPerSecond = 20f, HitPerLevel = 5f, BotSpeed = 2f, FoodReach = 1.5f, Area = 10f;
         public int KillExp = 10, FoodExp = 2, FoodCount = 20, MaxLevel = 30, EndGrace = 1500;
 
         private readonly Dictionary<Hero, long> m_deadSince = new Dictionary<Hero, long>();
@@ -132,7 +132,7 @@ namespace GameServerStub
             Func<Hero, Hero, bool> enemies = (a, b) => a.Side != b.Side && b.SafeUntil <= now;
             foreach (Hero bot in alive.Where(h => h.Bot))
             {
-                Hero target = alive.Where(h => enemies(bot, h)).OrderBy(h => Dist(bot, h.X, h.Y)).FirstOrDefault();
+                Hero target = alive.Where(h => enemies(bot, h) && Dist(bot, h.X, h.Y) <= Sight).OrderBy(h => Dist(bot, h.X, h.Y)).FirstOrDefault();
                 Food food = room.Foods.Where(f => f.Count > 0).OrderBy(f => Dist(bot, f.X, f.Y)).FirstOrDefault();
                 float tx = target != null ? target.X : food != null ? food.X : bot.X;
                 float ty = target != null ? target.Y : food != null ? food.Y : bot.Y;
@@ -213,7 +213,7 @@ namespace GameServerStub
             if (killer != null)
             {
                 killer.Kills++;
-                AddExp(killer, KillExp * victim.Level);
+                AddExp(killer, KillExp);
                 w.Write(killer.EntityId);
                 WriteName(w, killer.NickName);
             }
