@@ -201,7 +201,8 @@ namespace GameServerStub
         public void Kill(Room room, Hero victim, Hero killer)
         {
             if (victim.Dead) return;
-            if (room.PairType == PAIR_TYPE_BATTLE_ROYALE && !RoyalePlace.ContainsKey(victim.EntityId)) RoyalePlace[victim.EntityId] = RoyaleAlive(room);
+            if (room.PairType == PAIR_TYPE_BATTLE_ROYALE && !RoyalePlace.ContainsKey(victim.EntityId))
+                RoyalePlace[victim.EntityId] = RoyaleAlive(room) + (victim.Hp > 0 ? 0 : 1);   // the living and itself
             victim.Hp = 0;
             victim.Dead = true;
             victim.DeadFrames = victim.Socket != null ? 2 : 0;
