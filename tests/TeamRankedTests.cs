@@ -150,7 +150,7 @@ public class TeamRankedTests : IDisposable
     }
 
     [Fact]
-    public void Ranked_NoKillsAtScoreZero_ResultShowsTheTierAtTheFloor()
+    public void Ranked_NoKillsAtTheFloor_ALossKeepsTheScoreAndShowsTheTier()
     {
         Player me = Start();
         NoHits();
@@ -183,11 +183,12 @@ public class TeamRankedTests : IDisposable
         Assert.Equal("1", Label(Board + "Anchor1/rank6/rank"));
 
         Server.RoomOpenTime = 0;   // the room's time is up
-        Until(() => Label(RankedOver + "segment/score") == "20", 40);
+        Until(() => Label(RankedOver + "segment/score") == "21", 40);   // 1, the floor a new account starts at, and a win's 20
         Assert.Equal("WIN", Label(RankedOver + "title"));
         Assert.Equal("2", Label(RankedOver + "teamKilled"));
         Assert.False(string.IsNullOrEmpty(Label(RankedOver + "segment/name")));
-        Assert.Equal(20, me.QualifyingScore);
+        Assert.Equal("20", Label(RankedOver + "scoreChange/value"));
+        Assert.Equal(21, me.QualifyingScore);
         string[] red = room.Heros.Where(h => h.Side == 1).Select(h => h.NickName).ToArray();
         for (int i = 0; i < 5; i++) Assert.Contains(Label(RankedOver + "players/player" + i + "/name"), red);   // the player's own team
     }

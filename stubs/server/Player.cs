@@ -35,7 +35,8 @@ namespace GameServerStub
         public int FirstCharge;
         /// <summary>The last arenaData list the client synced, sent back as it is.</summary>
         public JsonArray Arena = new JsonArray();
-        public int QualifyingScore;
+        /// <summary>Ranked score, never below the client's floor of 1.</summary>
+        public int QualifyingScore = 1;
         public bool AwardAccepted;
         public int GiftBoxes;
         /// <summary>Days left on the common and the advanced week card (0: not owned).</summary>
