@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -39,10 +38,7 @@ public class StoreOfferTests : IDisposable
     // a paid order: the billing platform's order check to the game server, then its answer to the game
     static void Paid(string productId, string orderId)
     {
-        string answer;
-        using (HttpClient http = new HttpClient())
-            answer = http.GetStringAsync(GameHost.Server.Url + "/pay/checkOrder?userId=" + UserDataManager.Instance.UserId
-                + "&productId=" + productId + "&orderId=" + orderId).Result;
+        string answer = GameHost.Server.CheckOrder(UserDataManager.Instance.UserId.ToString(), productId, orderId).ToJsonString();
         GameObject.Find("DeviceListener").GetComponent<DeviceListener>().payCallBack(answer);
         TestEnv.Frames(2);
     }

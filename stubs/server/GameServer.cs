@@ -159,8 +159,6 @@ namespace GameServerStub
                     reply = Feedback(body);
                 else if (path == "/operator/mail")
                     reply = OperatorMail(req);
-                else if (path == CHECK_ORDER_PATH)
-                    reply = CheckOrder(req);   // Orders.cs
                 else if (req.Key < 0 && path != "/arrow/operation")
                 {
                     ServeFile(ctx, path);

@@ -1,11 +1,12 @@
-// Stands in for the game server's order check: after a paid store purchase the billing platform sends the order
-// (/pay/checkOrder?userId=&productId=&orderId=, with the user id the game gave CMPInitPurchase / CMPBuyProduct); the
-// server records it on the account and answers what the platform hands the game's payCallBack: {status (100 recorded,
+// Stands in for the game server's order check: after a paid store purchase the billing platform reports the order
+// (CheckOrder(userId, productId, orderId), with the user id the game gave CMPInitPurchase / CMPBuyProduct); the server
+// records it on the account and answers what the platform hands the game's payCallBack: {status (100 recorded,
 // 202 refused: no such user or product, or an order id already recorded), productId, orderId, count (the diamonds the
 // account now holds)}. A diamond pack (CSV/diamond_config) adds its diamonds, and its bonus (CSV/tb_z_rechange_extra_num)
 // while the double recharge runs; the first paid order (not the trial card or the one-dollar offer) adds the first-charge
 // bonus diamonds and skin (skin_config's buy 3 row) and sets FirstCharge; week cards, the trial card and hero_<id> are
-// kept as Store.cs and Heroes.cs keep them. Nothing here pays: only a paid order that the platform reports is recorded.
+// kept as Store.cs and Heroes.cs keep them. Nothing here pays: the billing stand-in answers every purchase unpaid, so
+// only a test's own call, playing the platform's part, reports a paid order; no request of the client or the host reaches it.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json.Nodes;
@@ -14,7 +15,6 @@ namespace GameServerStub
 {
     public partial class GameServer
     {
-        public const string CHECK_ORDER_PATH = "/pay/checkOrder";
         public const int PAY_SUCCESS = 100;
         public const int PAY_REFUSED = 202;
 
@@ -58,12 +58,8 @@ namespace GameServerStub
             }
         }
 
-        public JsonObject CheckOrder(Request req)
+        public JsonObject CheckOrder(string user, string productId, string orderId)
         {
-            string user, productId, orderId;
-            req.Query.TryGetValue("userId", out user);
-            req.Query.TryGetValue("productId", out productId);
-            req.Query.TryGetValue("orderId", out orderId);
             JsonObject reply = new JsonObject { ["status"] = PAY_REFUSED, ["productId"] = productId, ["orderId"] = orderId };
             int id, heroId = 0;
             bool card = productId == "common_weekly_card" || productId == "senior_weekly_card" || productId == "gold_skins_trial_card";
