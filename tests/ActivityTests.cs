@@ -66,12 +66,6 @@ public class ActivityTests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-
-    static string Label(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
-    }
-
     static bool Shown(string path)
     {
         return GameObject.Find(path) != null;
@@ -91,19 +85,19 @@ public class ActivityTests : IDisposable
         GameServerStub.Player p = Start();
         int coin = p.Coin, diamond = p.Diamond;
         TestEnv.Click(Lobby + "Container/eggActivityBtn");
-        Assert.Equal("Daily capsules", Label(Egg + "titleLabel"));
+        Assert.Equal("Daily capsules", TestEnv.Label(Egg + "titleLabel"));
 
         TestEnv.Click(Egg + "buttons/OneEggBtn");                  // no token: the diamond offer instead of a draw
-        Assert.Equal("20", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Assert.Equal("20", TestEnv.Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
         TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");     // buys one token, then draws it
         Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
 
         Assert.Equal(diamond - 20, p.Diamond);
         Assert.Equal(0, p.Props[500]);
         Assert.Equal(coin + 100, p.Coin);                   // the first prize of the pool: 100 coins
-        Assert.Equal("+   100", Label(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon/num"));
-        Assert.Equal(p.Coin.ToString(), Label(Egg + "home_gold/gold_label"));
-        Assert.Equal("0", Label(Egg + "home_eggCoin/eggCoin_label"));
+        Assert.Equal("+   100", TestEnv.Label(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon/num"));
+        Assert.Equal(p.Coin.ToString(), TestEnv.Label(Egg + "home_gold/gold_label"));
+        Assert.Equal("0", TestEnv.Label(Egg + "home_eggCoin/eggCoin_label"));
     }
 
     [Fact]
@@ -113,8 +107,8 @@ public class ActivityTests : IDisposable
         TestEnv.Click(Lobby + "Container/eggActivityBtn");
         int requests = GameHost.Server.Log.Count;
         TestEnv.Click(Egg + "buttons/TenEggBtn");
-        Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
-        Assert.Equal("Not enough diamonds", Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
+        Assert.Equal("200", TestEnv.Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Assert.Equal("Not enough diamonds", TestEnv.Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
         Assert.False(Shown(Egg + "buyEggNumsPanel/Bg/back/buyBtn"));
         Assert.DoesNotContain(GameHost.Server.Log.Skip(requests), l => l.StartsWith("133 ") || l.StartsWith("142 "));
     }
@@ -126,7 +120,7 @@ public class ActivityTests : IDisposable
         TestEnv.Click(Lobby + "Container/eggActivityBtn");
         TestEnv.Click(Egg + "buttons/AdsEggBtn");
         Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
-        Assert.Equal("Free draw[Left 2]", Label(Egg + "buttons/adsEggBtnLabel"));
+        Assert.Equal("Free draw[Left 2]", TestEnv.Label(Egg + "buttons/adsEggBtnLabel"));
 
         GameHost.Server.EggEventOpen = false;              // the event closes while the screen is open
         TestEnv.Frames(120);                               // the board may be closed 3 s after the reveal
@@ -138,7 +132,7 @@ public class ActivityTests : IDisposable
         Assert.Contains(GameHost.Server.Log.Skip(requests), l => l.StartsWith("133 "));
         Assert.Equal(coin, p.Coin);
         Assert.EndsWith(refused, GameValues.Instance.UITipsPanel.GetComponentsInChildren<UILabel>().Last().text);
-        Assert.Equal("Free draw[Left 2]", Label(Egg + "buttons/adsEggBtnLabel"));
+        Assert.Equal("Free draw[Left 2]", TestEnv.Label(Egg + "buttons/adsEggBtnLabel"));
         Assert.False(Shown(Egg + "getOneRewardPanel"));
 
         Stop();
@@ -155,20 +149,20 @@ public class ActivityTests : IDisposable
         GameHost.Server.EventScores[p.UserId + ":1"] = 25;
         TestEnv.Click(Lobby + "Container/doubleDenier");
         Until(() => Shown(Shop + "activityItemBtn1"));
-        Assert.Equal("Holiday Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));   // the double egg event first
+        Assert.Equal("Holiday Event", TestEnv.Label(Shop + "shopPanel/titlebg_bg/titleLabel"));   // the double egg event first
 
         TestEnv.Click(Shop + "activityItemBtn1");
-        Assert.Equal("Weekend Event", Label(Shop + "shopPanel/titlebg_bg/titleLabel"));
-        Assert.Equal("25", Label(Shop + "shopPanel/titlebg_bg/greenHat/Label"));
+        Assert.Equal("Weekend Event", TestEnv.Label(Shop + "shopPanel/titlebg_bg/titleLabel"));
+        Assert.Equal("25", TestEnv.Label(Shop + "shopPanel/titlebg_bg/greenHat/Label"));
         int coin = p.Coin;
         TestEnv.Click(Shop + "shopPanel/Scroll View/ExchangeItem0/SureButton");            // 10 points -> 500 coins
-        Until(() => Label(Shop + "shopPanel/titlebg_bg/greenHat/Label") == "15");
+        Until(() => TestEnv.Label(Shop + "shopPanel/titlebg_bg/greenHat/Label") == "15");
         Assert.Equal(coin + 500, p.Coin);
         Assert.Equal(coin + 500, UserDataManager.Instance.CoinNum);
-        Assert.Equal("Weekly 1/3", Label(Shop + "shopPanel/Scroll View/ExchangeItem0/LimitLabel"));
+        Assert.Equal("Weekly 1/3", TestEnv.Label(Shop + "shopPanel/Scroll View/ExchangeItem0/LimitLabel"));
 
         TestEnv.Click(Shop + "shopPanel/turnToBattle/Button");
-        Assert.Equal("[4694ff]Battle Royale[250050] earns event points", Label(Shop + "tipsPanel/back/tipLabel"));
+        Assert.Equal("[4694ff]Battle Royale[250050] earns event points", TestEnv.Label(Shop + "tipsPanel/back/tipLabel"));
         int requests = GameHost.Server.Log.Count;
         TestEnv.Click(Shop + "tipsPanel/back/beSureBtn");                                  // the weekend's mode: the battle royale
         Until(() => GameHost.Server.Log.Skip(requests).Any(l => l.StartsWith((int)NetConfig.HttpTaskType.HttpTaskType_BattleRoyale + " ")));
@@ -202,8 +196,8 @@ public class ActivityTests : IDisposable
         GameHost.Server.NianShouGlobalKills = 2500000;
         TestEnv.Click(Lobby + "Container/nianShouIcon");
         Until(() => Shown(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn"));
-        Assert.Equal("2500000", Label(Nian + "all_Kill_Panel/all_Kill_Label/all_kill_num"));
-        Assert.Equal("3", Label(Nian + "all_Kill_Panel/personal_Kill/personal_Kill_Num"));
+        Assert.Equal("2500000", TestEnv.Label(Nian + "all_Kill_Panel/all_Kill_Label/all_kill_num"));
+        Assert.Equal("3", TestEnv.Label(Nian + "all_Kill_Panel/personal_Kill/personal_Kill_Num"));
 
         int coin = p.Coin;
         TestEnv.Click(Nian + "personal_Kill_Panel/rewardsList/Scroll View/NianShouRewardItem(Clone)/receiveBtn");   // 1 kill: 50 coins
@@ -253,7 +247,7 @@ public class ActivityTests : IDisposable
         Until(() => p.Diamond == diamond + 2 && UserDataManager.Instance.DiamondNum == p.Diamond);
         Assert.Equal(videos - 1, GameHost.Server.AdVideoTimes);
         TestEnv.Click(Theatre + "scaleContainer/Return");
-        Assert.Equal((videos - 1).ToString(), Label(Lobby + "Container/theatre/times"));
+        Assert.Equal((videos - 1).ToString(), TestEnv.Label(Lobby + "Container/theatre/times"));
 
         GameHost.Server.AdVideoTimes = 0;                                      // today's videos are used up
         TestEnv.Click(Lobby + "Container/theatre");
@@ -295,10 +289,10 @@ public class ActivityTests : IDisposable
         GameHost.Server.NewPlayerCoin = 100;                                    // a coin draw costs 200
         Start();
         TestEnv.Click(Lobby + "Container/eggActivityBtn");
-        Assert.Equal("Coin draw[Left 3]", Label(Egg + "buttons/adsEggBtnLabel"));
+        Assert.Equal("Coin draw[Left 3]", TestEnv.Label(Egg + "buttons/adsEggBtnLabel"));
         TestEnv.Click(Egg + "buttons/AdsEggBtn");
-        Assert.Equal("Not enough coins", Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
-        Assert.Equal("200", Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Assert.Equal("Not enough coins", TestEnv.Label(Egg + "buyEggNumsPanel/Bg/back/desc"));
+        Assert.Equal("200", TestEnv.Label(Egg + "buyEggNumsPanel/Bg/back/needLb/needNum"));
         TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/goNextPanelBtn");                  // "Coins from events"
         Until(() => Shown(Shop + "shopPanel"));
         Assert.False(Shown("UI Root/ViewEggActivityPanel(Clone)"));                // the capsule screen makes way

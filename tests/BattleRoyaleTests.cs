@@ -47,13 +47,6 @@ public class BattleRoyaleTests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
     // another player waiting for the royale (the same request its client polls with)
     static void Queue(int userId, string name)
     {
@@ -74,8 +67,8 @@ public class BattleRoyaleTests : IDisposable
         GameHost.Server.BattleRoyalePolls = 3;   // Bob's own polls: the click and three more, then the room
         Queue(90001, "Ann");
         TestEnv.Click(Royale + "startBtn");
-        Until(() => Label(Room + "players/Player_2/Label_Name") == "Ann");        // the 2 s poll brings the queue
-        Assert.Equal("Bob", Label(Room + "players/Player_1/Label_Name"));          // self first, marked
+        Until(() => TestEnv.Label(Room + "players/Player_2/Label_Name") == "Ann");        // the 2 s poll brings the queue
+        Assert.Equal("Bob", TestEnv.Label(Room + "players/Player_1/Label_Name"));          // self first, marked
         Assert.NotNull(GameObject.Find(Room + "players/Player_1/me"));
         Assert.NotNull(GameObject.Find(Room + "players/Player_3/Search"));
 
@@ -85,14 +78,14 @@ public class BattleRoyaleTests : IDisposable
 
         // Bob shoots Ann: the kill feed shows it
         GameHost.Server.RoyaleKill(HeroOf(90001), HeroOf(bob.UserId));
-        Until(() => Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label2") == "Ann");
-        Assert.Equal("Bob", Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label1"));
+        Until(() => TestEnv.Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label2") == "Ann");
+        Assert.Equal("Bob", TestEnv.Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label1"));
 
         // the poison takes Bob, the last one: place 1, 1 kill, the royale's coins
         GameHost.Server.RoyaleKill(HeroOf(bob.UserId), null);
-        Until(() => Label(Over + "rank/num") == "1");
-        Assert.Equal("1", Label(Over + "kill/num"));
-        Assert.Equal("+30", Label(Over + "reward/num"));
+        Until(() => TestEnv.Label(Over + "rank/num") == "1");
+        Assert.Equal("1", TestEnv.Label(Over + "kill/num"));
+        Assert.Equal("+30", TestEnv.Label(Over + "reward/num"));
         Assert.Equal(530, bob.Coin);
         Assert.Null(GameObject.Find(Over + "reward/overLimit"));
         Assert.Null(GameObject.Find(Over + "shareBtn"));                            // GP channel: no share
@@ -108,7 +101,7 @@ public class BattleRoyaleTests : IDisposable
     {
         Lobby(3);
         Assert.Null(GameObject.Find(Royale + "startBtn"));
-        Assert.Matches("00:00:0[1-3]", Label(Royale + "timeBtn/Label"));
+        Assert.Matches("00:00:0[1-3]", TestEnv.Label(Royale + "timeBtn/Label"));
         Until(() => GameObject.Find(Royale + "startBtn") != null);
         Assert.Null(GameObject.Find(Royale + "timeBtn"));
 
@@ -133,14 +126,14 @@ public class BattleRoyaleTests : IDisposable
         Until(() => BattleManager.Instance.getMainPlay() != null);
 
         GameHost.Server.RoyaleKill(HeroOf(bob.UserId), null);
-        Until(() => Label(Over + "rank/num") == "1");
-        Assert.Equal("+20", Label(Over + "reward/num"));                        // what was left of the day's 20
-        Assert.Equal("/ 20", Label(Over + "reward/maxNum"));
-        Assert.Equal("Today's coin limit is reached", Label(Over + "reward/overLimit"));
-        Assert.Equal("10", Label(Over + "activity/num"));                         // 11 - place 1, no kills
+        Until(() => TestEnv.Label(Over + "rank/num") == "1");
+        Assert.Equal("+20", TestEnv.Label(Over + "reward/num"));                        // what was left of the day's 20
+        Assert.Equal("/ 20", TestEnv.Label(Over + "reward/maxNum"));
+        Assert.Equal("Today's coin limit is reached", TestEnv.Label(Over + "reward/overLimit"));
+        Assert.Equal("10", TestEnv.Label(Over + "activity/num"));                         // 11 - place 1, no kills
         Assert.Equal(520, bob.Coin);
         TestEnv.Click(Over + "shareBtn");
-        Assert.Equal("1", Label("UI Root/SharePanel(Clone)/rankContent/rank"));
+        Assert.Equal("1", TestEnv.Label("UI Root/SharePanel(Clone)/rankContent/rank"));
         UIManager.PopUI();
         TestEnv.Click(Over + "skinBtn");
         Assert.Equal(UIType.UI_ChooseHeroPanel, UIManager.GetStackTopUIType());

@@ -33,16 +33,10 @@ public class DebugToolsTests : IDisposable
         Until(() => UserDataManager.Instance.IsSyncFinished());
     }
 
-
     // frames until the server stand-in (its own threads) has done its part
     static void Until(Func<bool> done)
     {
         TestEnv.Until(done);
-    }
-
-    static string Label(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
     }
 
     [Fact]
@@ -55,18 +49,18 @@ public class DebugToolsTests : IDisposable
         Assert.NotNull(GameObject.Find("Reporter"));
 
         TestEnv.Click("UI Root/gzNode/testLogin");
-        Assert.Equal("帐号", Label("UI Root/gzNode/testLogin/functionList/fun2/Label"));
+        Assert.Equal("帐号", TestEnv.Label("UI Root/gzNode/testLogin/functionList/fun2/Label"));
         TestEnv.Click("UI Root/gzNode/testLogin/functionList/fun2");
         TestEnv.Click("UI Root/gzNode/buttongroup/fun1");
         TestEnv.Click("UI Root/gzNode/buttongroup/fun1");
-        Assert.Equal("2", Label("UI Root/gzNode/buttongroup/fun3/Label"));
+        Assert.Equal("2", TestEnv.Label("UI Root/gzNode/buttongroup/fun3/Label"));
         TestEnv.Click("UI Root/gzNode/buttongroup/fun2");
         Assert.Equal(1, PlayerPrefs.GetInt(GzCreateTestUser.EMAG_TEST_CREATE_TEST_USER));
 
         // 协议: the message area shows the request records on the panel's 10-second loop
         TestEnv.Click("UI Root/gzNode/testLogin/functionList/fun1");
         TestEnv.Frames(300);
-        Assert.Contains("key10共收到", Label("UI Root/gzNode/bg/Label"));
+        Assert.Contains("key10共收到", TestEnv.Label("UI Root/gzNode/bg/Label"));
         Assert.NotEmpty(ProtocolDataManage.Instance.getProtocolDataSystem(10).allGet);   // the register request and its reply
 
         TestEnv.Click("UI Root/SetingPanel(Clone)/moveContainer2/Button_log");
@@ -91,7 +85,7 @@ public class DebugToolsTests : IDisposable
         Debugger.ifShowSkill = true;
         Start(0);
         TestEnv.Click("UI Root/LoginPanel/testObj/testButton");
-        Assert.Equal("testing", Label("UI Root/LoginPanel/testObj/testButton/SkillLabel"));
+        Assert.Equal("testing", TestEnv.Label("UI Root/LoginPanel/testObj/testButton/SkillLabel"));
         Assert.True(NativeDataManager.Instance.getTesting());
 
         TestEnv.Click("UI Root/LoginPanel/testObj/addNumsButton");
@@ -112,7 +106,7 @@ public class DebugToolsTests : IDisposable
         Assert.Equal("3", GameObject.Find("GzTools/skillInput").GetComponent<UIInput>().value);
         TestEnv.Click("GzTools/missButton");
         Assert.Null(GameObject.Find("GzTools/skillInput"));
-        Assert.Equal("显示", Label("GzTools/missButton/Label"));
+        Assert.Equal("显示", TestEnv.Label("GzTools/missButton/Label"));
     }
 
     [Fact]
@@ -120,7 +114,7 @@ public class DebugToolsTests : IDisposable
     {
         Debugger.ifLog = true;
         Start(0);
-        Assert.Contains("debuggeriflog没关", Label("GzTools/testPackage"));
+        Assert.Contains("debuggeriflog没关", TestEnv.Label("GzTools/testPackage"));
 
         Assert.True(PlayerPrefs.HasKey("key_game_config_version"));   // the start stored the server's game config
         GzToolsManager tools = GameObject.Find("GzTools").GetComponent<GzToolsManager>();

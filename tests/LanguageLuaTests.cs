@@ -38,11 +38,6 @@ public class LanguageLuaTests : IDisposable
         Assert.True(TestEnv.Until(() => UserDataManager.Instance.IsSyncFinished()));
     }
 
-    static string Label(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
-    }
-
     [Fact]
     public void Settings_EachOfferedLanguage_TurnsTheLobbyLabelsToIt()
     {
@@ -52,12 +47,12 @@ public class LanguageLuaTests : IDisposable
         foreach (int node in new[] { 2, 3, 4, 5, 6, 7, 8, 1 })
         {
             TestEnv.Click(Settings + "moveContainer1/languages/grid/language" + node);
-            Assert.Equal(online[node - 1], Label(Lobby + "Container/unlock/startButton/StartLabel"));
+            Assert.Equal(online[node - 1], TestEnv.Label(Lobby + "Container/unlock/startButton/StartLabel"));
         }
         TestEnv.Click(Settings + "moveContainer1/languages/grid/language5");
         Assert.Equal(SystemLanguage.ChineseSimplified, LanguageManager.Instance.getLanguageType());
-        Assert.Equal("音效", Label(Settings + "moveContainer1/soundGroup/Label"));
-        Assert.Equal("赛季奖励", Label(Lobby + "ViewLoginPanel/rewardBtn/Sprite/Label"));
+        Assert.Equal("音效", TestEnv.Label(Settings + "moveContainer1/soundGroup/Label"));
+        Assert.Equal("赛季奖励", TestEnv.Label(Lobby + "ViewLoginPanel/rewardBtn/Sprite/Label"));
     }
 
     [Fact]
@@ -70,17 +65,17 @@ public class LanguageLuaTests : IDisposable
         TestEnv.Click(Gz + "testLogin/functionList/fun9");
         TestEnv.Click(Gz + "testLogin/functionList/fun9");
         TestEnv.Click(Gz + "testLogin/functionList/fun6");   // page 3, slot 6: 小跟班, the pet
-        Assert.Equal("关", Label(Gz + "buttongroup/fun1/Label"));
+        Assert.Equal("关", TestEnv.Label(Gz + "buttongroup/fun1/Label"));
 
         TestEnv.Click(Gz + "buttongroup/fun1");
-        Assert.Equal("开", Label(Gz + "buttongroup/fun1/Label"));
-        Assert.Equal("4000", Label(Gz + "buttongroup/fun2/Label"));
+        Assert.Equal("开", TestEnv.Label(Gz + "buttongroup/fun1/Label"));
+        Assert.Equal("4000", TestEnv.Label(Gz + "buttongroup/fun2/Label"));
         TestEnv.Click(Gz + "buttongroup/fun3");
-        Assert.Equal("4001", Label(Gz + "buttongroup/fun2/Label"));
+        Assert.Equal("4001", TestEnv.Label(Gz + "buttongroup/fun2/Label"));
 
         TestEnv.Click(Gz + "buttongroup/fun1");
-        Assert.Equal("关", Label(Gz + "buttongroup/fun1/Label"));
-        Assert.Equal("0", Label(Gz + "buttongroup/fun2/Label"));
+        Assert.Equal("关", TestEnv.Label(Gz + "buttongroup/fun1/Label"));
+        Assert.Equal("0", TestEnv.Label(Gz + "buttongroup/fun2/Label"));
 
         TestEnv.Click(Gz + "testLogin/functionList/fun3");   // page 3, slot 3: lua
         TestEnv.Click(Gz + "buttongroup/fun2");

@@ -58,12 +58,6 @@ public class LobbyTests : IDisposable
         Assert.True(TestEnv.Until(done));
     }
 
-
-    static string Label(string path)
-    {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
-    }
-
     static bool Shown(string path)
     {
         return GameObject.Find(path) != null;
@@ -76,23 +70,23 @@ public class LobbyTests : IDisposable
         AllActivityVarSystem.Instance.PutAllActivityData(new AllActivityVarItem { activityId = 99, activityIsActive = 1, activityGame = 9 });
         TestEnv.Frames(2);
 
-        Assert.Equal(p.Coin.ToString(), Label(Lobby + "home_gold/goldLabel"));
-        Assert.Equal(p.Diamond.ToString(), Label(Lobby + "home_diamond/diamondLabel"));
-        Assert.Equal("Rookie Arena", Label(Lobby + "Container/arenaName"));
+        Assert.Equal(p.Coin.ToString(), TestEnv.Label(Lobby + "home_gold/goldLabel"));
+        Assert.Equal(p.Diamond.ToString(), TestEnv.Label(Lobby + "home_diamond/diamondLabel"));
+        Assert.Equal("Rookie Arena", TestEnv.Label(Lobby + "Container/arenaName"));
         Assert.True(Shown(Lobby + "titleBG/title_bg1") && Shown(Lobby + "Container/arena/arena_icon1"));
         Assert.True(Shown(Lobby + "Container/unlock/startButton") && !Shown(Lobby + "Container/buttonLeft"));
         Assert.True(Shown(Lobby + "Container/BattleRoyale_button/BattleRoyale_label/activityIng"));
 
         TestEnv.Click(Lobby + "Container/buttonRight");
-        Assert.Equal("Master Arena", Label(Lobby + "Container/arenaName"));
+        Assert.Equal("Master Arena", TestEnv.Label(Lobby + "Container/arenaName"));
         Assert.True(Shown(Lobby + "titleBG/title_bg2") && !Shown(Lobby + "titleBG/title_bg1"));
         Assert.True(Shown(Lobby + "Container/arena/arena_icon2"));
         Assert.False(Shown(Lobby + "Container/unlock"));   // the master arena is locked: how to unlock it
-        Assert.EndsWith("/" + GameConfigs.ArenaHeighScore + "[-]", Label(Lobby + "Container/lock/lock_con"));
+        Assert.EndsWith("/" + GameConfigs.ArenaHeighScore + "[-]", TestEnv.Label(Lobby + "Container/lock/lock_con"));
         Assert.Equal(EArenaType.eHeigh, UserDataManager.Instance.getArenaType());
 
         TestEnv.Click(Lobby + "Container/buttonLeft");
-        Assert.Equal("Rookie Arena", Label(Lobby + "Container/arenaName"));
+        Assert.Equal("Rookie Arena", TestEnv.Label(Lobby + "Container/arenaName"));
         Assert.True(Shown(Lobby + "Container/unlock") && !Shown(Lobby + "Container/buttonLeft"));
     }
 
@@ -122,8 +116,8 @@ public class LobbyTests : IDisposable
         TestEnv.Click(Settings + "moveContainer1/musicGroup/musicButton");
         TestEnv.Click(Settings + "moveContainer1/soundGroup/soundButton");
         TestEnv.Click(Settings + "moveContainer1/languages/grid/language2");
-        Assert.Equal("Som", Label(Settings + "moveContainer1/soundGroup/Label"));
-        Assert.Equal("Batalha Online", Label(Lobby + "Container/unlock/startButton/StartLabel"));
+        Assert.Equal("Som", TestEnv.Label(Settings + "moveContainer1/soundGroup/Label"));
+        Assert.Equal("Batalha Online", TestEnv.Label(Lobby + "Container/unlock/startButton/StartLabel"));
         Assert.True(SoundManager.Instance.bgAudioSource.mute);
         TestEnv.Click(Settings + "moveContainer1/closeButton");
         TestEnv.Frames(15);
@@ -132,7 +126,7 @@ public class LobbyTests : IDisposable
         Start(dir);   // the app started again
         Assert.False(SoundManager.Instance.getMusic() || SoundManager.Instance.getSound());
         Assert.Equal(SystemLanguage.Portuguese, LanguageManager.Instance.getLanguageType());
-        Assert.Equal("Batalha Online", Label(Lobby + "Container/unlock/startButton/StartLabel"));
+        Assert.Equal("Batalha Online", TestEnv.Label(Lobby + "Container/unlock/startButton/StartLabel"));
     }
 
     [Fact]
@@ -148,7 +142,7 @@ public class LobbyTests : IDisposable
         TestEnv.Click(Settings + "DataManagentCon/Button_dontCollect");
         Assert.False(Shown(Settings + "moveContainer1/languages"));
         TestEnv.Click(Settings + "DontCollectCon/Button_restart");
-        Assert.Equal("Please restart the game", Label(Settings + "RestartTipCon/Label"));
+        Assert.Equal("Please restart the game", TestEnv.Label(Settings + "RestartTipCon/Label"));
         Assert.Equal(0, PlayerPrefs.GetInt("GDPR_AGREED_COLLECT_DATA", 1));
     }
 
@@ -204,7 +198,7 @@ public class LobbyTests : IDisposable
         {
             Start(Application.persistentDataPath);
             Until(() => UIManager.GetStackTopUIType() == UIType.UI_UpdateTips2);
-            Assert.Equal("A new version is out.", Label("UI Root/UpdateTips2(Clone)/bg/Scroll View/Label_text"));
+            Assert.Equal("A new version is out.", TestEnv.Label("UI Root/UpdateTips2(Clone)/bg/Scroll View/Label_text"));
             TestEnv.Click("UI Root/UpdateTips2(Clone)/bg/Return");
             Until(() => UIManager.GetStackTopUIType() == UIType.UI_NoticePanel);   // then the notices
             UIManager.PopUI();
@@ -212,7 +206,7 @@ public class LobbyTests : IDisposable
             Assert.False(Shown(Lobby + "moreButton"));   // no partner games on this device
             GameObject.Find(Lobby).GetComponent<LoginPanelManager>().OnMoreButton();
             TestEnv.Frames(2);
-            Assert.Equal("More Games", Label("UI Root/MoreGamePanel(Clone)/title"));
+            Assert.Equal("More Games", TestEnv.Label("UI Root/MoreGamePanel(Clone)/title"));
             TestEnv.Click("UI Root/MoreGamePanel(Clone)/closeBtn");
             TestEnv.Frames(2);
             Assert.False(Shown("UI Root/MoreGamePanel(Clone)"));

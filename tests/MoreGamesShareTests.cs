@@ -61,12 +61,6 @@ public class MoreGamesShareTests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
     bool Called(string call) { lock (m_log) return m_log.Any(l => l.StartsWith("[AndroidJava] Call") && l.Contains(call)); }
 
     [Fact]
@@ -81,11 +75,11 @@ public class MoreGamesShareTests : IDisposable
         TestEnv.Click(Lobby + "moreButton", 3);
 
         const string Grid = "UI Root/MoreGamePanel(Clone)/Scroll View/grid/";
-        Assert.Equal("Tank Rush", Label(Grid + "0/Label"));
-        Assert.Equal("Roll out", Label(Grid + "0/Label2"));
+        Assert.Equal("Tank Rush", TestEnv.Label(Grid + "0/Label"));
+        Assert.Equal("Roll out", TestEnv.Label(Grid + "0/Label2"));
         Assert.NotNull(GameObject.Find(Grid + "0/redot"));
         Assert.NotNull(GameObject.Find(Grid + "0/download"));            // not installed
-        Assert.Equal("Pixel Farm", Label(Grid + "1/Label"));
+        Assert.Equal("Pixel Farm", TestEnv.Label(Grid + "1/Label"));
         Assert.Null(GameObject.Find(Grid + "1/redot"));
         Assert.Null(GameObject.Find(Grid + "1/download"));
         TestEnv.Click(Grid + "1/open");                                   // installed: open
@@ -116,7 +110,7 @@ public class MoreGamesShareTests : IDisposable
         Until(() => GameObject.Find("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel") != null);
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         const string Card = "UI Root/GameOverPanel(Clone)/moreGame/";
-        Until(() => Label(Card + "Scroll View/Label_info") == "Tank Rush");
+        Until(() => TestEnv.Label(Card + "Scroll View/Label_info") == "Tank Rush");
 
         TestEnv.Click(Card + "bg");
         Assert.True(Called("clickResultCard(" + Game(0) + ")"));
@@ -185,7 +179,7 @@ public class MoreGamesShareTests : IDisposable
         TestEnv.Click("UI Root/gzNode/buttongroup/fun3");              // 显示
 
         TestEnv.Click("UI Root/ADScene/Btn_Next");
-        Assert.Contains("YOUR_TGSDK_REWARD_VIDEO_SCENE_ID_2", Label("UI Root/ADScene/lbl"));
+        Assert.Contains("YOUR_TGSDK_REWARD_VIDEO_SCENE_ID_2", TestEnv.Label("UI Root/ADScene/lbl"));
         TestEnv.Click("UI Root/gzNode/buttongroup/fun4");
         Assert.Null(GameObject.Find("UI Root/ADScene"));
     }

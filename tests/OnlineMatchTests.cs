@@ -48,13 +48,6 @@ public class OnlineMatchTests : IDisposable
     // frames until the condition holds (replies and snapshots come from the server's threads)
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
     // the server's hero of the player (another player's hit or the food it ate, as the server decides)
     static void OnHero(Player p, Action<Hero> change)
     {
@@ -68,7 +61,7 @@ public class OnlineMatchTests : IDisposable
     {
         Player p = StartMatch();
         int room = BattleManager.Instance.RoomId;
-        Until(() => Label("UI Root/UITimeController/Time_BG/Label_time") == "02:59");
+        Until(() => TestEnv.Label("UI Root/UITimeController/Time_BG/Label_time") == "02:59");
 
         // level 3 on the server: the skill choice offers three skills of the weight pool; one is learned
         OnHero(p, h => h.Level = 3);
@@ -80,29 +73,29 @@ public class OnlineMatchTests : IDisposable
 
         // killed: the revive panel; diamonds revive (the server takes 10 of 100) and the hero is back
         OnHero(p, h => h.Hp = 0);
-        Until(() => Label(Relive + "reliveBtn/cost") == "10.5");
+        Until(() => TestEnv.Label(Relive + "reliveBtn/cost") == "10.5");
         TestEnv.Click(Relive + "reliveBtn");
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
         Assert.Equal(90, p.Diamond);
 
         // killed again: the price has grown; a video revives for free
         OnHero(p, h => h.Hp = 0);
-        Until(() => Label(Relive + "reliveBtn/cost") == "15.75");
+        Until(() => TestEnv.Label(Relive + "reliveBtn/cost") == "15.75");
         TestEnv.Click(Relive + "freeReliveBtn");
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/ResurrectionPanel(Clone)") == null);
         Assert.Equal(90, p.Diamond);
 
         // a third time: give up after 5 s -> the chest with the level's coins -> the results
         OnHero(p, h => h.Hp = 0);
-        Until(() => Label(Relive + "reliveBtn/cost") == "23.625");
+        Until(() => TestEnv.Label(Relive + "reliveBtn/cost") == "23.625");
         Until(() => GameObject.Find(Relive + "Return") != null);
         TestEnv.Click(Relive + "Return");
-        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "8");   // online level 3: 3 * 4 - 4
+        Until(() => TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "8");   // online level 3: 3 * 4 - 4
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");   // "just take it" (not the video)
-        Until(() => Label("UI Root/GameOverPanel(Clone)/reward/reward") == "+8");
+        Until(() => TestEnv.Label("UI Root/GameOverPanel(Clone)/reward/reward") == "+8");
         Assert.Equal(508, p.Coin);
-        Assert.Equal("25", Label("UI Root/GameOverPanel(Clone)/score"));        // level 3: 10 + 15 exp
-        Assert.Equal("50", Label("UI Root/GameOverPanel(Clone)/finalscore"));   // online x2
+        Assert.Equal("25", TestEnv.Label("UI Root/GameOverPanel(Clone)/score"));        // level 3: 10 + 15 exp
+        Assert.Equal("50", TestEnv.Label("UI Root/GameOverPanel(Clone)/finalscore"));   // online x2
 
         // replay: registers and pairs again, a new hero in a match
         TestEnv.Click("UI Root/GameOverPanel(Clone)/button_again");
@@ -117,7 +110,7 @@ public class OnlineMatchTests : IDisposable
         p.Diamond = 5;
         UserDataManager.Instance.DiamondNum = 5;
         OnHero(p, h => h.Hp = 0);
-        Until(() => Label(Relive + "reliveBtn/cost") == "10.5");
+        Until(() => TestEnv.Label(Relive + "reliveBtn/cost") == "10.5");
         TestEnv.Click(Relive + "reliveBtn");
         Assert.Contains("Not enough gems to revive", GameObject.Find("UI Root/TipsPanel").GetComponentsInChildren<UILabel>().Select(l => l.text));
         Until(() => GameObject.Find("UI Root/BoxPanel(Clone)") != null);
@@ -147,8 +140,8 @@ public class OnlineMatchTests : IDisposable
         Assert.Equal(EModeType.eOneLimited, GameLogic.ModeManager.getModeType());
         Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
         OnHero(p, h => h.Hp = 0);
-        Until(() => Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "5");
-        Until(() => Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "1");
+        Until(() => TestEnv.Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "5");
+        Until(() => TestEnv.Label("UI Root/UITimeController/DeadTime_BG/Label_DeadTime") == "1");
         Until(() => BattleManager.Instance.getMainPlay() != null && GameObject.Find("UI Root/UITimeController/DeadTime_BG") == null);
     }
 
@@ -161,7 +154,7 @@ public class OnlineMatchTests : IDisposable
         Until(() => BattleManager.Instance.getMainPlay() != null);
         Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
         // the server's end flag once the 3 s are up: the chest (alone, first in the ranking: 80 coins), then the results
-        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "80");
+        Until(() => TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") == "80");
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         Until(() => GameObject.Find("UI Root/TimerOverPanel(Clone)") != null);
         Assert.Equal(580, p.Coin);

@@ -49,13 +49,6 @@ public class RankedTests : IDisposable
         Assert.True(done());
     }
 
-
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
     static GameServerStub.Team RankedTeam(GameServerStub.Player p)
     {
         return GameHost.Server.Teams.Values.FirstOrDefault(t => t.Id.StartsWith("Q") && t.Members.Contains(p.UserId));
@@ -113,11 +106,11 @@ public class RankedTests : IDisposable
         finally { GameHost.Server.RoomOpenTime = 180; GameHost.Server.HitPerSecond = 20f; GameHost.Server.HitPerLevel = 5f; }
         TestEnv.Until(() => p.QualifyingScore == before + GameHost.Server.QualifyingWinScore);
         Assert.Equal(before + GameHost.Server.QualifyingWinScore, p.QualifyingScore);
-        Assert.Equal("WIN", Label("UI Root/TeamQualifyingOverPanel(Clone)/title"));
-        Assert.Equal(p.QualifyingScore.ToString(), Label("UI Root/TeamQualifyingOverPanel(Clone)/segment/score"));
+        Assert.Equal("WIN", TestEnv.Label("UI Root/TeamQualifyingOverPanel(Clone)/title"));
+        Assert.Equal(p.QualifyingScore.ToString(), TestEnv.Label("UI Root/TeamQualifyingOverPanel(Clone)/segment/score"));
         Assert.Equal(p.QualifyingScore, UserDataManager.Instance.QualifyingScore);
         TestEnv.Click("UI Root/TeamQualifyingOverPanel(Clone)/backButton");
-        Until(() => Label("UI Root/LoginPanel/Container/unlock/qualifying/segment/score") == p.QualifyingScore.ToString());
+        Until(() => TestEnv.Label("UI Root/LoginPanel/Container/unlock/qualifying/segment/score") == p.QualifyingScore.ToString());
     }
 
     [Fact]
@@ -189,11 +182,11 @@ public class RankedTests : IDisposable
         Until(() => GameObject.Find(Info + "reward/gold/num") != null);
         Assert.Equal(coin + 600, p.Coin);   // the table's row for 450: minScore 400
         Assert.Equal(p.Coin, UserDataManager.Instance.CoinNum);
-        Assert.Equal("600", Label(Info + "reward/gold/num"));
+        Assert.Equal("600", TestEnv.Label(Info + "reward/gold/num"));
         Until(() => GameObject.Find(Info + "nextButton") != null);
         TestEnv.Click(Info + "nextButton");
-        Assert.Equal("450", Label(Info + "newSeason/score"));   // the claim's reply carries the new season's score
-        Assert.Equal(LanguageManager.Instance.getLanguageByTID("ranked_grading_silver") + "4", Label(Info + "newSeason/segment"));   // tiers count down: 400..600 is the 4th of silver
+        Assert.Equal("450", TestEnv.Label(Info + "newSeason/score"));   // the claim's reply carries the new season's score
+        Assert.Equal(LanguageManager.Instance.getLanguageByTID("ranked_grading_silver") + "4", TestEnv.Label(Info + "newSeason/segment"));   // tiers count down: 400..600 is the 4th of silver
         Until(() => GameObject.Find(Info + "nextButton") != null);
         TestEnv.Click(Info + "nextButton");
         TestEnv.Frames(2);

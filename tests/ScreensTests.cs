@@ -38,8 +38,6 @@ public class ScreensTests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
-
     static bool Shown(string path) { return GameObject.Find(path) != null; }
 
     [Fact]
@@ -51,12 +49,12 @@ public class ScreensTests : IDisposable
         GameHost.Server.Notices.Add(new GameServerStub.Notice { title = "Weekend event", content = "Battle royale matches earn event points." });
         TestEnv.Click(Lobby + "noticeButtonContainer/noticeButton");
         Until(() => Shown(Notice + "tabs/tab1"));
-        Assert.Equal("Welcome", Label(Notice + "tabs/tab0/Label"));
-        Assert.Equal("Welcome to the arena!", Label(Notice + "content"));
+        Assert.Equal("Welcome", TestEnv.Label(Notice + "tabs/tab0/Label"));
+        Assert.Equal("Welcome to the arena!", TestEnv.Label(Notice + "content"));
 
         TestEnv.Click(Notice + "tabs/tab1");
-        Assert.Equal("Weekend event", Label(Notice + "title"));
-        Assert.Equal("Battle royale matches earn event points.", Label(Notice + "content"));
+        Assert.Equal("Weekend event", TestEnv.Label(Notice + "title"));
+        Assert.Equal("Battle royale matches earn event points.", TestEnv.Label(Notice + "content"));
         TestEnv.Click(Notice + "closeBtn");
         Assert.False(Shown("UI Root/NoticePanel(Clone)"));
     }
@@ -72,18 +70,18 @@ public class ScreensTests : IDisposable
         Until(() => Shown(Lobby + "Container/emailBtn/NewEmailIcon"));
         TestEnv.Click(Lobby + "Container/emailBtn");
         Until(() => Shown(Mail + "list/mail1"));
-        Assert.Equal("Gift", Label(Mail + "list/mail0/title"));
-        Assert.Equal("News", Label(Mail + "list/mail1/title"));
-        Assert.Equal("29 days left", Label(Mail + "list/mail1/leftTime"));
-        Assert.Equal(LocalEmailManager.Instance.ChangeDateTime(DateTime.Now), Label(Mail + "list/mail1/time"));
+        Assert.Equal("Gift", TestEnv.Label(Mail + "list/mail0/title"));
+        Assert.Equal("News", TestEnv.Label(Mail + "list/mail1/title"));
+        Assert.Equal("29 days left", TestEnv.Label(Mail + "list/mail1/leftTime"));
+        Assert.Equal(LocalEmailManager.Instance.ChangeDateTime(DateTime.Now), TestEnv.Label(Mail + "list/mail1/time"));
 
         TestEnv.Click(Mail + "list/mail1");
-        Assert.Equal("Season 2 is here", Label(Mail + "detail/content"));
+        Assert.Equal("Season 2 is here", TestEnv.Label(Mail + "detail/content"));
         Assert.False(Shown(Mail + "list/mail1/noRead"));
         Assert.True(Shown(Lobby + "Container/emailBtn/NewEmailIcon"));   // the gift is still unread
         TestEnv.Click(Mail + "detail/closeBtn");
         TestEnv.Click(Mail + "list/mail0");
-        Assert.Equal("Coins for you", Label(Mail + "detail/content"));
+        Assert.Equal("Coins for you", TestEnv.Label(Mail + "detail/content"));
         Assert.False(Shown(Lobby + "Container/emailBtn/NewEmailIcon"));
         Assert.Equal(0, LocalEmailManager.Instance.GetEmailNoRead());
 
@@ -97,8 +95,8 @@ public class ScreensTests : IDisposable
     {
         GameServerStub.Player p = Start(firstToday: true);
         Until(() => Shown(Seven + "days/day7"));
-        Assert.Equal("100", Label(Seven + "days/day1/num"));
-        Assert.Equal("50", Label(Seven + "days/day7/num"));
+        Assert.Equal("100", TestEnv.Label(Seven + "days/day1/num"));
+        Assert.Equal("50", TestEnv.Label(Seven + "days/day7/num"));
         Assert.True(Shown(Seven + "days/day1/today"));
         int coin = p.Coin;
 
@@ -122,7 +120,7 @@ public class ScreensTests : IDisposable
         GameHost.Server.RoomOpenTime = 3;
         TestEnv.Click(Lobby + "Container/unlock/TimerActivity");      // a timed battle to its end: its result reaches the server
         const string Coins = "UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number";   // the chest, once it shows its coins
-        Until(() => Shown(Coins) && Label(Coins) != string.Empty && Label(Coins) != "0");
+        Until(() => Shown(Coins) && TestEnv.Label(Coins) != string.Empty && TestEnv.Label(Coins) != "0");
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         Until(() => Shown("UI Root/TimerOverPanel(Clone)"));
 
@@ -134,8 +132,8 @@ public class ScreensTests : IDisposable
         TestEnv.Click(Shop + "achieveButton");
         Until(() => Shown(Shop + "achievePanel/Scroll View/AchieveItem1"));
         string reached = Shop + "achievePanel/Scroll View/AchieveItem0/";
-        Assert.Equal("First match", Label(reached + "AchieveLabel/achieveLabel"));
-        Assert.Equal("0/5", Label(Shop + "achievePanel/Scroll View/AchieveItem1/Progress"));
+        Assert.Equal("First match", TestEnv.Label(reached + "AchieveLabel/achieveLabel"));
+        Assert.Equal("0/5", TestEnv.Label(Shop + "achievePanel/Scroll View/AchieveItem1/Progress"));
         Assert.Equal(2, GameObject.Find(Shop.TrimEnd('/')).transform.parent.GetComponent<ActivityShopPanel>().allAItems.Count);
 
         int coin = p.Coin;
@@ -144,6 +142,6 @@ public class ScreensTests : IDisposable
         Assert.Equal(coin + 100, p.Coin);
         Assert.Equal(p.Coin, UserDataManager.Instance.CoinNum);
         TestEnv.Click(Shop + "achievePanel/closeBtn");
-        Assert.Equal(p.Coin.ToString(), Label(Shop + "shopPanel/home_gold/gold_label"));
+        Assert.Equal(p.Coin.ToString(), TestEnv.Label(Shop + "shopPanel/home_gold/gold_label"));
     }
 }

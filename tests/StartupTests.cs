@@ -19,8 +19,6 @@ public class StartupTests : IDisposable
 
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-    static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
-
     // a returning player (no guide, no daily pop-ups) started with or without the hot update
     static void Start(bool updateMode)
     {
@@ -38,7 +36,7 @@ public class StartupTests : IDisposable
     {
         Start(true);   // the server stand-in serves no update files: files.txt is not found
         GameServerStub.Player p = GameHost.Server.Players[UserDataManager.Instance.UserId];
-        Assert.Equal(p.Coin.ToString(), Label("UI Root/LoginPanel/home_gold/goldLabel"));
+        Assert.Equal(p.Coin.ToString(), TestEnv.Label("UI Root/LoginPanel/home_gold/goldLabel"));
     }
 
     [Fact]

@@ -43,30 +43,19 @@ public class StoreOfferTests : IDisposable
         TestEnv.Frames(2);
     }
 
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
-    static string[] Tips()
-    {
-        return GameObject.Find("UI Root/TipsPanel").GetComponentsInChildren<UILabel>(false).Select(l => l.text).ToArray();
-    }
-
     [Fact]
     public void FirstCharge_ShowsTheReward_UnpaidIsRefused_PaidGivesDiamondsOnBothSidesAndTheSkin()
     {
         GameServerStub.Player p = Start();
         TestEnv.Click(Lobby + "Container/firstCharge");
-        Assert.True(TestEnv.Until(() => Label(FirstPay + "reward/diamond") != null));
-        Assert.Equal("Swordswoman", Label(FirstPay + "reward/skinName"));
+        Assert.True(TestEnv.Until(() => TestEnv.Label(FirstPay + "reward/diamond") != null));
+        Assert.Equal("Swordswoman", TestEnv.Label(FirstPay + "reward/skinName"));
         Assert.Equal("char_4", GameObject.Find(FirstPay + "reward/skin").GetComponent<UISprite>().spriteName);
-        Assert.Equal("+120", Label(FirstPay + "reward/diamond"));
+        Assert.Equal("+120", TestEnv.Label(FirstPay + "reward/diamond"));
 
         TestEnv.Click(FirstPay + "buyButton");
         Assert.Equal("diamonds_60", GooglePlayBilling.BuyRequests.Last());
-        Assert.Contains("Purchase cancelled", Tips());
+        Assert.Contains("Purchase cancelled", TestEnv.Tips());
         Assert.False(UserDataManager.Instance.HasFirstCharge);
         Assert.False(UserDataManager.Instance.getIsUnlockSkinId(4));
 
@@ -90,7 +79,7 @@ public class StoreOfferTests : IDisposable
 
         TestEnv.Click(Lobby + "home_gold/goldButton");
         const string Grid = "UI Root/StorePanel(Clone)/ScaleContainer/ScrollView/Grid/";
-        Assert.True(TestEnv.Until(() => Label(Grid + "coin_30000/Buy_button/btn_text") == "200"));
+        Assert.True(TestEnv.Until(() => TestEnv.Label(Grid + "coin_30000/Buy_button/btn_text") == "200"));
         TestEnv.Click(Grid + "coin_30000/Buy_button");
         Assert.True(TestEnv.Until(() => p.Diamond == 320));
         Assert.True(TestEnv.Until(() => UserDataManager.Instance.DiamondNum == 320));
@@ -105,11 +94,11 @@ public class StoreOfferTests : IDisposable
         TestEnv.Click("UI Root/ChooseHeroPanel(Clone)/heroShopBtn", 10);
         TestEnv.Click(Shop + "titlebar2/titlebg_off", 10);
         TestEnv.Click(Shop + "SuperScroll/SuperGrid/1000000153/front/choose_christmas", 10);
-        Assert.True(TestEnv.Until(() => Label(HeroOffer + "buyButton/price") == "US$2.99"));
+        Assert.True(TestEnv.Until(() => TestEnv.Label(HeroOffer + "buyButton/price") == "US$2.99"));
 
         TestEnv.Click(HeroOffer + "buyButton");
         Assert.Equal("hero_153", GooglePlayBilling.BuyRequests.Last());
-        Assert.Contains("Purchase cancelled", Tips());
+        Assert.Contains("Purchase cancelled", TestEnv.Tips());
         Assert.False(UserDataManager.Instance.getIsUnlockSkinId(153));
 
         Paid("hero_153", "GPA.hero");
@@ -124,7 +113,7 @@ public class StoreOfferTests : IDisposable
     {
         Start();
         TestEnv.Click(Lobby + "Container/newPlayerHero");
-        Assert.True(TestEnv.Until(() => Tips().Contains("The event has ended")));
+        Assert.True(TestEnv.Until(() => TestEnv.Tips().Contains("The event has ended")));
         Assert.Null(GameObject.Find("UI Root/ViewNewPlayerCardPanel(Clone)"));
         Assert.False(UserDataManager.Instance.ActivityNewPlayerCardIsOpen());
     }

@@ -46,41 +46,28 @@ public class StoreTests : IDisposable
         Assert.True(TestEnv.Until(done));
     }
 
-
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
-    // the texts of the floating tips now shown
-    static string[] Tips()
-    {
-        return GameObject.Find("UI Root/TipsPanel").GetComponentsInChildren<UILabel>(false).Select(l => l.text).ToArray();
-    }
-
     [Fact]
     public void DiamondStore_ShowsBillingPrices_UnpaidGivesNothing_PaidCreditsAndEndsTheFirstChargeOffer()
     {
         GameServerStub.Player p = Start();
         TestEnv.Click("UI Root/LoginPanel/home_diamond/diamondButton");
-        Until(() => Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "5");
-        Assert.Equal("US$0.99", Label(Grid + "diamonds_60/Buy_button/btn_text"));
-        Assert.Equal("US$4.99", Label(Grid + "diamonds_300/Buy_button/btn_text"));
-        Assert.Equal("100", Label(Store + "MoveContainer/Num_diamond/diamond_label"));
+        Until(() => TestEnv.Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "5");
+        Assert.Equal("US$0.99", TestEnv.Label(Grid + "diamonds_60/Buy_button/btn_text"));
+        Assert.Equal("US$4.99", TestEnv.Label(Grid + "diamonds_300/Buy_button/btn_text"));
+        Assert.Equal("100", TestEnv.Label(Store + "MoveContainer/Num_diamond/diamond_label"));
 
         TestEnv.Click(Grid + "diamonds_60/Buy_button");
         Assert.Equal("diamonds_60", GooglePlayBilling.BuyRequests.Last());
         Assert.Equal(100, UserDataManager.Instance.DiamondNum);
         Assert.False(UserDataManager.Instance.HasFirstCharge);
-        Assert.Contains("Purchase cancelled", Tips());
+        Assert.Contains("Purchase cancelled", TestEnv.Tips());
 
         // the platform's answer to a paid order: the diamonds the server now holds
         GameObject.Find("DeviceListener").GetComponent<DeviceListener>().payCallBack(
             "{\"status\":100,\"productId\":\"diamonds_60\",\"orderId\":\"GPA.1\",\"count\":160}");
         TestEnv.Frames(90);
         Assert.Equal(160, UserDataManager.Instance.DiamondNum);
-        Assert.Equal("160", Label(Store + "MoveContainer/Num_diamond/diamond_label"));
+        Assert.Equal("160", TestEnv.Label(Store + "MoveContainer/Num_diamond/diamond_label"));
         Assert.True(UserDataManager.Instance.HasFirstCharge);
     }
 
@@ -89,19 +76,19 @@ public class StoreTests : IDisposable
     {
         GameServerStub.Player p = Start();
         TestEnv.Click("UI Root/LoginPanel/home_gold/goldButton");
-        Until(() => Label(Grid + "coin_1000/Buy_button/btn_text") == "10");
+        Until(() => TestEnv.Label(Grid + "coin_1000/Buy_button/btn_text") == "10");
 
         TestEnv.Click(Grid + "coin_1000/Buy_button");
-        Until(() => Label(Store + "MoveContainer/Num_gold/gold_label") == "1500");
+        Until(() => TestEnv.Label(Store + "MoveContainer/Num_gold/gold_label") == "1500");
         Assert.Equal(1500, p.Coin);
         Assert.Equal(90, p.Diamond);
         Assert.Equal(90, UserDataManager.Instance.DiamondNum);
 
         TestEnv.Click(Grid + "coin_30000/Buy_button");   // 200 diamonds
-        Assert.Equal("Not enough gems. Buy some?", Label("UI Root/CommonTipsPanel(Clone)/content"));
+        Assert.Equal("Not enough gems. Buy some?", TestEnv.Label("UI Root/CommonTipsPanel(Clone)/content"));
         TestEnv.Click("UI Root/CommonTipsPanel(Clone)/double/rightButton");
         Assert.Null(GameObject.Find("UI Root/CommonTipsPanel(Clone)"));
-        Until(() => Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
+        Until(() => TestEnv.Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
         Assert.Equal(1500, p.Coin);
     }
 
@@ -110,10 +97,10 @@ public class StoreTests : IDisposable
     {
         GameServerStub.Player p = Start();
         TestEnv.Click("UI Root/LoginPanel/home_diamond/diamondButton");
-        Until(() => Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "5");
+        Until(() => TestEnv.Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "5");
 
         TestEnv.Click(Grid + "free_diamond_2/Free_button");
-        Until(() => Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "4");
+        Until(() => TestEnv.Label(Grid + "free_diamond_2/Free_button/btn_text/times") == "4");
         Assert.Equal(102, p.Diamond);
         Assert.Equal(4, GameHost.Server.AdVideoTimes);
     }
@@ -124,9 +111,9 @@ public class StoreTests : IDisposable
         GameServerStub.Player p = Start();
         Assert.False(AvoidAdActivity.Instance.CanAvoidAd());
         TestEnv.Click("UI Root/LoginPanel/home_diamond/diamondButton");
-        Until(() => Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
+        Until(() => TestEnv.Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
         TestEnv.Click(Store + "ScaleContainer/titlebar1");
-        Assert.Equal("US$1.99", Label(Grid + "common_weekly_card/Buy_button/btn_text"));
+        Assert.Equal("US$1.99", TestEnv.Label(Grid + "common_weekly_card/Buy_button/btn_text"));
 
         TestEnv.Click(Grid + "common_weekly_card/Buy_button");   // unpaid: nothing
         Assert.Equal("common_weekly_card", GooglePlayBilling.BuyRequests.Last());
@@ -141,7 +128,7 @@ public class StoreTests : IDisposable
         TestEnv.Click(Grid + "common_weekly_card/Get_button");
         Until(() => UserDataManager.Instance.DiamondNum == 120);
         Assert.Equal(120, p.Diamond);
-        Assert.Equal("6 days left", Label(Grid + "common_weekly_card/info2"));
+        Assert.Equal("6 days left", TestEnv.Label(Grid + "common_weekly_card/info2"));
 
         CommonHttpManager.Instance.weekCardRewardRequest(1);   // a second claim the same day is refused
         TestEnv.Frames(30);
@@ -159,20 +146,20 @@ public class StoreTests : IDisposable
 
         const string Card = "UI Root/ViewNewPlayerCardPanel(Clone)/Back/";
         TestEnv.Click("UI Root/LoginPanel/Container/newPlayerHero");
-        Until(() => Label(Card + "buyBtn/lastTime") == "US$0.99");
+        Until(() => TestEnv.Label(Card + "buyBtn/lastTime") == "US$0.99");
         TestEnv.Click(Card + "buyBtn");
         Assert.Equal("gold_skins_trial_card", GooglePlayBilling.BuyRequests.Last());
-        Assert.Equal("US$0.99", Label(Card + "buyBtn/lastTime"));
+        Assert.Equal("US$0.99", TestEnv.Label(Card + "buyBtn/lastTime"));
         GameHost.Server.BuyTrialCard(p);
         GameObject.Find("DeviceListener").GetComponent<DeviceListener>().payCallBack(
             "{\"status\":100,\"productId\":\"gold_skins_trial_card\",\"orderId\":\"GPA.3\",\"count\":100}");
-        Until(() => Label(Card + "buyBtn/lastTime").StartsWith("71:59:"));
+        Until(() => TestEnv.Label(Card + "buyBtn/lastTime").StartsWith("71:59:"));
         Assert.True(UserDataManager.Instance.NewPlayerCardIsBuy());
 
         TestEnv.Click(Card + "closeBtn");   // the double recharge's panel follows, once a day
         TestEnv.Click("UI Root/RechargeActivityPanel(Clone)/Bg/goRechargeBtn");
-        Until(() => Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
-        Assert.Equal("240", Label(Grid + "diamonds_60/buyDouble/num"));   // 60 + 60 bonus + 120 first charge
+        Until(() => TestEnv.Label(Grid + "diamonds_60/Buy_button/btn_text") == "US$0.99");
+        Assert.Equal("240", TestEnv.Label(Grid + "diamonds_60/buyDouble/num"));   // 60 + 60 bonus + 120 first charge
     }
 
     [Fact]
@@ -183,7 +170,7 @@ public class StoreTests : IDisposable
         TestEnv.Frames(2);
         TestEnv.Click("UI Root/ChristmasHeroPanel(Clone)/buyButton");
         Assert.Equal("hero_153", GooglePlayBilling.BuyRequests.Last());
-        Assert.Contains("Purchase cancelled", Tips());
+        Assert.Contains("Purchase cancelled", TestEnv.Tips());
         Assert.False(UserDataManager.Instance.getIsUnlockSkinId(153));
     }
 

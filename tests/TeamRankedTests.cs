@@ -62,12 +62,6 @@ public class TeamRankedTests : IDisposable
 
     static bool Shown(string path) { return GameObject.Find(path) != null; }
 
-    static string Label(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
     // the fight's kills come only from the test's own calls
     static void NoHits()
     {
@@ -92,7 +86,7 @@ public class TeamRankedTests : IDisposable
     {
         Server.Pair5v5MatePolls = 1;
         TestEnv.Click(Lobby + "5v5_button", 1);
-        Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
+        Until(() => Shown(Room5 + "title") && TestEnv.Label(Room5 + "title") != "");
         TestEnv.Click(Room5 + "startBtn", 1);
         Until(() => Shown(Found + "skins/Grid/1"));
     }
@@ -119,7 +113,7 @@ public class TeamRankedTests : IDisposable
         Server.RoomOpenTime = 3;
         MatchFound();
         Until(() => Singleton<TempNetData>.Instance.isInGame && BattleManager.Instance.getMainPlay() != null, 40);
-        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") is string n && n != "");
+        Until(() => TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") is string n && n != "");
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
         const string Over = "UI Root/Team5V5OverPanel(Clone)/";
         Until(() => Shown(Over + "button_again"));
@@ -145,8 +139,8 @@ public class TeamRankedTests : IDisposable
         Until(() => Shown(RoyaleRoom + "players/Player_1/me"));
         // Ann's game joins the queue after Alice: Alice's next poll lists her before the room starts
         Server.Dispatch(new Request { Key = GameServer.BATTLE_ROYALE, Content = GameServer.ParseContent("{\"userId\":90024,\"nickName\":\"Ann\",\"skinId\":3,\"headId\":0}") });
-        Until(() => Label(RoyaleRoom + "players/Player_2/Label_Name") == "Ann" || BattleManager.Instance.getMainPlay() != null);
-        Assert.Equal("Ann", Label(RoyaleRoom + "players/Player_2/Label_Name"));
+        Until(() => TestEnv.Label(RoyaleRoom + "players/Player_2/Label_Name") == "Ann" || BattleManager.Instance.getMainPlay() != null);
+        Assert.Equal("Ann", TestEnv.Label(RoyaleRoom + "players/Player_2/Label_Name"));
     }
 
     [Fact]
@@ -159,9 +153,9 @@ public class TeamRankedTests : IDisposable
         Server.RoomOpenTime = 2;
         TestEnv.Click(RankedReady + "startButton");
         Until(() => Shown(RankedOver + "segment/score"), 40);
-        Assert.Equal("LOSE", Label(RankedOver + "title"));
-        Assert.Equal("1", Label(RankedOver + "segment/score"));
-        Assert.False(string.IsNullOrEmpty(Label(RankedOver + "segment/name")));
+        Assert.Equal("LOSE", TestEnv.Label(RankedOver + "title"));
+        Assert.Equal("1", TestEnv.Label(RankedOver + "segment/score"));
+        Assert.False(string.IsNullOrEmpty(TestEnv.Label(RankedOver + "segment/name")));
         Assert.Equal(1, me.QualifyingScore);
     }
 
@@ -178,19 +172,19 @@ public class TeamRankedTests : IDisposable
         Hero mine = room.Heros.Single(h => h.UserId == me.UserId);
         List<Hero> blue = room.Heros.Where(h => h.Side == 0).ToList();
         Kills(room, blue[0], mine, blue[1], mine, room.Heros.First(h => h.Side == 1 && h.Bot), blue[2]);
-        Until(() => Label(Board + "Anchor2/teamkilling5V5_bg/my") == "2" && Label(Board + "Anchor2/teamkilling5V5_bg/enemy") == "1");
-        Assert.Equal("2", Label(Board + "Anchor1/rank6/killed"));   // the player's own row: first by kills
-        Assert.Equal("1", Label(Board + "Anchor1/rank6/rank"));
+        Until(() => TestEnv.Label(Board + "Anchor2/teamkilling5V5_bg/my") == "2" && TestEnv.Label(Board + "Anchor2/teamkilling5V5_bg/enemy") == "1");
+        Assert.Equal("2", TestEnv.Label(Board + "Anchor1/rank6/killed"));   // the player's own row: first by kills
+        Assert.Equal("1", TestEnv.Label(Board + "Anchor1/rank6/rank"));
 
         Server.RoomOpenTime = 0;   // the room's time is up
-        Until(() => Label(RankedOver + "segment/score") == "21", 40);   // 1, the floor a new account starts at, and a win's 20
-        Assert.Equal("WIN", Label(RankedOver + "title"));
-        Assert.Equal("2", Label(RankedOver + "teamKilled"));
-        Assert.False(string.IsNullOrEmpty(Label(RankedOver + "segment/name")));
-        Assert.Equal("20", Label(RankedOver + "scoreChange/value"));
+        Until(() => TestEnv.Label(RankedOver + "segment/score") == "21", 40);   // 1, the floor a new account starts at, and a win's 20
+        Assert.Equal("WIN", TestEnv.Label(RankedOver + "title"));
+        Assert.Equal("2", TestEnv.Label(RankedOver + "teamKilled"));
+        Assert.False(string.IsNullOrEmpty(TestEnv.Label(RankedOver + "segment/name")));
+        Assert.Equal("20", TestEnv.Label(RankedOver + "scoreChange/value"));
         Assert.Equal(21, me.QualifyingScore);
         string[] red = room.Heros.Where(h => h.Side == 1).Select(h => h.NickName).ToArray();
-        for (int i = 0; i < 5; i++) Assert.Contains(Label(RankedOver + "players/player" + i + "/name"), red);   // the player's own team
+        for (int i = 0; i < 5; i++) Assert.Contains(TestEnv.Label(RankedOver + "players/player" + i + "/name"), red);   // the player's own team
     }
 
     [Fact]
@@ -206,22 +200,22 @@ public class TeamRankedTests : IDisposable
         List<Hero> red = room.Heros.Where(h => h.Side == 1 && h.Bot).ToList();
         List<Hero> blue = room.Heros.Where(h => h.Side == 0).ToList();
         Kills(room, blue[0], mine, red[0], blue[1], red[1], blue[1]);
-        Until(() => Label("UI Root/rank5V5(Clone)/rank5v5/enemyKilled") == "2");
-        Assert.Equal("1", Label("UI Root/rank5V5(Clone)/rank5v5/ownKilled"));
+        Until(() => TestEnv.Label("UI Root/rank5V5(Clone)/rank5v5/enemyKilled") == "2");
+        Assert.Equal("1", TestEnv.Label("UI Root/rank5V5(Clone)/rank5v5/ownKilled"));
 
         Kills(room, mine, blue[1]);   // the player is dead as the time is up: the chest, then the result
         Until(() => Shown("UI Root/UITimeController/DeadTime_BG"));
         Server.RoomOpenTime = 0;
-        Until(() => Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") is string n && n != "", 40);
+        Until(() => TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") is string n && n != "", 40);
         TestEnv.Frames(200);   // longer than the death countdown
         TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
-        Until(() => Label(Over5 + "title") is string t && t != "");
-        Assert.Equal("LOSE", Label(Over5 + "title"));
-        Assert.Equal("1", Label(Over5 + "allkills/Label_allkills_number"));
-        Assert.Equal("1", Label(Over5 + "kill/Label_kill_number"));
+        Until(() => TestEnv.Label(Over5 + "title") is string t && t != "");
+        Assert.Equal("LOSE", TestEnv.Label(Over5 + "title"));
+        Assert.Equal("1", TestEnv.Label(Over5 + "allkills/Label_allkills_number"));
+        Assert.Equal("1", TestEnv.Label(Over5 + "kill/Label_kill_number"));
         Assert.True(Shown(Over5 + "players/p1/me"));         // first by kills in the own team
         Assert.True(Shown(Over5 + "players/p1/mvp_bg"));
-        Assert.Equal("1", Label(Over5 + "players/p1/Label_kill"));
+        Assert.Equal("1", TestEnv.Label(Over5 + "players/p1/Label_kill"));
         Assert.False(Shown(Over5 + "players/p2/mvp_bg"));
     }
 
@@ -237,12 +231,12 @@ public class TeamRankedTests : IDisposable
         Hero mine = room.Heros.Single(h => h.UserId == me.UserId);
         List<Hero> bots = room.Heros.Where(h => h.Bot).ToList();
         Kills(room, bots[0], mine);
-        Until(() => Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label2") == bots[0].NickName);
-        Assert.Equal("Alice", Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label1"));
+        Until(() => TestEnv.Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label2") == bots[0].NickName);
+        Assert.Equal("Alice", TestEnv.Label("UI Root/EscapeManager(Clone)/killBoard/killBoardInfo(Clone)/Label1"));
 
         Kills(room, bots.Skip(1).SelectMany(b => new[] { b, mine }).ToArray());   // Alice is the last one standing
-        Until(() => Label(RoyaleOver + "rank/num") == "1", 40);
-        Assert.Equal(bots.Count.ToString(), Label(RoyaleOver + "kill/num"));
+        Until(() => TestEnv.Label(RoyaleOver + "rank/num") == "1", 40);
+        Assert.Equal(bots.Count.ToString(), TestEnv.Label(RoyaleOver + "kill/num"));
         TestEnv.Click(RoyaleOver + "homeBtn");
         Until(() => Shown(Royale + "startBtn"));   // the lobby, the royale's cool-down over
     }

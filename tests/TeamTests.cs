@@ -43,10 +43,7 @@ public class TeamTests : IDisposable
     // runs frames (the server answers on its own threads) until the condition holds
     static void Until(Func<bool> done) { Assert.True(TestEnv.Until(done)); }
 
-
     static bool Shown(string path) { return GameObject.Find(path) != null; }
-
-    static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
     // the second player's game: a request of the given kind to the same server
     static string Second(int key, string content)
@@ -72,15 +69,15 @@ public class TeamTests : IDisposable
         int me = Start();
         Server.Pair5v5MatePolls = 1000;   // nobody else is matching
         TestEnv.Click(Lobby + "Container/5v5_button", 1);
-        Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
+        Until(() => Shown(Room5 + "title") && TestEnv.Label(Room5 + "title") != "");
         GameServerStub.Team team = TeamOf(me, true);
         Assert.Equal(me, team.LeaderUserId);
-        Assert.Equal("Alice", Label(Room5 + "captain/name"));
+        Assert.Equal("Alice", TestEnv.Label(Room5 + "captain/name"));
         Assert.True(Shown(Room5 + "startBtn"));
 
         TestEnv.Click(Room5 + "startBtn", 1);
         Until(() => team.State == 1 && Shown(Room5 + "cancelBtn"));
-        Assert.Equal("10", Label(Room5 + "member1/time"));
+        Assert.Equal("10", TestEnv.Label(Room5 + "member1/time"));
         Until(() => team.State == 0);   // the 10 s countdown (game time) ends in a cancel (122)
         Until(() => Shown(Room5 + "startBtn") && !Shown(Room5 + "cancelBtn"));
     }
@@ -95,8 +92,8 @@ public class TeamTests : IDisposable
 
         // the share link opened on this phone: the Java side tells DeviceListener
         GooglePlayBilling.UnitySendMessage("DeviceListener", "openInvite", bob + "_" + teamId);
-        Until(() => Shown(Room5 + "member1/name") && Label(Room5 + "member1/name") == "Alice");
-        Assert.Equal("Bob", Label(Room5 + "captain/name"));
+        Until(() => Shown(Room5 + "member1/name") && TestEnv.Label(Room5 + "member1/name") == "Alice");
+        Assert.Equal("Bob", TestEnv.Label(Room5 + "captain/name"));
         Assert.Equal(new[] { bob, me }, TeamOf(bob, true).Members);
 
         Second(124, "{\"userId\":" + bob + ",\"teamId\":\"" + teamId + "\",\"opType\":3,\"kickUid\":" + me + "}");
@@ -109,7 +106,7 @@ public class TeamTests : IDisposable
     {
         Server.Pair5v5MatePolls = 1;
         TestEnv.Click(Lobby + "Container/5v5_button", 1);
-        Until(() => Shown(Room5 + "title") && Label(Room5 + "title") != "");
+        Until(() => Shown(Room5 + "title") && TestEnv.Label(Room5 + "title") != "");
         TestEnv.Click(Room5 + "startBtn", 1);
         Until(() => Shown("UI Root/Team5V5PlanPanel(Clone)/scaleContainer/skins/Grid/1"));   // match found: skin pick
         GameServerStub.Team team = TeamOf(me, true);
@@ -127,12 +124,12 @@ public class TeamTests : IDisposable
             GameServerStub.Team team = IntoTheMatch(me);
             Assert.Equal(4, team.Room.PairType);   // EModeType.e5V5Limited
             // the room's time is up: the end flag, the chest opens with the coins won
-            Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "");
+            Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "");
             TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
             const string Over = "UI Root/Team5V5OverPanel(Clone)/";
-            Until(() => Shown(Over + "title") && Label(Over + "title") != "");
-            Assert.Equal("WIN", Label(Over + "title"));   // no kills on either side: a draw counts as a win
-            Assert.Equal("Alice", Label(Over + "players/p1/Label_name"));
+            Until(() => Shown(Over + "title") && TestEnv.Label(Over + "title") != "");
+            Assert.Equal("WIN", TestEnv.Label(Over + "title"));   // no kills on either side: a draw counts as a win
+            Assert.Equal("Alice", TestEnv.Label(Over + "players/p1/Label_name"));
             Assert.True(Shown(Over + "players/p1/me"));
             TestEnv.Click(Over + "button_return", 1);
             Until(() => Shown(Lobby + "Container/5v5_button"));
@@ -151,7 +148,7 @@ public class TeamTests : IDisposable
         TestEnv.Quit();
         EngineLoop.Reset();
         GameHost.Start(dir);
-        Until(() => Shown("UI Root/ReturnGame(Clone)/btnReturn") && Label("UI Root/ReturnGame(Clone)/info") != "");
+        Until(() => Shown("UI Root/ReturnGame(Clone)/btnReturn") && TestEnv.Label("UI Root/ReturnGame(Clone)/info") != "");
         TestEnv.Click("UI Root/ReturnGame(Clone)/btnReturn", 1);
         Until(() => Singleton<TempNetData>.Instance.isInGame && Singleton<GameValues>.Instance.Team5V5Battle);
         Assert.Equal(EModeType.e5V5Limited, GameLogic.ModeManager.getModeType());
@@ -164,14 +161,14 @@ public class TeamTests : IDisposable
         int me = Start();
         TestEnv.Click(Lobby + "Container/unlock/teamBtn", 1);
         Until(() => UICamera.Click(GameObject.Find(Create + "moveContainer1/createBtn")));   // once its slide-in ended
-        Until(() => Shown(TeamRoom + "teamId") && Label(TeamRoom + "teamId") != "");
+        Until(() => Shown(TeamRoom + "teamId") && TestEnv.Label(TeamRoom + "teamId") != "");
         GameServerStub.Team team = TeamOf(me, false);
-        Assert.Equal(team.Id, Label(TeamRoom + "teamId"));
+        Assert.Equal(team.Id, TestEnv.Label(TeamRoom + "teamId"));
         Assert.True(Shown(TeamRoom + "startGrayBtn"));   // alone: too few to start
 
         int bob = SecondPlayer("Bob");
         Second(103, "{\"userId\":" + bob + ",\"groupId\":\"" + team.Id + "\",\"opType\":1,\"skinId\":1}");
-        Until(() => Shown(TeamRoom + "member1/name") && Label(TeamRoom + "member1/name") == "Bob");
+        Until(() => Shown(TeamRoom + "member1/name") && TestEnv.Label(TeamRoom + "member1/name") == "Bob");
         Assert.True(Shown(TeamRoom + "startBtn"));
         Assert.True(Shown(TeamRoom + "member1/kick/kickBtn"));
     }

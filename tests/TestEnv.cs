@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Runtime.CompilerServices;
@@ -77,6 +78,19 @@ public static class TestEnv
     {
         Assert.True(UICamera.Click(GameObject.Find(path)), path);
         Frames(frames);
+    }
+
+    /// <summary>The text of the UILabel at path (null when no active object is there).</summary>
+    public static string Label(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    /// <summary>The texts of the floating tips now shown.</summary>
+    public static string[] Tips()
+    {
+        return GameObject.Find("UI Root/TipsPanel").GetComponentsInChildren<UILabel>(false).Select(l => l.text).ToArray();
     }
 
     public static void Frames(int n)

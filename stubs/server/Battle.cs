@@ -366,16 +366,7 @@ namespace GameServerStub
             if (IsTeam5Room(room)) Team5Frame(w, room, ranking);   // Team.cs (ranked: Qualifying.cs)
             else
             {
-                w.Write((byte)0x73);
-                w.Write((byte)0x6c);
-                w.Write((byte)ranking.Count);
-                foreach (Hero h in ranking)
-                {
-                    w.Write(h.EntityId);
-                    w.Write((short)h.Kills);
-                    w.Write((byte)h.SkinId);
-                    WriteName(w, h.NickName);
-                }
+                WriteRanking(w, 0x73, 0x6c, ranking);
                 if (room.PairType == 1 || room.PairType == 3 || room.PairType == 6) { w.Write((byte)0x74); w.Write((byte)0x6d); w.Write((byte)(room.EndTime != 0 ? 1 : 0)); }   // the timed battles' end flag "tm"
                 if (room.PairType == PAIR_TYPE_BATTLE_ROYALE) RoyaleFrame(w, room, to);   // BattleRoyale.cs
             }
@@ -383,6 +374,21 @@ namespace GameServerStub
             w.Write((byte)0);
             w.Flush();
             return ms.ToArray();
+        }
+
+        /// <summary>A ranking section: its two tag bytes, the count, then each hero's entity id, kills, skin and name.</summary>
+        private static void WriteRanking(BinaryWriter w, byte tag1, byte tag2, List<Hero> ranking)
+        {
+            w.Write(tag1);
+            w.Write(tag2);
+            w.Write((byte)ranking.Count);
+            foreach (Hero h in ranking)
+            {
+                w.Write(h.EntityId);
+                w.Write((short)h.Kills);
+                w.Write((byte)h.SkinId);
+                WriteName(w, h.NickName);
+            }
         }
 
         private void StopBattles()

@@ -276,16 +276,7 @@ namespace GameServerStub
         /// </summary>
         private void Team5Frame(BinaryWriter w, Room room, List<Hero> ranking)
         {
-            w.Write((byte)0x83);
-            w.Write((byte)0x8c);
-            w.Write((byte)ranking.Count);
-            foreach (Hero h in ranking)
-            {
-                w.Write(h.EntityId);
-                w.Write((short)h.Kills);
-                w.Write((byte)h.SkinId);
-                WriteName(w, h.NickName);
-            }
+            WriteRanking(w, 0x83, 0x8c, ranking);   // Battle.cs
             w.Write((byte)0x84);
             w.Write((byte)0x8d);
             w.Write((byte)(room.EndTime != 0 ? 1 : 0));
