@@ -33,11 +33,6 @@ public class EnemyManager : Singleton<EnemyManager>
             playerEvent.eid = data.entityId;
             playerEvent.skinId = data.skinId;
         }
-        SkillController skillController = go.GetComponent<SkillController>();
-        if (skillController != null)
-        {
-            skillController.check();   // its parts before the skills the server lists (after a revive) are applied
-        }
         onPlayerUpdate(data);
         return go;
     }

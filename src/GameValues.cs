@@ -117,7 +117,7 @@ public class GameValues : Singleton<GameValues>
         player = Object.Instantiate(playerPrefab) as GameObject;
         m_playerEvent = player.GetComponent<PlayerEvent>();
         m_skillController = player.GetComponent<SkillController>();
-        // 技能即可学 (复活时立刻补回), 移动摇杆按英雄的速度移动它
+        // 技能即可学 (复活时立刻补回; 联网时在服务器列出的技能之前, EnemyManager.createPlayer), 移动摇杆按英雄的速度移动它
         m_skillController.check();
         if (isRelive)
         {
