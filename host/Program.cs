@@ -29,7 +29,8 @@ public static class Program
         GameHost.ServerSettings = GameServerStub.GameServer.SettingsFile;   // the operator's settings (events, season, test accounts)
         GameHost.Start(data);
         if (GameHost.Server != null) Console.WriteLine("game server stand-in: " + GameHost.Server.Url);
-        if (update != null) GameHost.Server.FilesRoot = update;
+        if (update != null && GameHost.Server != null) GameHost.Server.FilesRoot = update;
+        else if (update != null) Console.WriteLine("--update: the update files come from the server at GAME_SERVER (the host that started it serves its own --update folder)");
         Step(15);
 
         string line;

@@ -95,7 +95,7 @@ public class skinItemAni : MonoBehaviour {
 
         Transform tran = transform.FindChild("name");
         // The name label moves to x = -25 when the back is shown and back to 0 for the front.
-        tran.localPosition = new Vector3(isFront ? 0 : -25, tran.localPosition.y, tran.localPosition.z);
+        tran.localPosition = new Vector3(isFront ? -25 : 0, tran.localPosition.y, tran.localPosition.z);
          transform.FindChild("front").gameObject.SetActive(!isFront);
          transform.FindChild("back").gameObject.SetActive(isFront);
    }
