@@ -1,7 +1,7 @@
 using LuaInterface;
 
 /// <summary>
-/// 注册所有 *Wrap.cs 到 Lua (全局, LuaFramework, Qualifying 模块)
+/// 注册所有 *Wrap.cs 到 Lua (全局, LuaFramework, Qualifying, UnityEngine 模块)
 /// </summary>
 public static class LuaBinder
 {
@@ -50,6 +50,9 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("Qualifying");
 		Qualifying_QualifyingConfigWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("UnityEngine");
+		UnityEngine_GameObjectWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}

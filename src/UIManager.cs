@@ -889,6 +889,7 @@ public class UIManager
             UIClass ui = tempStack.Pop();
             m_stack.Push(ui);
         }
+        LuaFramework.Util.CallMethod("ViewLoginPanel", "RefreshBorderTipEffect");
     }
     /**
      * 连续弹出直到弹出有指定类型的元素为止。

@@ -101,6 +101,26 @@ public class ActivityTests : IDisposable
     }
 
     [Fact]
+    public void PetCapsuleDraw_GivesAPet_ThenChosenBesideTheHero()
+    {
+        GameHost.Server.FindEggBox(1, 2).Active = true;
+        GameServerStub.Player p = Start();
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Egg + "allEggType/ViewEggActivityBtnItem1");   // the pet pool
+        TestEnv.Click(Egg + "buttons/OneEggBtn");
+        TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");
+        Until(() => Shown(Egg + "getOneRewardPanel/oneGo/0/propGo/propIcon"));
+        Assert.Equal(1, p.Props[4001]);                     // the pool's first prize: the pet 4001
+        TestEnv.Click(Egg + "CloseBtn");
+
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        TestEnv.Click("UI Root/ChooseHeroPanel(Clone)/choosePetBtn", 10);
+        TestEnv.Click("UI Root/ChoosePetPanel/pet4001", 10);
+        Assert.Equal("4001", Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId")[0].ToString());
+        Assert.True(Shown("UI Root/ChooseHeroPanel(Clone)/petSetting/petGo/model"));
+    }
+
+    [Fact]
     public void CapsuleDraw_TenWithTooFewDiamonds_IsRefusedWithoutARequest()
     {
         GameServerStub.Player p = Start();

@@ -201,10 +201,10 @@ public class HeroSkinTests : IDisposable
         Assert.True(Find(Hero + "petSetting/petSp").activeSelf);
 
         TestEnv.Click(Hero + "choosePetBtn", 10);
-        TestEnv.Click("UI Root/ChoosePetPanel/pet1", 10);
+        TestEnv.Click("UI Root/ChoosePetPanel/pet4000", 10);
 
         Assert.Null(Find("UI Root/ChoosePetPanel"));
         Assert.NotNull(Find(Hero + "petSetting/petGo/model"));
-        Assert.Equal("skill_3", Sprite(Hero + "petSkill"));
+        Assert.Equal("skill_1", Sprite(Hero + "petSkill"));
     }
 }

@@ -70,6 +70,8 @@ public class LanguageLuaTests : IDisposable
         TestEnv.Click(Gz + "buttongroup/fun1");
         Assert.Equal("开", TestEnv.Label(Gz + "buttongroup/fun1/Label"));
         Assert.Equal("4000", TestEnv.Label(Gz + "buttongroup/fun2/Label"));
+        TestEnv.Click(Lobby + "SkinButton", 10);                   // the hero screen shows the test pet's model
+        Assert.NotNull(GameObject.Find("UI Root/ChooseHeroPanel(Clone)/petSetting/petGo/model"));
         TestEnv.Click(Gz + "buttongroup/fun3");
         Assert.Equal("4001", TestEnv.Label(Gz + "buttongroup/fun2/Label"));
 

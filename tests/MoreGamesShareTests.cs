@@ -162,7 +162,7 @@ public class MoreGamesShareTests : IDisposable
         Start();
         TestEnv.Click(Lobby + "SkinButton", 10);
         TestEnv.Click("UI Root/ChooseHeroPanel(Clone)/choosePetBtn", 10);
-        TestEnv.Click("UI Root/ChoosePetPanel/pet1", 10);
+        TestEnv.Click("UI Root/ChoosePetPanel/pet4000", 10);
         GameObject model = GameObject.Find("UI Root/ChooseHeroPanel(Clone)/petSetting/petGo/model");
         Assert.Equal(3300, model.GetComponent<Renderer>().sharedMaterial.renderQueue);
     }

@@ -167,7 +167,7 @@ public class RankedTests : IDisposable
     }
 
     [Fact]
-    public void SeasonSettlement_RewardBoxOnceThenNewSeason()
+    public void SeasonSettlement_RewardBoxOnceWithTheRowsBorder_ThenNewSeason_TheLobbyTipsTheBorder()
     {
         GameServerStub.Player p = Start();
         GameHost.Server.QualifyingSeasonRewardDue.Add(p.UserId);
@@ -183,6 +183,8 @@ public class RankedTests : IDisposable
         Assert.Equal(coin + 600, p.Coin);   // the table's row for 450: minScore 400
         Assert.Equal(p.Coin, UserDataManager.Instance.CoinNum);
         Assert.Equal("600", TestEnv.Label(Info + "reward/gold/num"));
+        Until(() => GameObject.Find(Info + "reward/propReward(Clone)/ani/name") != null);
+        Assert.Equal("Silver season frame", TestEnv.Label(Info + "reward/propReward(Clone)/ani/name"));   // the row's head border
         Until(() => GameObject.Find(Info + "nextButton") != null);
         TestEnv.Click(Info + "nextButton");
         Assert.Equal("450", TestEnv.Label(Info + "newSeason/score"));   // the claim's reply carries the new season's score
@@ -191,6 +193,7 @@ public class RankedTests : IDisposable
         TestEnv.Click(Info + "nextButton");
         TestEnv.Frames(2);
         Assert.Null(GameObject.Find(Info + "newSeason"));
+        Assert.NotNull(GameObject.Find("UI Root/LoginPanel/ViewLoginPanel/borderTip"));   // the lobby's new border tip
     }
 
     [Fact]

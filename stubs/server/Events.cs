@@ -409,11 +409,15 @@ namespace GameServerStub
         public readonly List<EggBox> EggBoxes = new List<EggBox>();
         /// <summary>What the draws give, in turn ("propId:num").</summary>
         public readonly List<string> EggPrizes = new List<string> { "401:100", "402:5", "401:50" };
+        /// <summary>What the pet pools' draws give, in turn: a pet (prop type 9, the pet's id) and five of its shards (type 8,
+        /// 800 + its number), for the pets 4001..4020 of CSV/prop_config (4000 every player has).</summary>
+        public readonly List<string> PetEggPrizes = Enumerable.Range(4001, 20).SelectMany(id => new[] { id + ":1", (id - 3200) + ":5" }).ToList();
 
         /// <summary>Free draws used today: "userId:eggType:boxId:adv|coin" -> count; the day they count for.</summary>
         private readonly Dictionary<string, int> m_eggFreeUsed = new Dictionary<string, int>();
         private DateTime m_eggDay = DateTime.Now.Date;
-        private readonly Dictionary<int, int> m_eggDraws = new Dictionary<int, int>();
+        /// <summary>Draws made: "userId:eggType" -> count (each pool type's prizes go in turn).</summary>
+        private readonly Dictionary<string, int> m_eggDraws = new Dictionary<string, int>();
 
         private void RegisterEvents()
         {
@@ -541,16 +545,18 @@ namespace GameServerStub
                 lastNum--;
             }
             List<string> rewards = new List<string>();
+            List<string> prizes = eggType == 2 ? PetEggPrizes : EggPrizes;
+            string drawKey = p.UserId + ":" + eggType;
             int drawn;
-            m_eggDraws.TryGetValue(p.UserId, out drawn);
+            m_eggDraws.TryGetValue(drawKey, out drawn);
             for (int i = 0; i < num; i++)
             {
-                string prize = EggPrizes[(drawn + i) % EggPrizes.Count];
+                string prize = prizes[(drawn + i) % prizes.Count];
                 string[] pr = prize.Split(':');
                 AddProp(p, int.Parse(pr[0]), int.Parse(pr[1]));
                 rewards.Add(prize);
             }
-            m_eggDraws[p.UserId] = drawn + num;
+            m_eggDraws[drawKey] = drawn + num;
             change.AddRange(rewards);
             JsonObject data = new JsonObject();
             data["code"] = 1;

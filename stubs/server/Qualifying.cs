@@ -1,6 +1,7 @@
 // Stands in for the game server's ranked (qualifying) matches: 146 create team, 147 start matching, 148 cancel,
 // 149 status poll (matching -> countdown -> in game with the room's pairing data), 150 settlement, 151 season reward.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -33,11 +34,15 @@ namespace GameServerStub
         public readonly HashSet<int> QualifyingSeasonRewardDue = new HashSet<int>();
         /// <summary>
         /// The season reward table the sync sends (qualifyingGameSeasonReward, the ready screen's reward list); claiming the
-        /// season reward box (151) pays the row of the highest minScore the player's score reaches.
+        /// season reward box (151) pays the row of the highest minScore the player's score reaches. Each row pays its
+        /// season's head border (a prop of type 5 in CSV/prop_config).
         /// </summary>
         public string QualifyingSeasonRewardTable =
-            "[{\"minScore\":0,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"300\"}]}," +
-            "{\"minScore\":400,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"600\"},{\"type\":\"2\",\"diamondNum\":\"20\"}]}]";
+            "[{\"minScore\":0,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"300\"},{\"type\":\"5\",\"propId\":\"2001\",\"propNum\":\"1\"}]}," +
+            "{\"minScore\":400,\"rewards\":[{\"type\":\"1\",\"coinNum\":\"600\"},{\"type\":\"2\",\"diamondNum\":\"20\"}," +
+            "{\"type\":\"5\",\"propId\":\"2002\",\"propNum\":\"1\"}]}]";
+        /// <summary>The head borders: the props of type 5 in CSV/prop_config.</summary>
+        private readonly HashSet<int> m_borderProps = new HashSet<int>();
         /// <summary>Each player's settled result per ranked room ("room:user"), so the client's repeated 150 polls count once.</summary>
         private readonly Dictionary<string, JsonObject> m_qSettled = new Dictionary<string, JsonObject>();
 
@@ -58,29 +63,41 @@ namespace GameServerStub
             }));
             On(Q_POLLING, OnQPolling);
             On(Q_SETTLEMENT, OnQSettlement);
+            foreach (string[] cols in Rows(Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "prop_config")))
+                if (cols.Length > 1 && cols[1] == "5") m_borderProps.Add(int.Parse(cols[0]));
             On(Q_SEASON_REWARD, req =>
             {
                 Player p = PlayerFor(req);
                 if (p == null) return Reply(req.Key, -22, null, "no user");
                 if (!QualifyingSeasonRewardDue.Remove(p.UserId)) return Reply(req.Key, -206, null, "no season reward");
-                List<string> skins = new List<string>();
+                List<string> skins = new List<string>(), props = new List<string>();
+                string border = string.Empty;
                 int coin = p.Coin, diamond = p.Diamond;
                 JsonNode row = JsonNode.Parse(QualifyingSeasonRewardTable).AsArray()
                     .Where(r => (int)r["minScore"] <= p.QualifyingScore).OrderBy(r => (int)r["minScore"]).LastOrDefault();
                 foreach (JsonNode reward in row != null ? row["rewards"].AsArray() : new JsonArray())
                 {
-                    string type = (string)reward["type"];   // RewardType: 1 coins, 2 diamonds, 3 skins ("id|id")
+                    string type = (string)reward["type"];   // RewardType: 1 coins, 2 diamonds, 3 skins ("id|id"), 5 props
                     if (type == "1") p.Coin += int.Parse((string)reward["coinNum"]);
                     else if (type == "2") p.Diamond += int.Parse((string)reward["diamondNum"]);
                     else if (type == "3")
                         foreach (string id in ((string)reward["skinIds"]).Split('|')) { p.Skins.Add(int.Parse(id)); skins.Add(id); }
+                    else if (type == "5")
+                    {
+                        int propId = int.Parse((string)reward["propId"]), num = int.Parse((string)reward["propNum"]);
+                        AddProp(p, propId, num);
+                        props.Add(propId + ":" + num);
+                        if (m_borderProps.Contains(propId)) border = propId + ":" + num;
+                    }
                 }
                 return Ok(req, new JsonObject
                 {
                     // the new balances, 0 for one the row does not pay (the client shows and sets only the others)
                     ["coin"] = p.Coin != coin ? p.Coin : 0, ["diamond"] = p.Diamond != diamond ? p.Diamond : 0,
                     ["skin"] = string.Join(",", skins), ["score"] = p.QualifyingScore,
-                    ["changeQualifyingReward"] = string.Empty, ["finalQualifyingReward"] = string.Empty, ["headBorderReward"] = string.Empty
+                    // the props paid ("id:num", shown as cards) and then all the player's props; the row's head border
+                    ["changeQualifyingReward"] = string.Join(",", props), ["finalQualifyingReward"] = props.Count > 0 ? p.PropAllStr() : string.Empty,
+                    ["headBorderReward"] = border
                 });
             });
         }
