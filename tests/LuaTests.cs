@@ -40,13 +40,13 @@ public class LuaTests : IDisposable
         Assert.NotNull(Util.CallMethod("Game", "OnInitOK"));
         lua.DoString("assert(type(Network) == 'table')");
 
-        // FooWrap -> Foo, LuaFramework_UtilWrap -> LuaFramework.Util, Singleton_XWrap -> Singleton_X
+        // FooWrap -> Foo, LuaFramework_UtilWrap -> LuaFramework.Util, UnityEngine_GameObjectWrap -> UnityEngine.GameObject, Singleton_XWrap -> Singleton_X
         Type[] wraps = typeof(LuaManager).Assembly.GetTypes().Where(t => t.Name.EndsWith("Wrap") && t.GetMethod("Register", BindingFlags.Public | BindingFlags.Static) != null).ToArray();
-        Assert.Equal(39, wraps.Length);
+        Assert.Equal(40, wraps.Length);
         foreach (Type t in wraps)
         {
             string name = t.Name.Substring(0, t.Name.Length - 4);
-            if (name.StartsWith("LuaFramework_") || name.StartsWith("Qualifying_")) name = name.Substring(0, name.IndexOf('_')) + "." + name.Substring(name.IndexOf('_') + 1);
+            if (name.StartsWith("LuaFramework_") || name.StartsWith("Qualifying_") || name.StartsWith("UnityEngine_")) name = name.Substring(0, name.IndexOf('_')) + "." + name.Substring(name.IndexOf('_') + 1);
             lua.DoString("assert(type(" + name + ") == 'table', '" + name + " not registered')");
         }
     }
