@@ -33,7 +33,9 @@ public static class GameHost
         Application.streamingAssetsPath = Path.Combine(dataDir, "StreamingAssets");
 
         GameObject uiRoot = new GameObject("UI Root");
-        GameObject camera = new GameObject("Camera");
+        GameObject cameraRig = new GameObject("CameraRig");   // the camera's parent, following the hero (CameraManager)
+        cameraRig.AddComponent<CameraManager>();
+        GameObject camera = Node(cameraRig, "Camera");
         Node(camera, "bgmusic").AddComponent<AudioSource>();
         GameValues values = new GameObject("GameValues").AddComponent<GameValues>();
         values.UIRoot = uiRoot;

@@ -67,16 +67,21 @@ public class GuideTests : IDisposable
 
         // the map row by row, an offered skill taken between rows, until the guide-end panel
         int[] firstOffer = null;
+        string[] firstIcons = null;
         Sweep(() => GameObject.Find("UI Root/GuideEndPanel(Clone)") != null, () =>
         {
             if (GameObject.Find(Skills + "skill0") != null)
             {
                 int[] ran9 = GameValues.Instance.m_skillController.m_ran9;
                 firstOffer = firstOffer ?? new[] { ran9[2], ran9[5], ran9[8] };
+                firstIcons = firstIcons ?? new[] { 0, 1, 2 }.Select(i => GameObject.Find(Skills + "skill" + i + "/icon").GetComponent<UISprite>().spriteName).ToArray();
                 TestEnv.Click(Skills + "skill0");
             }
         });
         Assert.Equal(new[] { 33, 28, 71 }, firstOffer);   // the guide's fixed offers of its first level
+        Assert.Equal(new[] { "skill_33", "skill_28", "skill_71" }, firstIcons);
+        // each pick is learned, so the next level offers the next fixed three (33, then 1 of 1/6/2, 40, 99, 3)
+        Assert.Equal(new[] { 33, 1, 40, 99, 3 }, GameValues.Instance.m_skillController.m_learnSkillList.Take(5).Select(t => (int)t));
         Assert.Equal(eGuideStep.StepFourth, GuideManager.Instance.guideStep);
         Assert.True(LevelManager.Instance.getLevel() >= GuideManager.GUIDE_END_LEVEL);
         Assert.Equal("Level 10 reached: the guide is over!", GameObject.Find("UI Root/GuideEndPanel(Clone)/Label").GetComponent<UILabel>().text);

@@ -67,7 +67,7 @@ public class OnlineMatchTests : IDisposable
         OnHero(p, h => h.Level = 3);
         Until(() => LevelManager.Instance.getLevel() == 3 && SkillManager.Instance.SkillObject.activeSelf);
         SkillController skills = GameValues.Instance.m_skillController;
-        Assert.All(new[] { skills.m_ran9[2], skills.m_ran9[5], skills.m_ran9[8] }, s => Assert.InRange(s, 1, 10));
+        Assert.All(new[] { skills.m_ran9[2], skills.m_ran9[5], skills.m_ran9[8] }, s => Assert.Contains(s, SkillManager.Instance.m_skillWeight[skills.skillRandomMix]));
         skills.switchSkillType(skills.m_ran9[2]);
         Assert.Equal(skills.m_ran9[2], TempNetData.Instance.learnSkillId);
 

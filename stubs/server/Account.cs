@@ -13,8 +13,9 @@ namespace GameServerStub
         public const int USER_ALIVE = 64;
         public const int CHECK_TIME = 152;
 
-        /// <summary>The game config version the client is told (it stores the config under it).</summary>
-        public int ConfigVersion = 25;
+        /// <summary>The game config version the client is told (it stores the config under it and keeps the stored
+        /// skills while the version is the same, so a changed config takes a new version).</summary>
+        public int ConfigVersion = 26;
 
         private void RegisterAccount()
         {
@@ -46,27 +47,31 @@ namespace GameServerStub
             return Ok(req, p.UserId);
         }
 
-        /// <summary>data: {version, skillDatas[], ad timing, home mode, revive and battle-royale values}.</summary>
+        /// <summary>data: {version, skillDatas[], ad timing, home mode, revive and battle-royale values}. The skills are the
+        /// ids (ESkillType) whose effect SkillController applies: the cases of switchSkillType (1-167) and the damage
+        /// taken that updateBaseAttributes reads (176-178), each with its icon skill_id and the values its case reads.</summary>
         private JsonObject OnConfig(Request req)
         {
             JsonArray skills = new JsonArray();
-            for (int type = 1; type <= 10; type++)
+            for (int type = 1; type <= 178; type++)
             {
+                if (type > 167 && type < 176) continue;   // random-again and three weapons: no case applies them
+                double[] values = SkillValues(type);
                 JsonObject s = new JsonObject();
                 s["type"] = type;
                 s["ContentID"] = type;
-                s["ModiHit"] = type >= 6 ? 1.1 : 1.0;
+                s["ModiHit"] = 1.0;
                 s["ModiDefence"] = 1.0;
                 s["ModiSpeed"] = 1.0;
                 s["ModiDistance"] = 1.0;
                 s["ModiArrowSpeed"] = 1.0;
-                s["ModiHitInter"] = 1.0;
-                s["ModiHP"] = type <= 5 ? 0.1 * type : 0.0;
+                s["ModiHitInter"] = type >= 19 && type <= 21 ? 1.2 : 1.0;   // Ability_HitInterval: a shorter interval
+                s["ModiHP"] = 0.0;
                 s["rate"] = 0.1;
                 s["maxLevel"] = 5;
-                s["value1"] = 0.0;
-                s["value2"] = 0.0;
-                s["value3"] = 0.0;
+                s["value1"] = values[0];
+                s["value2"] = values[1];
+                s["value3"] = values[2];
                 s["value4"] = 0.0;
                 s["repel"] = 1.0;
                 s["arrowScale"] = 1.0;
@@ -89,6 +94,46 @@ namespace GameServerStub
             data["reviveTimeout"] = 60;   // s; the revive panel allows ReviveTimeout - 30 s to choose online
             data["battleRoyaleCDTime"] = BattleRoyaleCDTime;   // BattleRoyale.cs
             return Ok(req, data);
+        }
+
+        // first id, last id, value1, value2, value3: what SkillController's case of these skills reads
+        private static readonly double[][] SkillValueRows =
+        {
+            new double[] { 1, 5, 20, 0, 0 },        // Ability_AddMaxHp: max HP
+            new double[] { 6, 11, 2, 0, 0 },        // Ability_AddHit: hit
+            new double[] { 12, 15, 1, 0, 0 },       // Ability_AddDistance: distance
+            new double[] { 16, 18, 2, 0, 0 },       // Ability_AddDefence: defence
+            new double[] { 22, 26, 2, 0, 0 },       // Ability_ArrowSpeed: arrow speed
+            new double[] { 30, 31, 1, 0, 0 },       // Special_HPDouble: HP back a second
+            new double[] { 32, 33, 0.2, 0, 0 },     // Special_ExpUp: more experience
+            new double[] { 35, 36, 0.1, 0, 0 },     // Special_Crit: crit rate
+            new double[] { 39, 39, 0.1, 0, 0 },     // Special_Vampire
+            new double[] { 40, 40, 0.3, 0, 0 },     // Special_ReboundHit
+            new double[] { 95, 97, 0.5, 0, 0 },     // Ability_Speed: move speed
+            new double[] { 111, 113, 1, 0, 0 },     // Barrage_AutoArrow, AK47, Gatlin: seconds between shots
+            new double[] { 120, 120, 2, 0, 0 },     // Scale_Big2Small: hit
+            new double[] { 123, 123, 5, 0, 0 },     // Special_ADHD: the nails' hit (Get_Nail)
+            new double[] { 127, 127, 0.9, 0, 0 },   // Special_NoBurden: damage taken
+            new double[] { 129, 130, 1.5, 0, 0 },   // Special_Magnet: eating range
+            new double[] { 145, 145, 1.2, 0, 0 },   // Ability_CoinAdd: coins
+            new double[] { 149, 150, 1, 0.5, 0 },   // Ability_AllUp: hit, distance
+            new double[] { 153, 153, 1, 0, 0 },     // Ability_AddDistance33
+            new double[] { 154, 154, 0.2, 0, 0 },   // Special_Challenge
+            new double[] { 155, 155, 1, 0, 0 },     // Special_Continue3: charge seconds
+            new double[] { 156, 158, 0.2, 0, 0 },   // Dec_Throw, Melee, Trap: damage cut
+            new double[] { 159, 160, 30, 1.2, 1.2 },   // Special_Coward: below this HP, speed and hit up
+            new double[] { 162, 163, 1, 0, 0 },     // Special_BlueHP: blue HP bars
+            new double[] { 164, 164, 10, 0, 0 },    // Special_KillAddHP
+            new double[] { 176, 178, 0.9, 0, 0 },   // Special_Unfetter, NoScratches, NoBurden_31: damage taken
+        };
+
+        private static double[] SkillValues(int type)
+        {
+            foreach (double[] row in SkillValueRows)
+            {
+                if (type >= row[0] && type <= row[1]) return new[] { row[2], row[3], row[4] };
+            }
+            return new double[3];
         }
 
         /// <summary>
