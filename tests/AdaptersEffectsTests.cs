@@ -203,12 +203,12 @@ public class AdaptersEffectsTests : IDisposable
         TestEnv.Frames(70);
         Assert.False(card.Find("front").gameObject.activeSelf);
         Assert.True(card.Find("back").gameObject.activeSelf);
-        Near(Vector3.zero, card.Find("name").localPosition);
+        Near(new Vector3(-25, 0, 0), card.Find("name").localPosition);   // the name moves aside on the back
         Near(Vector3.one, card.localScale);
         Assert.True(UICamera.Click(card.gameObject));   // with the back showing, a tap turns it back
         TestEnv.Frames(70);
         Assert.True(card.Find("front").gameObject.activeSelf);
-        Near(new Vector3(-25, 0, 0), card.Find("name").localPosition);
+        Near(Vector3.zero, card.Find("name").localPosition);   // and back on the front
 
         EventDispatcher.instance.InvokeEvent(EventNameList.eEventUIWarningEnd);
         TestEnv.Frames(10);

@@ -111,24 +111,6 @@ public class HeroSkinTests : IDisposable
     }
 
     [Fact]
-    public void SkinShop_CardFlip_NameStandsAtMinus25OnTheBackAndAt0OnTheFront()
-    {
-        Start();
-        TestEnv.Click(Lobby + "SkinButton", 10);
-        TestEnv.Click(Hero + "heroShopBtn", 10);
-        string card = Shop + "NormalScroll/NormalGrid/1003000002/";
-        for (int round = 0; round < 2; round++)
-        {
-            TestEnv.Click(card + "front/info", 70);   // two tweens: the squash, then the face swap and the growth
-            Assert.True(Find(card + "back").activeSelf);
-            Assert.Equal(-25f, Find(card + "name").transform.localPosition.x);
-            TestEnv.Click(card.TrimEnd('/'), 70);   // a click on the card turns its back over
-            Assert.True(Find(card + "front").activeSelf);
-            Assert.Equal(0f, Find(card + "name").transform.localPosition.x);
-        }
-    }
-
-    [Fact]
     public void SkinShop_TooFewCoins_ServerRefusesAndTheBuyBoardLeadsToTheCoinStore()
     {
         GameServerStub.Player p = Start();
