@@ -52,6 +52,20 @@ public class MatchTests : IDisposable
 
     static bool Shown(string path) { return GameObject.Find(path) != null; }
 
+    // a living bot of the player's room put where the player's hero stands: the bots fight each other as well, and one
+    // may not come by itself for longer than the wait; the fight rule does the rest
+    static void BotBeside(Player p)
+    {
+        lock (GameHost.Server.Lock)
+        {
+            Hero me = ServerHero(p);
+            Hero bot = GameHost.Server.Rooms.Values.Last(r => r.Heros.Contains(me)).Heros
+                .Where(h => h.Bot && h.Hp > 0).OrderBy(h => h.SafeUntil > GameServer.NowMs()).ThenByDescending(h => h.Hp).First();
+            bot.X = me.X;
+            bot.Y = me.Y;
+        }
+    }
+
     [Fact]
     public void LevelUp_TheChoiceViewOffersThree_AClickLearnsOne_TheServerKeepsIt()
     {
@@ -74,16 +88,18 @@ public class MatchTests : IDisposable
     public void Bots_HitAndAreKilled_KillsAndExperienceReachTheClient_ThenThePlayerDies()
     {
         Player p = StartMatch(true);
-        // nine bots come for the player; at level 20 its hits kill them first: kills and experience
+        // a bot at the player's hero; at level 20 its hits kill the bot first: kills and experience
         lock (GameHost.Server.Lock) ServerHero(p).Level = 20;
         Until(() => LevelManager.Instance.getLevel() == 20);
         int score = TempNetData.Instance.score;
         long me = TempNetData.Instance.entityId;
+        BotBeside(p);
         Until(() => NetDataCache.Instance.getRankList().Any(s => s.eid == me && s.killed > 0) && TempNetData.Instance.score > score);
         int[] kills = NetDataCache.Instance.getRankList().Select(s => s.killed).ToArray();
         Assert.Equal(kills.OrderByDescending(k => k), kills);   // the ranking goes by kills
-        // one HP left: the next hit kills the player's hero, the client opens the revive panel
+        // one HP left and a bot at the hero: its next hit kills the player's hero, the client opens the revive panel
         lock (GameHost.Server.Lock) ServerHero(p).Hp = 1;
+        BotBeside(p);
         Until(() => Shown("UI Root/ResurrectionPanel(Clone)"));
         Assert.True(EnemyManager.Instance.getPlayerIsDead());
     }
