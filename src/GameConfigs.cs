@@ -283,6 +283,8 @@ public class GameConfigs
         // end panel with no coins.
         Singleton<BattleManager>.Instance.SetServerReward(RewardType.Coin, 0);
         Singleton<BattleManager>.Instance.ServerRewardSession = "0";
+        GameLogic.UITimeController.EndTime();
+        if (GameLogic.Escape != null) UnityEngine.Object.Destroy(GameLogic.Escape.gameObject);   // the royale's layer (BattleManager.onCreateHeros)
         Singleton<SkillManager>.Instance.SkillObject.SetActive(false);
         Singleton<GuideManager>.Instance.removeChooseSkillLabel();
         UIManager.showLoading(true, true);

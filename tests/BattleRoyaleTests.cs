@@ -24,6 +24,7 @@ public class BattleRoyaleTests : IDisposable
         server.BattleDayLimit = 2000;
         server.RoyaleActivityId = 0;
         server.Bots = true;
+        server.RoomOpenTime = 180;
         UmengUtils.m_channel = ChannelType.GP;
         TestEnv.Quit();
     }
@@ -141,5 +142,22 @@ public class BattleRoyaleTests : IDisposable
 
         TestEnv.Click(Over + "homeBtn");
         Until(() => GameObject.Find(Royale + "startBtn") != null);
+        Assert.Null(GameObject.Find("UI Root/UITimeController/Time_BG"));   // the match's timer and kill board are gone
+        Assert.Null(GameObject.Find("UI Root/EscapeManager(Clone)"));
+    }
+
+    [Fact]
+    public void Royale_TheLastTwoNeverMeet_TheRoomsTimeEndsItWithPlaces()
+    {
+        Lobby(0);
+        GameHost.Server.BattleRoyalePolls = 1;
+        GameHost.Server.RoomOpenTime = 3;
+        Queue(90002, "Ann");   // Ann's game never joins the battle: no one fights
+        TestEnv.Click(Royale + "startBtn");
+        Until(() => BattleManager.Instance.getMainPlay() != null);
+        lock (GameHost.Server.Lock) HeroOf(90002).Hp = 50;   // Ann is hurt: she places after Bob
+        Until(() => TestEnv.Label(Over + "rank/num") == "1");
+        Assert.Equal("0", TestEnv.Label(Over + "kill/num"));
+        Assert.Equal("+30", TestEnv.Label(Over + "reward/num"));
     }
 }

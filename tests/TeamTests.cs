@@ -101,12 +101,13 @@ public class TeamTests : IDisposable
         Assert.True(Shown("UI Root/TipsPanel/TeamTipsEasy(Clone)/Label_Kickedout"));
     }
 
-    // the lobby's 5v5 team, matching until the battle (the mates are found on the first poll)
-    static GameServerStub.Team IntoTheMatch(int me)
+    // the lobby's 5v5 team (with a mate's game that joins it), matching until the battle (the mates are found on the first poll)
+    static GameServerStub.Team IntoTheMatch(int me, int mate = 0)
     {
         Server.Pair5v5MatePolls = 1;
         TestEnv.Click(Lobby + "Container/5v5_button", 1);
         Until(() => Shown(Room5 + "title") && TestEnv.Label(Room5 + "title") != "");
+        if (mate != 0) Second(124, "{\"userId\":" + mate + ",\"teamId\":\"" + TeamOf(me, true).Id + "\",\"opType\":1,\"skinId\":1}");
         TestEnv.Click(Room5 + "startBtn", 1);
         Until(() => Shown("UI Root/Team5V5PlanPanel(Clone)/scaleContainer/skins/Grid/1"));   // match found: skin pick
         GameServerStub.Team team = TeamOf(me, true);
@@ -121,7 +122,7 @@ public class TeamTests : IDisposable
         Server.RoomOpenTime = 2;
         try
         {
-            GameServerStub.Team team = IntoTheMatch(me);
+            GameServerStub.Team team = IntoTheMatch(me, SecondPlayer("Bob"));   // Bob's game never joins the battle
             Assert.Equal(4, team.Room.PairType);   // EModeType.e5V5Limited
             // the room's time is up: the end flag, the chest opens with the coins won
             Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "");
@@ -131,6 +132,7 @@ public class TeamTests : IDisposable
             Assert.Equal("WIN", TestEnv.Label(Over + "title"));   // no kills on either side: a draw counts as a win
             Assert.Equal("Alice", TestEnv.Label(Over + "players/p1/Label_name"));
             Assert.True(Shown(Over + "players/p1/me"));
+            Assert.Equal("Bob", TestEnv.Label(Over + "players/p2/Label_name"));   // a room's players stay in its rankings to its end
             TestEnv.Click(Over + "button_return", 1);
             Until(() => Shown(Lobby + "Container/5v5_button"));
         }

@@ -362,7 +362,7 @@ namespace GameServerStub
             w.Write((byte)0x65);
             w.Write((byte)0x72);
             w.Write(room.EnterRoomTime);
-            List<Hero> ranking = room.Heros.Where(InRoom).OrderByDescending(h => h.Kills).ToList();
+            List<Hero> ranking = room.Heros.Where(h => InRoom(h) || room.EndTime != 0).OrderByDescending(h => h.Kills).ToList();   // from the end on, a player who quit on reading it stays in the others' results
             if (IsTeam5Room(room)) Team5Frame(w, room, ranking);   // Team.cs (ranked: Qualifying.cs)
             else
             {

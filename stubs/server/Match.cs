@@ -12,8 +12,8 @@
 // - A dead hero respawns with full HP RespawnDelay ms later at a random spot (not in a battle royale), safe from hits
 //   and harmless for SpawnSafe ms; the client shows it again after a revive or its death countdown.
 // - Ends: a timed room (timed battle, team battle, 5v5, ranked) at its time, with the end flag in its frames; a
-//   battle royale when a death leaves one hero or none (the last one's player gets the dead frame: the client's
-//   royale end). EndGrace ms after its end the room closes its players' sockets.
+//   battle royale when a death leaves one hero or none, or at its time (the heroes still in get places by kills, and
+//   their players the dead frame: the client's royale end). EndGrace ms after its end the room closes its players' sockets.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -180,12 +180,14 @@ namespace GameServerStub
             room.Foods.RemoveAll(f => f.Count == 0 && now - f.EatenAt > 1000);
             if (Bots) while (room.Foods.Count(f => f.Count > 0) < FoodCount) room.Foods.Add(NewFood(room));
 
-            if (room.PairType == PAIR_TYPE_BATTLE_ROYALE ? room.Feed.Count > 0 && RoyaleAlive(room) <= 1 : TimeUp(room))
+            if (room.PairType == PAIR_TYPE_BATTLE_ROYALE && room.Feed.Count > 0 && RoyaleAlive(room) <= 1 || TimeUp(room))
             {
                 room.EndTime = now;
                 room.Open = false;
+                int place = 1;   // a royale's heroes still in: places by kills, then HP
                 if (room.PairType == PAIR_TYPE_BATTLE_ROYALE)
-                    foreach (Hero h in room.Heros.Where(h => h.Hp > 0 && !RoyalePlace.ContainsKey(h.EntityId))) RoyalePlace[h.EntityId] = 1;
+                    foreach (Hero h in room.Heros.Where(h => h.Hp > 0 && !RoyalePlace.ContainsKey(h.EntityId)).OrderByDescending(h => h.Kills).ThenByDescending(h => h.Hp).ToList())
+                        RoyalePlace[h.EntityId] = place++;
             }
         }
 
@@ -194,10 +196,10 @@ namespace GameServerStub
             return (float)Math.Sqrt((h.X - x) * (h.X - x) + (h.Y - y) * (h.Y - y));
         }
 
-        /// <summary>Whether a timed room's time is over (timed battle, team battle, 5v5, ranked).</summary>
+        /// <summary>Whether a timed room's time is over (timed battle, team battle, 5v5, battle royale, ranked).</summary>
         public bool TimeUp(Room room)
         {
-            bool timed = room.PairType != 0 && room.PairType != 2 && room.PairType != PAIR_TYPE_BATTLE_ROYALE && room.PairType < 8;
+            bool timed = room.PairType != 0 && room.PairType != 2 && room.PairType < 8;
             return (timed || IsTeam5Room(room)) && NowMs() >= room.CreateTime + RoomOpenTime * 1000L;
         }
 
