@@ -463,6 +463,7 @@ public class BattleManager : Singleton<BattleManager> {
                             case EModeType.eTeamLimited:
                                 break;
                             case EModeType.e5V5Limited:
+                                GameLogic.UITimeController.EndTime();   // a death countdown ending before the result would clear the match's rankings
                                 Invoke("Team5V5Over", 0.5f);
                                 break;
                             case EModeType.eOneUnlimitedNew:
