@@ -430,12 +430,11 @@ namespace GameServerStub
             On(GET_NIAN_SHOU_REWARD, OnGetNianShouReward);
             On(CHRISTMAS_ACTIVITY_DATA, OnChristmasActivityData);
             On(ACHIEVEMENT_PROP, OnAchievementProp);
-            string dir = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV");
-            LoadEggBoxes(Path.Combine(dir, "box_limit_config"), 1);
-            LoadEggBoxes(Path.Combine(dir, "pet_box_config"), 2);
-            LoadPointExchanges(Path.Combine(dir, "integral_config"));
-            LoadNianShouRewards(Path.Combine(dir, "dragon_activity_reward"));
-            LoadAchievements(Path.Combine(dir, "achievement_config"));
+            LoadEggBoxes(CsvFile("box_limit_config"), 1);
+            LoadEggBoxes(CsvFile("pet_box_config"), 2);
+            LoadPointExchanges(CsvFile("integral_config"));
+            LoadNianShouRewards(CsvFile("dragon_activity_reward"));
+            LoadAchievements(CsvFile("achievement_config"));
         }
 
         /// <summary>Columns as the client reads them: 0 boxId, 2 token prop, 4 video draws, 5 coin draws,

@@ -35,7 +35,7 @@ namespace GameServerStub
         private void RegisterHeroes()
         {
             On(SYNTHESIS_SKIN, OnSynthesisSkin);
-            string table = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "skin_piece_config");
+            string table = CsvFile("skin_piece_config");
             if (File.Exists(table)) LoadSkinPieceConfig(table);
         }
 

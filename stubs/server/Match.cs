@@ -122,7 +122,7 @@ namespace GameServerStub
             get
             {
                 if (m_botSkins == null)
-                    m_botSkins = Rows(Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "skin_config"))
+                    m_botSkins = Rows(CsvFile("skin_config"))
                         .Select(c => int.TryParse(c[0], out int id) ? id : 0).Where(id => id > 0).DefaultIfEmpty(1).ToArray();
                 return m_botSkins;
             }

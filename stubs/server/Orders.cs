@@ -29,18 +29,17 @@ namespace GameServerStub
 
         private void LoadOrderTables()
         {
-            string csv = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV");
-            foreach (string[] cols in Rows(Path.Combine(csv, "diamond_config")))
+            foreach (string[] cols in Rows(CsvFile("diamond_config")))
             {
                 int count;
                 if (cols.Length > 1 && int.TryParse(cols[1], out count)) DiamondProducts[cols[0]] = count;
             }
-            foreach (string[] cols in Rows(Path.Combine(csv, "tb_z_rechange_extra_num")))
+            foreach (string[] cols in Rows(CsvFile("tb_z_rechange_extra_num")))
             {
                 int extra;
                 if (cols.Length > 2 && int.TryParse(cols[2], out extra)) RechargeExtra[cols[0]] = extra;
             }
-            foreach (string[] cols in Rows(Path.Combine(csv, "skin_config")))
+            foreach (string[] cols in Rows(CsvFile("skin_config")))
             {
                 int id;
                 if (cols.Length > 7 && cols[7] == "3" && int.TryParse(cols[0], out id)) FirstChargeSkin = id;

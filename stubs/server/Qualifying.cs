@@ -1,7 +1,6 @@
 // Stands in for the game server's ranked (qualifying) matches: 146 create team, 147 start matching, 148 cancel,
 // 149 status poll (matching -> countdown -> in game with the room's pairing data), 150 settlement, 151 season reward.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -63,7 +62,7 @@ namespace GameServerStub
             }));
             On(Q_POLLING, OnQPolling);
             On(Q_SETTLEMENT, OnQSettlement);
-            foreach (string[] cols in Rows(Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "prop_config")))
+            foreach (string[] cols in Rows(CsvFile("prop_config")))
                 if (cols.Length > 1 && cols[1] == "5") m_borderProps.Add(int.Parse(cols[0]));
             On(Q_SEASON_REWARD, req =>
             {

@@ -125,8 +125,7 @@ namespace GameServerStub
         private void RegisterStore()
         {
             On(OPERATE_DIAMOND, OnOperateDiamond);
-            // the repo's table, found from this source file's place (stubs/server/Store.cs)
-            string table = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", "gold_config");
+            string table = CsvFile("gold_config");
             if (File.Exists(table)) LoadGoldConfig(table);
             LoadOrderTables();   // Orders.cs
         }
@@ -134,6 +133,12 @@ namespace GameServerStub
         private static string SourceFile([CallerFilePath] string path = "")
         {
             return path;
+        }
+
+        /// <summary>A sheet of the repo's Resources/CSV, found from this source file's place (stubs/server/Store.cs).</summary>
+        private static string CsvFile(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "Resources", "CSV", name);
         }
 
         /// <summary>
