@@ -517,6 +517,7 @@ public class UITeam5V5OverController : MonoBehaviour
 		{
 			aRank5V5Manager.clearLabelDifValue();
 		}
+		Singleton<RankManager>.Instance.clearAllView();
 		Singleton<AudioManager>.Instance.playButton();
 		UIManager.PopAll();
 		UIManager.CreateUI( UIType.UI_Start );
