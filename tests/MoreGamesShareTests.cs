@@ -100,15 +100,13 @@ public class MoreGamesShareTests : IDisposable
         TestEnv.Click(Lobby + "Container/unlock/startButton");
         Until(() => BattleManager.Instance.getMainPlay() != null);
 
-        // killed, no revive, the chest taken: the results
+        // killed at level 1, no revive: the chest pays nothing and closes itself, the results
         int me = UserDataManager.Instance.UserId;
         lock (GameHost.Server.Lock)
             foreach (Hero h in GameHost.Server.Rooms.Values.SelectMany(r => r.Heros).Where(h => h.UserId == me)) h.Hp = 0;
         const string Relive = "UI Root/ResurrectionPanel(Clone)/bg/";
         Until(() => GameObject.Find(Relive + "Return") != null);
         TestEnv.Click(Relive + "Return");
-        Until(() => GameObject.Find("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel") != null);
-        TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel");
         const string Card = "UI Root/GameOverPanel(Clone)/moreGame/";
         Until(() => TestEnv.Label(Card + "Scroll View/Label_info") == "Tank Rush");
 
