@@ -101,7 +101,7 @@ public class ActivityTests : IDisposable
     }
 
     [Fact]
-    public void PetCapsuleDraw_GivesAPet_ThenChosenBesideTheHero()
+    public void PetCapsuleDraw_GivesAPet_ThenChosenBesideTheHero_AlsoAfterARestart()
     {
         GameHost.Server.FindEggBox(1, 2).Active = true;
         GameServerStub.Player p = Start();
@@ -118,6 +118,21 @@ public class ActivityTests : IDisposable
         TestEnv.Click("UI Root/ChoosePetPanel/pet4001", 10);
         Assert.Equal("4001", Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId")[0].ToString());
         Assert.True(Shown("UI Root/ChooseHeroPanel(Clone)/petSetting/petGo/model"));
+
+        // the game started again on the same phone: the account's pet may be chosen, one it does not hold (4002) not
+        string dir = Application.persistentDataPath;
+        Stop();
+        TestEnv.Fresh(AndroidJavaObject.Answers["getDeviceId"]);
+        Application.persistentDataPath = dir;
+        GameHost.Start(dir);
+        Until(() => UserDataManager.Instance.getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish);
+        TestEnv.Click(Lobby + "SkinButton", 10);
+        foreach (string pet in new[] { "4001", "4002" })
+        {
+            TestEnv.Click("UI Root/ChooseHeroPanel(Clone)/choosePetBtn", 10);
+            TestEnv.Click("UI Root/ChoosePetPanel/pet" + pet, 10);
+        }
+        Assert.Equal("4001", Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId")[0].ToString());
     }
 
     [Fact]

@@ -116,7 +116,7 @@ public class TeamTests : IDisposable
     }
 
     [Fact]
-    public void FiveVsFive_MatchFound_CountdownIntoTheBattle_TimeUp_ResultScreen_Home()
+    public void FiveVsFive_MatchFound_CountdownIntoTheBattle_TimeUp_ChestTakenAtOnce_ResultScreen_Home_TheBoardGoes()
     {
         int me = Start();
         Server.RoomOpenTime = 2;
@@ -124,17 +124,27 @@ public class TeamTests : IDisposable
         {
             GameServerStub.Team team = IntoTheMatch(me, SecondPlayer("Bob"));   // Bob's game never joins the battle
             Assert.Equal(4, team.Room.PairType);   // EModeType.e5V5Limited
-            // the room's time is up: the end flag, the chest opens with the coins won
-            Until(() => Shown("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") && TestEnv.Label("UI Root/BoxPanel(Clone)/boxContainer/coin_num/Number") != "");
-            TestEnv.Click("UI Root/BoxPanel(Clone)/boxContainer/scaleContainer/receiveLabel", 1);
+            Until(() => Shown("UI Root/rank5V5(Clone)/rank5v5/me"));   // the match's score board
+            // the room's time is up: the end flag, the chest; "just take it" once it has opened, at once, pays the coins won
+            const string Box = "UI Root/BoxPanel(Clone)/boxContainer/";
+            Until(() => Shown(Box + "box"));
+            Assert.False(Shown(Box + "scaleContainer/receiveLabel"));
+            Until(() => Shown(Box + "scaleContainer/receiveLabel"));
+            int coin = Server.Players[me].Coin, won = int.Parse(TestEnv.Label(Box + "coin_num/Number"));
+            TestEnv.Click(Box + "scaleContainer/receiveLabel", 1);
             const string Over = "UI Root/Team5V5OverPanel(Clone)/";
             Until(() => Shown(Over + "title") && TestEnv.Label(Over + "title") != "");
             Assert.Equal("WIN", TestEnv.Label(Over + "title"));   // no kills on either side: a draw counts as a win
             Assert.Equal("Alice", TestEnv.Label(Over + "players/p1/Label_name"));
             Assert.True(Shown(Over + "players/p1/me"));
             Assert.Equal("Bob", TestEnv.Label(Over + "players/p2/Label_name"));   // a room's players stay in its rankings to its end
+            Assert.True(won > 0);
+            Assert.Equal(coin + won, Server.Players[me].Coin);
             TestEnv.Click(Over + "button_return", 1);
             Until(() => Shown(Lobby + "Container/5v5_button"));
+            Assert.False(Shown("UI Root/rank5V5(Clone)"));   // the board went with its match
+            IntoTheMatch(me);
+            Until(() => Shown("UI Root/rank5V5(Clone)/rank5v5/me"));   // the next 5v5 has its own
         }
         finally { Server.RoomOpenTime = 180; }
     }
