@@ -528,6 +528,7 @@ public class UITeam5V5OverController : MonoBehaviour
 	public void OnButtonAgain( )
 	{
 		Singleton<BattleManager>.Instance.resetReward();
+		Singleton<RankManager>.Instance.clearAllView();
 		Singleton<AudioManager>.Instance.playButton();
 		GameConfigs.StartGame( Singleton<GameValues>.Instance.OnNet,
 		                      Singleton<TempNetData>.Instance.nickName);
