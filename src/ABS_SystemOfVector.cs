@@ -60,15 +60,15 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
         }
 
         // ABS_OrderByItem entries are inserted before the first entry with a higher index, so
-        // equal indices keep insertion order. This casts every stored entry, so mixing in an item
-        // that is not ABS_OrderByItem throws.
+        // equal indices keep insertion order. Stored entries that are not ABS_OrderByItem
+        // are skipped in the comparison.
         if (data is ABS_OrderByItem)
         {
             bool _bool = false;
             for (int i = 0; i < datas.Count; i++)
             {
 
-                if (((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex())
+                if (datas[i] is ABS_OrderByItem && ((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex())
                 {
                     datas.Insert(i, data);
                     _bool = true;
@@ -125,9 +125,8 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
     protected ABS_SystemItemData removeOfKeyLogic(string key)
     {
         ABS_SystemItemData result = getItemOfKey(key);
-        // Removes only the last match. With duplicate keys, the item returned is the first match,
-        // so the two can differ.
-        for (int i = datas.Count - 1; i >= 0; i--)
+        // Removes only the first match, which is the item returned.
+        for (int i = 0; i < datas.Count; i++)
         {
             if (datas[i].getKey().Equals(key))
             {
