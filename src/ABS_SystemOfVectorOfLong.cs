@@ -44,15 +44,15 @@ public abstract class ABS_SystemOfVectorOfLong : ABS_SystemOfGroupOfLong
 			Debug.LogError("添加目标时,目标为空,退出");
 			return;
 		}
-		// Casts every stored item to ABS_OrderByItem, so mixing in items with no index throws
-		// here.
+		// Compares only against stored items that carry an index; items with no index are
+		// passed over.
 		if (data is ABS_OrderByItem)
 		{
 			bool flag = false;
 			for (int i = 0; i < datas.Count; i++)
 			{
 				// Strict greater-than puts a new item after existing ones with the same index.
-				if (((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex())
+				if (datas[i] is ABS_OrderByItem && ((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex())
 				{
 					datas.Insert(i, data);
 					flag = true;
@@ -100,9 +100,8 @@ public abstract class ABS_SystemOfVectorOfLong : ABS_SystemOfGroupOfLong
 	protected ABS_SystemItemDataOfLong removeOfKeyLogic(long key)
 	{
 		ABS_SystemItemDataOfLong itemOfKey = getItemOfKey(key);
-		// Searches from the end while getItemOfKey searches from the start, so with duplicate keys
-		// the item returned can differ from the one removed.
-		for (int num = datas.Count - 1; num >= 0; num--)
+		// Searches from the start like getItemOfKey, so the item returned is the one removed.
+		for (int num = 0; num < datas.Count; num++)
 		{
 			if (datas[num].getKey() == key)
 			{
