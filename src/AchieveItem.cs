@@ -115,10 +115,11 @@ public class AchieveItem : MonoBehaviour
 		achieveVarItem = varDataItem;
         achieveDicItem = Singleton<AchievementDicDataManger>.Instance.getPropDicItemOfKey(varDataItem.achievementId);
         print("varDataItem.achievementId" + varDataItem.achievementId);
-		// Only logged; a missing entry still throws on the next line.
+		// A missing entry is logged and the row is left unset.
 		if (achieveDicItem == null) {
 			
 			Debugger.LogError ("achieveDicItem== nullachieveDicItem== nullachieveDicItem== null");
+			return;
 		}
         rewardItem = achieveDicItem.GetAllRewardGirdItems();
         // Adds a reward object per call, so calling this twice on one row stacks rewards; only the
