@@ -293,7 +293,7 @@ public class ActivityShopPanel : MonoBehaviour
 			activityDes.transform.parent.gameObject.transform.Find("Label").GetComponent<UILabel>().text = Singleton<LanguageManager>.Instance.getLanguageByTIDWithLine("five_one_activity_rule_desc");
 			documentLabel.text = Singleton<LanguageManager>.Instance.getLanguageByTID("five_one_ads_desc");
 			exchangeTime.gameObject.SetActive(true);
-			Texture panelBgTexture4 = Resources.Load<Texture>(allSpName[4]);
+			Texture panelBgTexture4 = Resources.Load<Texture>(allSpName[5]);
 			sp1.GetComponent<UITexture>().mainTexture = panelBgTexture4;
 			titleLabel.text = Singleton<LanguageManager>.Instance.getLanguageByTID("five_one_activity_desc");
 			acticityInfoBtn.transform.transform.localPosition = new Vector3(805f, -40f, 0f);
