@@ -1106,7 +1106,7 @@ public class AdsManager : Singleton<AdsManager>
         var result = false;
         if (GzAdManager.isShowYOMOBInsertScreen())
         {
-            YOMOB_Manager.isCanShowInsertVideo();
+            result = YOMOB_Manager.isCanShowInsertVideo();
         }
         else
         {
