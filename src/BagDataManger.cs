@@ -88,10 +88,9 @@ public class PropVarDataManger:Singleton<PropVarDataManger>
         for (int i = 0; i < coinAndDiamondAndEggLst.Count; i ++ )
         {
             PropVarDataItem curItem = coinAndDiamondAndEggLst[i];
-            // Every incoming id is expected to be held already, since oldItem is used below
-            // without a null check.
+            // An incoming id that is not held yet is skipped.
             PropVarDataItem oldItem = GetPropVarDataItemOfPropId(curItem.propId);
-            if(curItem.propNum>=oldItem.propNum)
+            if(oldItem == null || curItem.propNum>=oldItem.propNum)
                 continue;
             else
             {
