@@ -807,12 +807,12 @@ public class BattleManager : Singleton<BattleManager> {
                 spikeObj = spikeList[spikes[i].idx];
             }
             // Missing entries, and entries whose object was destroyed, are looked up again by
-            // name. Adding only happens when the key is absent, because a destroyed object
-            // compares equal to null but its key is still present.
+            // name. The entry is stored or replaced, because a destroyed object compares
+            // equal to null but its key is still present.
             if (spikeObj == null)
             {
                 spikeObj = GameObject.Find("spikes" + spikes[i].idx + "/map");
-                if (spikeObj != null) spikeList.Add(spikes[i].idx, spikeObj);
+                if (spikeObj != null) spikeList[spikes[i].idx] = spikeObj;
             }
             if (spikeObj != null)
             {
@@ -878,9 +878,9 @@ public class BattleManager : Singleton<BattleManager> {
             if (circularSawObj == null)
             {
                 circularSawObj = GameObject.Find("circularSaw" + circularSaws[i].idx);
-                // If a saw was destroyed while its key stayed in the dictionary, Add would throw
-                // on a duplicate key once the object is found again.
-                if (circularSawObj != null) circularSawList.Add(circularSaws[i].idx, circularSawObj);
+                // If a saw was destroyed while its key stayed in the dictionary, its entry is
+                // replaced once the object is found again.
+                if (circularSawObj != null) circularSawList[circularSaws[i].idx] = circularSawObj;
             }
             if (circularSawObj != null)
             {
