@@ -380,6 +380,8 @@ public class BattleStartNet : Singleton<BattleStartNet>
 							return;
 						}
 					}
+					UIManager.showLoading(false, true);
+					isCanSendMsg = true;
 					checkGameOverPanel();
 					if (UIManager.GetStackTopUIType() == UIType.UI_Null)
 					{
