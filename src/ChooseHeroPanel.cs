@@ -245,8 +245,15 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener {
 	/// </summary>
 	public void RefreshUI(int skinId){
 		RefreshHeadData ();//刷新列表
-		// The heads are created by a coroutine one per frame step, so right after RefreshHeadData
-		// only the first head may exist yet, and hh can be null.
+		StartCoroutine (SelectHeadAfterBuild (skinId));
+	}
+
+	private IEnumerator SelectHeadAfterBuild(int skinId){
+		// The heads are created by a coroutine one per frame step, so the lookup waits until
+		// every head of the rebuilt list exists.
+		while (allHeroHead.Count < allHero.Count) {
+			yield return null;
+		}
 		HeroHead hh = GetIndexOfSkinId (skinId);
 		hh.BeSelected (hh.gameObject);
 		UIPanel up = headPosition.transform.GetComponent<UIPanel>();
