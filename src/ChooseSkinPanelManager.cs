@@ -122,6 +122,12 @@ public class ChooseSkinPanelManager : MonoBehaviour
         UIEventListener.Get(titleBarOffB).onClick = superBarClick;
 		initSkinInfo ();
 
+        if (curSkinTab == 2)
+        {
+            curSkinTab = 1;
+            superBarClick(null);
+        }
+
         if (isSuper)
         {
             // When this runs, each grid already holds up to eight cards, because a coroutine
@@ -1876,6 +1882,7 @@ public class ChooseSkinPanelManager : MonoBehaviour
                 UIManager.PopUI();
                 StartUIShow();
                 UIManager.CreateUI(UIType.UI_ActivityEggPanel);
+                return;
             }
             UIManager.PopUI();
             StartUIShow();
