@@ -8,8 +8,7 @@ using UnityEngine;
 /// </summary>
 public class GIFAni : MonoBehaviour {
     public void Start() {
-        // Names are built once from the inspector values. If runAni later changes maxIndex to more
-        // than this length, the frame lookup throws and is only logged.
+        // Names are built here from the inspector values and rebuilt when runAni changes the range.
         names = new string[maxIndex];
         for (int i = 0; i < names.Length; i++) {
             names[i] = spriteName + (startIndex + i);
@@ -58,6 +57,10 @@ public class GIFAni : MonoBehaviour {
         oldMaxIndex = maxIndex;
         startIndex = 1;
         maxIndex = _step;
+        names = new string[maxIndex];
+        for (int i = 0; i < names.Length; i++) {
+            names[i] = spriteName + (startIndex + i);
+        }
         runOverDestroy = playOnce;
         this.spriteIndex = _startIndex;
         this.sprite.MakePixelPerfect();
