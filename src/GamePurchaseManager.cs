@@ -50,7 +50,7 @@ public class GamePurchaseManager {
 					//service数据复用 用户缓存的diamond数据
 					if(data.ContainsKey("productId") && data.ContainsKey("orderId")) {
 						productId = data["productId"].ToString();
-						orderId = data["orderId"].ToJson();
+						orderId = data["orderId"].ToString();
 					}
 					//统计diamond商品 产生次数;
 					GzTK.payBuyOfProductId (orderId, productId);
