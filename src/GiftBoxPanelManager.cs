@@ -389,8 +389,9 @@ public class GiftBoxPanelManager : MonoBehaviour
 
         // A zero payout, such as a cap already reached, skips the chest UI and goes straight to
         // the close flow.
-        if (finalReward == 0)
+        if (finalReward <= 0)
         {
+            finalReward = 0;
             isRequestGift = false;
             closeButton.SetActive(false);
             ShowAdRewardUi(false);
