@@ -128,6 +128,7 @@ public class GiftPanelManager : MonoBehaviour
 
 		if (!netdata._isSuccess) {
 			Debugger.Log ("giftResponseCallBack 连接失败 1");
+			UIManager.showLoading(false);
 	
 			return;
 		}
