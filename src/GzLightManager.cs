@@ -434,6 +434,9 @@ public class GzLightManager : MonoBehaviour {
 	}
 
 
+	private Coroutine flashCoroutine;
+	private Coroutine rewardCoroutine;
+
 	/// 开始滚动且只跑指定时间
 	public void runEffectOfFlash()
 	{
@@ -443,7 +446,7 @@ public class GzLightManager : MonoBehaviour {
 		effectType = 4;
 		effect4_change_show_type = 1;
 		effect2_speed =0.3f;
-		StartCoroutine( effectOfFlashLogic());
+		flashCoroutine = StartCoroutine( effectOfFlashLogic());
 		//播放出来 显示奖励列表
 		showRewardList();
 
@@ -461,6 +464,8 @@ public class GzLightManager : MonoBehaviour {
 
 	public void runEffectAddSpeed()
 	{
+		if(flashCoroutine != null)
+			StopCoroutine(flashCoroutine);
 		hideAllRewardList();
 		effectType = 3;
 		// Rewards are hidden first because speeding up starts a new round.
@@ -469,6 +474,8 @@ public class GzLightManager : MonoBehaviour {
 
 	public void runEffectReset()
 	{
+		if(flashCoroutine != null)
+			StopCoroutine(flashCoroutine);
 		showAll();
 		effectType = 3;
 		StartCoroutine( effect3Add());
@@ -477,7 +484,7 @@ public class GzLightManager : MonoBehaviour {
 	//播放特效
 	public void showRewardList()
 	{
-		StartCoroutine( showRewardEffect());
+		rewardCoroutine = StartCoroutine( showRewardEffect());
 	}
 	/// 播放成果特效
 	IEnumerator showRewardEffect()
@@ -495,6 +502,8 @@ public class GzLightManager : MonoBehaviour {
 
 	public void hideAllRewardList()
 	{
+		if(rewardCoroutine != null)
+			StopCoroutine(rewardCoroutine);
 		for( int i=0;i<rewardList.Count;i++)
 		{
 			rewardList[i].SetActive(false);
