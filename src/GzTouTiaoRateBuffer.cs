@@ -142,9 +142,9 @@ public class GzTouTiaoRateBuffer : Singleton<GzTouTiaoRateBuffer>
         if (isInsertAd)
         {
             //算插屏
-            for (int i = 0; i < fullIndex; i++)
+            for (int i = 0; i < fullRecord.Length; i++)
             {
-                if (fullRecord[i] != AD_TOUTIAO)
+                if (fullRecord[i] != 0 && fullRecord[i] != AD_TOUTIAO)
                 {
                     result++;
                 }
@@ -160,11 +160,11 @@ public class GzTouTiaoRateBuffer : Singleton<GzTouTiaoRateBuffer>
         else
         {
             //算视频
-            for (int i = 0; i < nextIndex; i++)
+            for (int i = 0; i < advertiseRecord.Length; i++)
             {
                 // VEDIO_OTHER_NOT_PREPARE, like a Toutiao play, is not counted as a non-Toutiao
                 // play.
-                if (advertiseRecord[i] != VEDIO_TOUTIAO && advertiseRecord[i] != VEDIO_OTHER_NOT_PREPARE)
+                if (advertiseRecord[i] != 0 && advertiseRecord[i] != VEDIO_TOUTIAO && advertiseRecord[i] != VEDIO_OTHER_NOT_PREPARE)
                 {
                     result++;
                 }
@@ -231,8 +231,7 @@ public class GzTouTiaoRateBuffer : Singleton<GzTouTiaoRateBuffer>
         if (isInsertAd)
         {
             result += "当前播放全屏视频记录:";
-            // Lists only the slots below the current index, in the same range as
-            // getNotTouTiaoCount.
+            // Lists only the slots below the current index.
             for (int i = 0; i < fullIndex; i++)
             {
                 result += string.Format("第{0}次:{1}\n", i + 1, fullRecord[i]);
