@@ -174,9 +174,10 @@ public class HeroSkinManager : Singleton<HeroSkinManager> {
 					tempSystem.addNexusItem(tempItem);
 				}
 			} 
-			// tempItem is still null if the row's first line held no valid skin id, which throws
-			// here.
-			tempItem.hero_id = hero_id;
+			// tempItem is still null if the row's first line held no valid skin id.
+			if (tempItem != null) {
+				tempItem.hero_id = hero_id;
+			}
 		}
 	}
 
