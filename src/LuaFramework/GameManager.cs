@@ -400,7 +400,13 @@ namespace LuaFramework {
                 }
 
                 WWW www = BeginDownload(fileUrl, localfile, needDownloadFiles[i].getNeedDownloadSize());
-                while (!(IsDownOK(localfile))) { yield return new WaitForEndOfFrame(); }
+                while (!(IsDownOK(localfile))) {
+                    if (www.isDone && www.error != null) {
+                        OnUpdateFailed(fileUrl);
+                        yield break;
+                    }
+                    yield return new WaitForEndOfFrame();
+                }
 
                 setFileDownload(localfile);
             }
