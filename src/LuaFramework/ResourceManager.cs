@@ -234,7 +234,7 @@ namespace LuaFramework {
 			// If the bundle's name is "prefab/ui.unity3d", the map key becomes "ui.unity3d" and
 			// the loadBundle entry becomes "prefab/ui".
 			this.bundleMap [abItem.name.Replace ("prefab/", string.Empty)] = abItem;
-			string abName = "prefab/"+abItem.name;
+			string abName = "prefab/"+abItem.name.Replace ("prefab/", string.Empty);
 			abName = abName.Replace(".unity3d",string.Empty);
 			this.loadBundle.Add (abName);
             // Progress advances by one per loaded bundle. Failed loads return early and do not
