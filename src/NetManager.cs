@@ -1592,7 +1592,7 @@ public class NetManager : Singleton<NetManager>, SocketListener
 		JsonData jsonData = null;
 		// Without pairing data there is nothing to connect to: a tip is shown, the start screen is
 		// opened if nothing else is on the stack, and the method returns with m_bIsConnectSocekt
-		// still true.
+		// cleared.
 		if (httpData != null && ((IDictionary)httpData).Contains ("data"))
         {
             jsonData = httpData["data"];
@@ -1626,6 +1626,10 @@ public class NetManager : Singleton<NetManager>, SocketListener
 		}else{
 			if (Debugger.ifLog)
 				Debugger.Log ("data url is null");
+			lock (m_connectLock)
+			{
+				m_bIsConnectSocekt = false;
+			}
 			Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("no_network_connection"), new Vector3(0, GameConfigs.height / 10 * 2, 0), true);
 			if (UIManager.GetStackTopUIType() == UIType.UI_Null)
                 UIManager.CreateUI(UIType.UI_Start);
