@@ -312,9 +312,15 @@ public class NianShouActivityPanel : MonoBehaviour
             int num = int.Parse(srt[1]);
             PropDicItem item = Singleton<PropDicDataManager>.Instance.getPropDicItemOfKey(id);
             GameObject rewardObj = globalRewards.transform.Find("reward" + (i + 1)).gameObject;
+            rewardObj.SetActive(true);
             rewardObj.transform.Find("piece").gameObject.SetActive(item.propType == (int)PropDicItem.PropType.PROP_CHIP);
             GzLoadAtlasManager.Instance.SetAtlasAndSprite(rewardObj.GetComponent<UISprite>(), "heroHead", item.propSprite);
             rewardObj.transform.Find("Label").GetComponent<UILabel>().text = LanguageManager.Instance.getLanguageByTID("exchange_item_" + item.propId) + num;
+        }
+
+        for (int j = srtItem.Length + 1; globalRewards.transform.Find("reward" + j) != null; j++)
+        {
+            globalRewards.transform.Find("reward" + j).gameObject.SetActive(false);
         }
 
         // The popup follows the clicked box, offset by 6, and is clamped to -267..349 so it stays
