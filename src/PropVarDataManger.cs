@@ -92,8 +92,8 @@ public class PropVarDataManger : Singleton<PropVarDataManger>
 		}
 
 		/// <summary>
-		/// Only coins, diamonds and gacha coins are overwritten; an id not already held makes
-		/// oldItem null and throws.
+		/// Only coins, diamonds and gacha coins are overwritten; an id not already held is
+		/// added to the list.
 		/// </summary>
 		public void RefreshCoinAndDiamondAndEgg (string propStr)
 	{
@@ -106,14 +106,26 @@ public class PropVarDataManger : Singleton<PropVarDataManger>
 								item.propId = int.Parse (strs2 [0]);
 								if (item.propId == 402) {
 										PropVarDataItem oldItem = Singleton<PropVarDataManger>.Instance.GetPropVarDataItemOfPropId (item.propId);
+										if (oldItem == null) {
+												oldItem = item;
+												PutPropItemData (item);
+										}
 										item.propNum = int.Parse (strs2 [1]);
 										oldItem.propNum = item.propNum;
 								} else if (item.propId == 401) {
 										PropVarDataItem oldItem = Singleton<PropVarDataManger>.Instance.GetPropVarDataItemOfPropId (item.propId);
+										if (oldItem == null) {
+												oldItem = item;
+												PutPropItemData (item);
+										}
 										item.propNum = int.Parse (strs2 [1]);
 										oldItem.propNum = item.propNum;	
 								} else if (item.GetPropDicItem ().isEggCoin ()) {
 										PropVarDataItem oldItem = Singleton<PropVarDataManger>.Instance.GetPropVarDataItemOfPropId (item.propId);
+										if (oldItem == null) {
+												oldItem = item;
+												PutPropItemData (item);
+										}
 										item.propNum = int.Parse (strs2 [1]);
 										oldItem.propNum = item.propNum; 
 								}
@@ -146,7 +158,7 @@ public class PropVarDataManger : Singleton<PropVarDataManger>
 	public List<PropVarDataItem> GetPropItemsFromPropStr (string propStr)
 	{
 		List<PropVarDataItem> modifyPropVarItems = new List<PropVarDataItem> ();
-		string[] strs1 = propStr.Split (',');
+		string[] strs1 = propStr == String.Empty ? new string[0] : propStr.Split (',');
 		for (int i = 0; i < strs1.Length; i++) {
 			PropVarDataItem item = new PropVarDataItem ();
 			string[] strs2 = strs1 [i].Split (':');
