@@ -53,7 +53,12 @@ public class ProtocolDataItem{
     /// </summary>
     public string getDiffTimeStr()
     {
-        return new System.DateTime(this.getDiffTimeValue()).ToLongTimeString();
+        long diff = this.getDiffTimeValue();
+        if (diff < 0)
+        {
+            return "-";
+        }
+        return new System.DateTime(diff).ToLongTimeString();
     }
 
     public void setSendTime()
