@@ -145,6 +145,9 @@ namespace Qualifying
                 case Segment.BRONZE:
                     returnSegment = "青铜";
                     break;
+                case Segment.SILVER:
+                    returnSegment = "白银";
+                    break;
                 default:
                     break;
             }
