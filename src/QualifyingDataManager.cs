@@ -76,10 +76,10 @@ public class QualifyingDataManager : Singleton<QualifyingDataManager>
     /// <param name="json"></param>
     public void SaveData(string json)
     {
-        // Compares with the cache, but the cache is not updated here, so after one change every
-        // later call writes again until GetSaveData reloads.
+        // Compares with the cache and writes only when the data has changed.
         if(_cacheData != json)
         {
+            _cacheData = json;
             PlayerPrefs.SetString("QUALIFYING_SAVE_DATA_KEY", json);
         }
     }
