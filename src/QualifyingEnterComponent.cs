@@ -31,6 +31,8 @@ public class QualifyingEnterComponent : MonoBehaviour
     [SerializeField][Tooltip("积分进度条")]
     private UISprite _sorceProgressBar;
 
+    private Coroutine _refreshTimeCoroutine;
+
     void Start()
     {
         EventDispatcher.instance.AddEventListener(EventNameList.eEventRefreshLanguage, OnRefreshLanguage);
@@ -75,12 +77,18 @@ public class QualifyingEnterComponent : MonoBehaviour
         // panel.
         QualifyingNetManager.Instance.CreateTeamHandle += S2C_CreateTeamHandle;
         EventDispatcher.instance.AddEventListener(EventNameList.eEventRefreshQualifyingOpenTime, CheckOpenTime);
+        CheckOpenTime(null);
     }
 
     void OnDisable()
     {
         QualifyingNetManager.Instance.CreateTeamHandle -= S2C_CreateTeamHandle;
         EventDispatcher.instance.RemoveEventListener(EventNameList.eEventRefreshQualifyingOpenTime, CheckOpenTime);
+        if (_refreshTimeCoroutine != null)
+        {
+            StopCoroutine(_refreshTimeCoroutine);
+            _refreshTimeCoroutine = null;
+        }
     }
 
     void RefreshCircle(object obj)
@@ -109,8 +117,8 @@ public class QualifyingEnterComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// Each refresh event with a positive time starts another coroutine. All of them decrement the
-    /// shared OpenTime, so overlapping runs count down faster.
+    /// A refresh event with a positive time starts the countdown coroutine unless one is already
+    /// running, so the shared OpenTime is decremented by a single run.
     /// </summary>
     void CheckOpenTime(object obj)
     {
@@ -119,7 +127,10 @@ public class QualifyingEnterComponent : MonoBehaviour
         {
             _openNode.SetActive(false);
             _timeNode.SetActive(true);
-            StartCoroutine(RefreshTime());
+            if (_refreshTimeCoroutine == null)
+            {
+                _refreshTimeCoroutine = StartCoroutine(RefreshTime());
+            }
         }
         RefresgSegnent();
     }
@@ -136,6 +147,7 @@ public class QualifyingEnterComponent : MonoBehaviour
         }
         _openNode.SetActive(true);
         _timeNode.SetActive(false);
+        _refreshTimeCoroutine = null;
         yield return null;
     }
 
