@@ -118,6 +118,7 @@ public class QualifyingItem : MonoBehaviour
                 // Types 3 and 4 leave itemIcon untouched because it is hidden for them.
                 if (rd.type == "3" || rd.type == "4")
                 {
+                    heroIcon.spriteName = rewardImage;
                 }
                 else
                 {
