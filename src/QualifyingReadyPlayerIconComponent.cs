@@ -57,6 +57,11 @@ public class QualifyingReadyPlayerIconComponent : MonoBehaviour
 			_name.gameObject.SetActive(true);
 		}
 
+		if (!_borderSprite.gameObject.activeSelf)
+		{
+			_borderSprite.gameObject.SetActive(true);
+		}
+
 		_cacheData.icon = icon;
 		_cacheData.name = name;
 
