@@ -35,14 +35,14 @@ public class QualifyingSeasonHeroCardComponent : MonoBehaviour
         for(int i = 0; i < _skillIconList.Count; ++i)
         {
             UISprite sprite = _skillIconList[i];
-            // Extra icon slots are hidden, but shown ones are never re-enabled, so a slot hidden
-            // on an earlier Refresh stays hidden.
+            // Extra icon slots are hidden, and slots in use are enabled again.
             if(i >= skillList.Count)
             {
                 sprite.gameObject.SetActive(false);
                 continue;
             }
 
+            sprite.gameObject.SetActive(true);
             sprite.spriteName = skillList[i];
         }
     }
