@@ -285,13 +285,14 @@ public class QualifyingSeasonRewardPanelComponent : MonoBehaviour
 			LuaFramework.Util.CallMethod ("HeadBorderDataManager", "GetNewBorder",headBorderId);
 		}
 
-        // POS_X has rows for one to four items only; five or more rewards index past the table and
-        // throw.
+        // POS_X has rows for one to four items only; five or more rewards are spaced at the pitch
+        // of the last row, centred around zero.
         for(int totaLen = itemList.Count, i=0;i<totaLen;++i)
         {
             Vector3 position = itemList[i].transform.localPosition;
 
-            position.x = POS_X[totaLen - 1][i];
+            position.x = totaLen <= POS_X.Length ? POS_X[totaLen - 1][i]
+                : (i - (totaLen - 1) * 0.5f) * (POS_X[POS_X.Length - 1][1] - POS_X[POS_X.Length - 1][0]);
             position.y = -40;
 
             itemList[i].transform.localPosition = position;
