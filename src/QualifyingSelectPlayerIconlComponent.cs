@@ -72,7 +72,7 @@ public class QualifyingSelectPlayerIconlComponent : MonoBehaviour
         _cacheData.borderId = borderId;
     }
 
-    private void Start()
+    private void Awake()
     {
         // The cache starts as "me", so a first call for a teammate counts as a change and switches
         // the visible sprite.
