@@ -54,7 +54,7 @@ public class RewardGirdItem
 		RewardGirdItem item = new RewardGirdItem();
 		// Expects "id:num"; only the first entry is read, so a multi-entry string still yields one
 		// item. A missing ':' throws IndexOutOfRange, a non-number throws FormatException.
-		string[] itemStr = rewardStr.Split(':');
+		string[] itemStr = rewardStr.Split(',')[0].Split(':');
 		item.propId = int.Parse(itemStr[0]);
 		item.propNum = int.Parse(itemStr[1]);
 
