@@ -42,6 +42,9 @@ public class RewardItem : MonoBehaviour
 		PropDicItem localPropItem = girdItem.GetPropDicItem ();
 		int num = girdItem.propNum;
 		this.propItem = localPropItem;
+		if (localPropItem == null) {
+			return;
+		}
 		this.itemIcon.spriteName = localPropItem.propSprite;
 		this.itemIcon.MakePixelPerfect ();
 		this.itemName.text = localPropItem.propName + "x" + num;
