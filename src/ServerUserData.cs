@@ -79,12 +79,15 @@ public class RecvGameDataContent
         //{"coin":1011,"diamond":1012,"finalScore":-1,"arenaData":{"highFirstUnlock":0,"list":[{"arenaId":1001,"unlock":1,"maxonlineScore":1100,"maxofflineScore":0,"killonline":11001,"killoffline":0,"maxHPonline":11002,"maxHPoffline":0,"gameNumber":0}]},
         //"skinData":[{"id":3001,"unlock":1}],"currentSkinId":-1}
 
+        m_listUnlockArenaId.Clear();
+        m_listUnlockSkinId.Clear();
+
         if (arenaList != null && arenaList != string.Empty)
         {
             string[] ar = arenaList.Split(',');
             for (int i = 0; i < ar.Length; i++)
             {
-                // Appends without clearing, so every call of parse adds the same ids again.
+                // Both lists are cleared first, so every call of parse rebuilds the same ids.
                 m_listUnlockArenaId.Add(int.Parse(ar[i]));
             }
         }
@@ -101,8 +104,7 @@ public class RecvGameDataContent
 
     public List<int> getUnlockArenaList()
     {
-        // Runs parse on each call, so calling this twice, or after getUnlockSkinList, returns the
-        // arena ids duplicated.
+        // Runs parse on each call, which rebuilds the arena ids from arenaList.
         parse();
 
         return m_listUnlockArenaId;
@@ -110,7 +112,7 @@ public class RecvGameDataContent
     
     public List<int> getUnlockSkinList()
     {
-        // Also runs the arena parse, which grows m_listUnlockArenaId as a side effect.
+        // Also runs the arena parse, which rebuilds m_listUnlockArenaId as a side effect.
         parse();
 
         return m_listUnlockSkinId;
