@@ -911,6 +911,10 @@ public class SkillController : MonoBehaviour
         removeOldAndCanRerandom(_type, ESkillType.Change_ElectricBall);
         removeOldAndCanRerandom(_type, ESkillType.Change_SnowBall);
         removeOldAndCanRerandom(_type, ESkillType.Change_FireCracker);
+        removeOldAndCanRerandom(_type, ESkillType.Change_Wave);
+        removeOldAndCanRerandom(_type, ESkillType.Change_Sputter);
+        removeOldAndCanRerandom(_type, ESkillType.Change_BigArrow);
+        removeOldAndCanRerandom(_type, ESkillType.Change_Electric);
 
         removeChangeMelee(_type);  //删除近战武器
     }
