@@ -18,6 +18,7 @@ public class SoundManager : Singleton<SoundManager> {
         // throws.
         bgAudioSource = Singleton<GameValues>.Instance.camera.transform.Find("bgmusic").GetComponent<AudioSource>();
         music = getMusic();
+        bgAudioSource.mute = !music;
     }
 
     private void setSound(bool isOpen)
