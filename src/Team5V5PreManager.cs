@@ -36,6 +36,7 @@ public class Team5V5PreManager : MonoBehaviour {
 	private float canCanelPair = 0;
 	private bool isCanCancel = false;
 	private bool isReturnPairMember = false;
+	private bool isEndHandled = false;
 	
 	// 倒计时数字
 	private UILabel fronTime;
@@ -177,9 +178,14 @@ public class Team5V5PreManager : MonoBehaviour {
 				
 			}
 		}
-		// Not guarded by a flag, so this runs every frame while the state stays End.
-		if(Singleton<Team5v5Manager>.Instance.Team_State == Team5v5Manager.TEAM_STATE.TEAM_STATE_End){
+		// Guarded by a flag, so this runs only once when the state becomes End.
+		if(!isEndHandled && Singleton<Team5v5Manager>.Instance.Team_State == Team5v5Manager.TEAM_STATE.TEAM_STATE_End){
+			isEndHandled = true;
 			UIManager.showLoading(false, true);
+			if(UIManager.GetStackTopUIType() == UIType.UI_TeamSelectTips)
+			{
+				UIManager.PopUI();
+			}
 			if(UIManager.GetStackTopUIType() == UIType.UI_Team5V5Pre)
 			{
 				UIManager.PopUI();
