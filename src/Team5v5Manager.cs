@@ -1378,6 +1378,8 @@ public class Team5v5Manager: Singleton<Team5v5Manager>
 		m_strTeamId = string.Empty;
 		m_bStartPair = false;
 		m_bIsBeKickOffed = false;
+		m_nTid = 0;
+		m_nTtid = 0;
 		foreach(TeamMemModel member in m_aryMembers)
 		{
 			member.reset();
