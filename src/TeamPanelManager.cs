@@ -89,8 +89,8 @@ public class TeamPanelManager : MonoBehaviour
 
     private float passingTime = 0.0f;
     /// <summary>
-    /// Running count of occupied slots, kept up by refreshUIAtIndex: +1 when a slot fills, -1 when
-    /// it empties. It only matches the team if every change passes through refreshUIAtIndex.
+    /// Count of occupied slots, recounted from localTeamData by refreshUIAtIndex each time a slot
+    /// is redrawn.
     /// </summary>
     private int curPlayerNum = 0;
 
@@ -418,8 +418,6 @@ public class TeamPanelManager : MonoBehaviour
                 ui.kickBtn.gameObject.SetActive(false);
                 ui.kickBtn.transform.parent.gameObject.SetActive(false);
             }
-
-            curPlayerNum--;
         }
         //2. 某索引玩家进入队伍
         else
@@ -445,8 +443,15 @@ public class TeamPanelManager : MonoBehaviour
                 ui.kickBtn.gameObject.SetActive(true);
                 ui.kickBtn.transform.parent.gameObject.SetActive(true);
             }
+        }
 
-            curPlayerNum++;
+        curPlayerNum = 0;
+        foreach (var mem in localTeamData)
+        {
+            if (mem.userId > 0)
+            {
+                curPlayerNum++;
+            }
         }
 
         //is captain
