@@ -57,7 +57,7 @@ public class TestPackage : MonoBehaviour
             haveError = true;
         }
 
-        if (USE_TEST_CDN_URL)
+        if (USE_TEST_CDN_URL != GzDebug.USE_TEST_CDN_URL)
         {
             testPackage.text += "有错:gzdebug.USE_TEST_CDN_URL 测试cdnURL 开关没关\n";
             haveError = true;
@@ -69,7 +69,7 @@ public class TestPackage : MonoBehaviour
             haveError = true;
         }
 
-        if (GzDebugTEST_CAN_CREATE_NEW_ID)
+        if (GzDebugTEST_CAN_CREATE_NEW_ID != GzDebug.TEST_CAN_CREATE_NEW_ID)
         { 
             testPackage.text += "有错:GzDebugTEST_CAN_CREATE_NEW_ID没关\n"; 
             haveError = true;
