@@ -767,11 +767,12 @@ public class U2NetSDKBridge
 
     protected void _invokeHttpCallback(HttpResponse resp)
     {
-        // Responses whose guid has no entry are dropped silently. The entry is left in
-        // m_CallbackMap after the call.
+        // Responses whose guid has no entry are dropped silently. The entry is removed from
+        // m_CallbackMap before the call.
         if(m_CallbackMap.ContainsKey(resp.szReqTaskGuid))
         {
             HttpCallback callback = m_CallbackMap[resp.szReqTaskGuid];
+            _removeHttpCallback(resp.szReqTaskGuid);
             if (callback == null)
             {
                 Debugger.Log("[u2] no http callback, req task guid = " + resp.szReqTaskGuid);
