@@ -346,9 +346,8 @@ public class UIBattleRoyalePanel : MonoBehaviour
         // Only the first 12 entries are drawn. Extra players are not shown.
         for (int i = 0; i < 12; i++)
         {//最多显示12排队玩家
-            // Slots beyond the data count are skipped rather than reset, so they keep whatever
-            // they showed before.
-            if (m_listDatas == null || i >= m_listDatas.Count)
+            // Slots beyond the data count are reset to the searching state below.
+            if (m_listDatas == null)
             {
                 continue;
             }
