@@ -827,7 +827,7 @@ public class UIManager
         // The native ad state follows whatever panel is on top after the pop. The ad is shown when
         // the start screen is back on top and closed for every other panel. This check runs even
         // when the stack was already empty.
-        if (GzAdManager.SHOW_TUIA_AD && GzAdManager.showTuiaDobberAd())
+        if (GzAdManager.SHOW_TUIA_AD && !Singleton<AvoidAdActivity>.Instance.CanAvoidAd() && GzAdManager.showTuiaDobberAd())
         {
             if (GetStackTopUIType() == UIType.UI_Start)
             {
@@ -1001,10 +1001,10 @@ public class UIManager
 			if (loadObject == null) {
                 return;
 			}
-				// loadObject is left pointing at the destroyed object. Unity's overloaded null
-				// check makes it compare equal to null from the next frame, so IsLoading turns
-				// false then.
+				// loadObject is cleared right away, so IsLoading turns false at once and a show
+				// in the same frame creates a new overlay.
 				GameObject.Destroy (loadObject);
+				loadObject = null;
         }
     }
     #endregion
