@@ -82,9 +82,9 @@ public class UITeam5V5OverController : MonoBehaviour
 	IEnumerator showResult5V5()
 	{
 		int waitCount = 0;
-		// Polls for this player's team list, at most one attempt per frame. The break below runs
-		// even after a yield, so the loop ends after the second pass at most; showUI runs with
-		// whatever list was read then, possibly empty.
+		// Polls for this player's team list, at most one attempt per frame. The loop ends once the
+		// list is non-empty or after 61 passes; showUI runs with whatever list was read then,
+		// possibly empty.
 		while(waitCount <= 60)
 		{
 			if(Utils.isBlue(Singleton<TempNetData>.Instance.entityId))
@@ -107,9 +107,9 @@ public class UITeam5V5OverController : MonoBehaviour
 			if (mList5V5Data.Count == 0)
 			{
 				yield return 0;
+				continue;
 			}
-			// Reached on the first pass when the list is non-empty, and on the second pass after
-			// the one-frame yield either way, so the 60 limit is never reached.
+			// Reached only when the list is non-empty.
 			break;
 		}
 
