@@ -251,7 +251,10 @@ public class UITheatrePanelScript : MonoBehaviour {
 
         OnVedioAdDiamondBack(dp);
 
-        Singleton<UserDataManager>.Instance.DiamondNum = dp.data.diamond;
+        if (dp.code == 0 && dp.data != null)
+        {
+            Singleton<UserDataManager>.Instance.DiamondNum = dp.data.diamond;
+        }
         EventDispatcher.instance.InvokeEvent(EventNameList.eEventRefreshHomeGlodAndDiamond);
 
         GameObject startPanel = UIManager.GetUI(UIType.UI_Start);
