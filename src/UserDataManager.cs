@@ -1503,7 +1503,7 @@ public class UserDataManager : Singleton<UserDataManager>
         // panel has reached its limit.
         if (Singleton<UserDataManager>.Instance.HasFirstCharge|| PlayerPrefs.GetInt(UserDataManager.FOUI_FIRST_PAY_NUM) >= UserDataManager.FOUI_FORCE_LIMIT)
             return FORCE_NEW_PLAYER_CARD_PANEL;
-        else if (newPlayerCardDataConfig.data.cardStatus != 0 || PlayerPrefs.GetInt(UserDataManager.FOUI_NEW_PLAYER_NUM) >= UserDataManager.FOUI_FORCE_LIMIT)
+        else if (newPlayerCardDataConfig == null || newPlayerCardDataConfig.data == null || newPlayerCardDataConfig.data.cardStatus != 0 || PlayerPrefs.GetInt(UserDataManager.FOUI_NEW_PLAYER_NUM) >= UserDataManager.FOUI_FORCE_LIMIT)
             return FORCE_FIRST_PAY_PANEL;
         //以上条件都不满足，则随机选几率展示
         else
