@@ -92,7 +92,7 @@ public class YouLiangHuiRateBuffer : Singleton<YouLiangHuiRateBuffer>
         {
             // Inside the configured leading range, Toutiao is preferred. The fallback is logged so
             // the switch can be seen in analytics.
-            if (isToutiaoCanshow())
+            if (isToutiaoCanshowInster())
             {
                 return true;
             }
@@ -104,7 +104,7 @@ public class YouLiangHuiRateBuffer : Singleton<YouLiangHuiRateBuffer>
         }
         else {
             // Past the range, YLH is preferred and Toutiao is the fallback. False means YLH here.
-            if (isYLHCanShow())
+            if (isYLHCanShowInster())
             {
                 return false;
             }
