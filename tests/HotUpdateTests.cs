@@ -131,6 +131,22 @@ public class HotUpdateTests : IDisposable
     }
 
     [Fact]
+    public void Update_AListedFileTheServerLacks_StartsWithoutTheUpdate()
+    {
+        Publish("ver=1.0.1");   // the new Lua only, and the server has lost it
+        string list = File.ReadAllText(Path.Combine(m_list, "files.txt"));
+        File.WriteAllText(Path.Combine(m_list, "files.txt"), list.Substring(0, list.IndexOf("\nprefab/test")));
+        File.Delete(Path.Combine(m_list, "1.0.1", "lua/Logic/InitDataProtocalManager.lua"));
+        Start();
+        FramesUntil(() => Text("tipsBg/tipsLabel").Contains("KB"));
+        UICamera.Click(GameObject.Find("UI Root/updatePanel/AllContainer/tipsBg/sureButton"));
+
+        Assert.True(TestEnv.Until(() => Shown("LoginPanel")));
+        Assert.False(HotUpdateSta.IsHotUpdateOver);   // GzLogic.StartGameOfUpdateFail
+        Assert.Equal(1, NetConfig.releaseVer);
+    }
+
+    [Fact]
     public void ReviewBuild_ListNamingThisVersion_DownloadsWithoutAskingOrBars()
     {
         Publish("ver=1.0.1|shenhe:" + Resources.Load<TextAsset>("res/files").text.Split('\n')[0].Substring(4).Trim());
