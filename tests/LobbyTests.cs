@@ -125,6 +125,7 @@ public class LobbyTests : IDisposable
 
         Start(dir);   // the app started again
         Assert.False(SoundManager.Instance.getMusic() || SoundManager.Instance.getSound());
+        Assert.True(SoundManager.Instance.bgAudioSource.mute);   // the music stays off
         Assert.Equal(SystemLanguage.Portuguese, LanguageManager.Instance.getLanguageType());
         Assert.Equal("Batalha Online", TestEnv.Label(Lobby + "Container/unlock/startButton/StartLabel"));
     }
