@@ -74,7 +74,6 @@ public class GzDebug
     public const bool TEST_RANK_SHOW_LOGIC = false;
     //测试 首次用户申请新id 地方 有
     public const bool TEST_CAN_CREATE_NEW_ID = false;
-    //针对issue53 和 issue54
     public const bool TEST_DEVICE_ID = false;
     //特定裂变员 一定能生成 ID
     public const bool TEST_ONLY_THE_DEVICE_ID = false;
