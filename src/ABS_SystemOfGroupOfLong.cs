@@ -36,16 +36,16 @@ public class ABS_SystemOfGroupOfLong : ABS_BaseSystemOfGroup
 	public List<ABS_SystemItemDataOfLong> getAllDataOfSubItem()
 	{
 		List<ABS_SystemItemDataOfLong> list = new List<ABS_SystemItemDataOfLong>();
-		List<ABS_SystemItemDataOfLong> list2 = getAllData();
-		for (int i = 0; i < list2.Count; i++)
+		List<ABS_SystemItemDataOfLong> allData = getAllData();
+		for (int i = 0; i < allData.Count; i++)
 		{
-			ABS_SystemItemDataOfLong aBS_SystemItemDataOfLong = list2[i];
+			ABS_SystemItemDataOfLong aBS_SystemItemDataOfLong = allData[i];
 			if (aBS_SystemItemDataOfLong is ABS_SystemOfGroupOfLong)
 			{
-				List<ABS_SystemItemDataOfLong> list3 = ((ABS_SystemOfGroupOfLong)aBS_SystemItemDataOfLong).getAllDataOfSubItem();
-				for (int j = 0; j < list3.Count; j++)
+				List<ABS_SystemItemDataOfLong> subItems = ((ABS_SystemOfGroupOfLong)aBS_SystemItemDataOfLong).getAllDataOfSubItem();
+				for (int j = 0; j < subItems.Count; j++)
 				{
-					list.Add(list3[j]);
+					list.Add(subItems[j]);
 				}
 			}
 			else

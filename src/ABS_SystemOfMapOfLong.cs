@@ -79,14 +79,14 @@ public abstract class ABS_SystemOfMapOfLong : ABS_SystemOfGroupOfLong
 	{
 		List<ABS_OrderByItem> orderByList = getOrderByList();
 		List<ABS_SystemItemDataOfLong> list = new List<ABS_SystemItemDataOfLong>();
-		List<ABS_OrderByItem> list2 = new List<ABS_OrderByItem>();
+		List<ABS_OrderByItem> orderedList = new List<ABS_OrderByItem>();
 		if (orderByList.Count > 0)
 		{
-			list2 = OrderByFunction.orderByOfNewData(orderByList);
+			orderedList = OrderByFunction.orderByOfNewData(orderByList);
 			orderByList.Clear();
-			for (int i = 0; i < list2.Count; i++)
+			for (int i = 0; i < orderedList.Count; i++)
 			{
-				list.Add((ABS_SystemItemDataOfLong)list2[i]);
+				list.Add((ABS_SystemItemDataOfLong)orderedList[i]);
 			}
 		}
 		else

@@ -295,12 +295,12 @@ public class ExchangeItem : MonoBehaviour
 						PropDicItem propDicItem = propVarDataItem3.GetPropDicItem();
 						if (propDicItem.propType == 6)
 						{
-							int num2 = propVarDataItem3.propId;
+							int skinId = propVarDataItem3.propId;
 							// A prop id of 0 is skipped so it does not unlock a skin.
-							if (num2 != 0)
+							if (skinId != 0)
 							{
 								Debugger.LogError("vardItem.propIdvardItem.propId=====" + propVarDataItem3.propId.ToString());
-								Singleton<UserDataManager>.Instance.setUnlockSkinId(num2, true);
+								Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
 							}
 						}
 					}

@@ -86,13 +86,13 @@ public class FileCodeItem : ABS_SystemItemData
 	/// </summary>
 	public string getFileName()
 	{
-		int num = filePath.LastIndexOf(".");
-		int num2 = filePath.LastIndexOf("\\");
-		if (num < 0)
+		int dotIndex = filePath.LastIndexOf(".");
+		int slashIndex = filePath.LastIndexOf("\\");
+		if (dotIndex < 0)
 		{
-			return filePath.Substring(num2 + 1, filePath.Length - num2 - 1);
+			return filePath.Substring(slashIndex + 1, filePath.Length - slashIndex - 1);
 		}
-		return filePath.Substring(num2 + 1, num - num2 - 1);
+		return filePath.Substring(slashIndex + 1, dotIndex - slashIndex - 1);
 	}
 
 	/// <summary>

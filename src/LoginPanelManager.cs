@@ -1084,12 +1084,12 @@ public partial class LoginPanelManager : MonoBehaviour
         transform.Find("ViewLoginPanel/taskBtn/Sprite/Label").GetComponent<UILabel>().text = LanguageManager.Instance.getLanguageByTID("task_look_title");
         transform.Find("ViewLoginPanel/rewardBtn/Sprite/Label").GetComponent<UILabel>().text = LanguageManager.Instance.getLanguageByTID("siji_reward_title");
 
-        int num = UserDataManager.Instance.getFinalScore();
-        int num2 = UserDataManager.Instance.getBestScore();
-        if (num2 != 0)
+        int finalScore = UserDataManager.Instance.getFinalScore();
+        int bestScoreNum = UserDataManager.Instance.getBestScore();
+        if (bestScoreNum != 0)
         {
-            currentScore.text = LanguageManager.Instance.getLanguageByTID("currentscore") + num;
-            bestScore.text = LanguageManager.Instance.getLanguageByTID("bestscore") + num2;
+            currentScore.text = LanguageManager.Instance.getLanguageByTID("currentscore") + finalScore;
+            bestScore.text = LanguageManager.Instance.getLanguageByTID("bestscore") + bestScoreNum;
         }
         if (AgeManager.Instance.getArenaUnlock(EArenaType.eHeigh))
         {
@@ -1118,9 +1118,9 @@ public partial class LoginPanelManager : MonoBehaviour
         UIEventListener.Get(diamondButton).onClick = OnDiamondButton;
         UIEventListener.Get(goldButton).onClick = OnDiamondButton;
 
-        int num = UserDataManager.Instance.getFinalScore();
-        int num2 = UserDataManager.Instance.getBestScore();
-        if (num2 == 0)
+        int finalScore = UserDataManager.Instance.getFinalScore();
+        int bestScoreNum = UserDataManager.Instance.getBestScore();
+        if (bestScoreNum == 0)
         {
             currentScore.gameObject.SetActive(false);
             bestScore.gameObject.SetActive(false);
@@ -1129,8 +1129,8 @@ public partial class LoginPanelManager : MonoBehaviour
         {
             currentScore.gameObject.SetActive(true);
             bestScore.gameObject.SetActive(true);
-            currentScore.text = LanguageManager.Instance.getLanguageByTID("currentscore") + num;
-            bestScore.text = LanguageManager.Instance.getLanguageByTID("bestscore") + num2;
+            currentScore.text = LanguageManager.Instance.getLanguageByTID("currentscore") + finalScore;
+            bestScore.text = LanguageManager.Instance.getLanguageByTID("bestscore") + bestScoreNum;
         }
 
         AgeManager.Instance.arenaType = (EArenaType)arenaIndex;
@@ -1398,20 +1398,20 @@ public partial class LoginPanelManager : MonoBehaviour
                             nextArenaUnlockSkillLabel.text = LanguageManager.Instance.getLanguageByTID("login_unlockHotArenaDes");
                             string m_LanguageHighArenaName1 = LanguageManager.Instance.getLanguageByTID(AgeManager.Instance.getArenaTidByType(2));
                             UserArenaData userArenaData1 = UserDataManager.Instance.GetArenaData();
-                            string text1 = LanguageManager.Instance.getLanguageByTID("login_unlockHotArenaCondition");
+                            string unlockCondition1 = LanguageManager.Instance.getLanguageByTID("login_unlockHotArenaCondition");
                             // Progress toward arena 3 is offline plus online kills in arena 2, out
                             // of 200. For example, 120 offline and 50 online shows 170/200. Arena
                             // 4 repeats this with arena 3 kills out of 300.
-                            float num1 = userArenaData1.arenaList[2].killoffline + userArenaData1.arenaList[2].killonline;
-                            lock_con.text = "[575454]" + m_LanguageHighArenaName1 + " " + text1 + "   [-][35BF15]" + num1 + "[-][575454]/200[-]";
+                            float arena2Kills = userArenaData1.arenaList[2].killoffline + userArenaData1.arenaList[2].killonline;
+                            lock_con.text = "[575454]" + m_LanguageHighArenaName1 + " " + unlockCondition1 + "   [-][35BF15]" + arena2Kills + "[-][575454]/200[-]";
                             break;
                         case 4:
                             nextArenaUnlockSkillLabel.text = LanguageManager.Instance.getLanguageByTID("login_unlockDarkArenaDes");
                             String m_LanguageHighArenaName2 = LanguageManager.Instance.getLanguageByTID(AgeManager.Instance.getArenaTidByType(3));
                             UserArenaData userArenaData2 = UserDataManager.Instance.GetArenaData();
-                            string text2 = LanguageManager.Instance.getLanguageByTID("login_unlockHotArenaCondition");
-                            float num2 = userArenaData2.arenaList[3].killoffline + userArenaData2.arenaList[3].killonline;
-                            lock_con.text = "[575454]" + m_LanguageHighArenaName2 + " " + text2 +"[-]   [35BF15]" + num2 + "[-][575454]/300[-]";
+                            string unlockCondition2 = LanguageManager.Instance.getLanguageByTID("login_unlockHotArenaCondition");
+                            float arena3Kills = userArenaData2.arenaList[3].killoffline + userArenaData2.arenaList[3].killonline;
+                            lock_con.text = "[575454]" + m_LanguageHighArenaName2 + " " + unlockCondition2 +"[-]   [35BF15]" + arena3Kills + "[-][575454]/300[-]";
                             break;
                     }
                 }

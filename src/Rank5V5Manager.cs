@@ -213,10 +213,10 @@ public class Rank5V5Manager : MonoBehaviour
         // An empty list leaves that team's stored total and top scorer unchanged.
         if (rankRedList.Count > 0)
         {
-            int num = 0;
+            int redKills = 0;
             for (int i = 0; i < rankRedList.Count; i++)
             {
-                num += rankRedList[i].killed;
+                redKills += rankRedList[i].killed;
                 if (rankRedList[i].eid == Singleton<TempNetData>.Instance.entityId)
                 {
                     // The player is found by entity id in either list; if absent, meItem keeps its
@@ -232,17 +232,17 @@ public class Rank5V5Manager : MonoBehaviour
             }
             // Stored totals only rise, so a smaller sum in a later update does not lower the
             // displayed score.
-            if (num > Singleton<TempNetData>.Instance.redAllKills)
+            if (redKills > Singleton<TempNetData>.Instance.redAllKills)
             {
-                Singleton<TempNetData>.Instance.redAllKills = num;
+                Singleton<TempNetData>.Instance.redAllKills = redKills;
             }
         }
         if (rankBlueList.Count > 0)
         {
-            int num2 = 0;
+            int blueKills = 0;
             for (int j = 0; j < rankBlueList.Count; j++)
             {
-                num2 += rankBlueList[j].killed;
+                blueKills += rankBlueList[j].killed;
                 if (rankBlueList[j].eid == Singleton<TempNetData>.Instance.entityId)
                 {
                     meItem = rankBlueList[j];
@@ -252,9 +252,9 @@ public class Rank5V5Manager : MonoBehaviour
                     blueFistNumItem = rankBlueList[j];
                 }
             }
-            if (num2 > Singleton<TempNetData>.Instance.blueAllKills)
+            if (blueKills > Singleton<TempNetData>.Instance.blueAllKills)
             {
-                Singleton<TempNetData>.Instance.blueAllKills = num2;
+                Singleton<TempNetData>.Instance.blueAllKills = blueKills;
             }
         }
         // teamWinDifkillNum shows the player's own team total.
@@ -281,14 +281,14 @@ public class Rank5V5Manager : MonoBehaviour
             myKilledNum.text = meItem.killed.ToString();
             // The kill-score row is capped at 10, e.g. 14 kills show 14 in myKilledNum but 10 in
             // killLabel.
-            int num3 = 10;
-            if (meItem.killed <= num3)
+            int maxShownKills = 10;
+            if (meItem.killed <= maxShownKills)
             {
                 killLabel.text = meItem.killed.ToString();
             }
             else
             {
-                killLabel.text = num3.ToString();
+                killLabel.text = maxShownKills.ToString();
             }
         }
         calculateRank5V5PositionAndData(redFistNumItem, blueFistNumItem);
