@@ -124,60 +124,60 @@ public class HotUpdateData
     public static string getFileSizeOfStr(long fileSize, int showType = 0)
     {
         string result = string.Empty;
-        double num = fileSize / 1024.0;
-        double num2 = fileSize / 1024.0 / 1024.0;
-        int num3;
+        double kb = fileSize / 1024.0;
+        double mb = fileSize / 1024.0 / 1024.0;
+        int unit;
         switch (showType)
         {
         case 0:
-            if (num2 > 1.0)
+            if (mb > 1.0)
             {
-                num3 = 3;
+                unit = 3;
             }
             else
             {
-                if (num > 1.0)
+                if (kb > 1.0)
                 {
-                    num3 = 2;
+                    unit = 2;
                 }
                 else
                 {
-                    num3 = 1;
+                    unit = 1;
                 }
             }
             break;
         case 1:
         case 2:
         case 3:
-            num3 = showType;
+            unit = showType;
             break;
         default:
-            if (num2 > 1.0)
+            if (mb > 1.0)
             {
-                num3 = 3;
+                unit = 3;
             }
             else
             {
-                if (num > 1.0)
+                if (kb > 1.0)
                 {
-                    num3 = 2;
+                    unit = 2;
                 }
                 else
                 {
-                    num3 = 1;
+                    unit = 1;
                 }
             }
             break;
         }
-        if (num3 == 3)
+        if (unit == 3)
         {
-            result = string.Format("{0:0.00} MB", num2);
+            result = string.Format("{0:0.00} MB", mb);
         }
         else
         {
-            if (num3 == 2)
+            if (unit == 2)
             {
-                result = string.Format("{0:0.00} KB", num);
+                result = string.Format("{0:0.00} KB", kb);
             }
             else
             {
@@ -205,16 +205,14 @@ public class HotUpdateData
         // recomputed once every spaceTime seconds.
         if (this.secSizeTimeAll < 1f)
         {
-            long num = (long)((float)(this.getAllDownloadFileSize() - this.frontTimeFileAllSize) / this.secSizeTime1);
-            this.curShowSecSize = num;
+            this.curShowSecSize = (long)((float)(this.getAllDownloadFileSize() - this.frontTimeFileAllSize) / this.secSizeTime1);
             return;
         }
         if (this.secSizeTime1 > (float)this.spaceTime)
         {
             // Example: 300,000 bytes over 1.2 s gives 250,000 B/s, which then becomes the new
             // baseline.
-            long num2 = (long)((float)(this.getAllDownloadFileSize() - this.frontTimeFileAllSize) / this.secSizeTime1);
-            this.curShowSecSize = num2;
+            this.curShowSecSize = (long)((float)(this.getAllDownloadFileSize() - this.frontTimeFileAllSize) / this.secSizeTime1);
             this.secSizeTime1 = 0f;
             this.frontTimeFileAllSize = this.getAllDownloadFileSize();
             return;

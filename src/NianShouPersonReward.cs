@@ -147,10 +147,10 @@ public class NianShouPersonReward : MonoBehaviour {
 		if(Singleton<NianShouDataManager>.Instance.isGetRewardActive) {
 			UIManager.showLoading(true);
 
-			JsonObject obj1 = new JsonObject();
-			obj1.encode("rewardId", rewardDicData.id);
+			JsonObject param = new JsonObject();
+			param.encode("rewardId", rewardDicData.id);
 			string result = Singleton<NetManager>.Instance. call (NetConfig.HttpTaskType.HttpTaskType_Get_Nian_Shou_Reward,
-			                                                      obj1, "",GetReward);  
+			                                                      param, "",GetReward);  
 		}
 		else {
 			TipsManager.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("reward_not_exist"), new Vector3(0, GameConfigs.height / 10f * 2, 0));
@@ -189,10 +189,10 @@ public class NianShouPersonReward : MonoBehaviour {
 							// fragment table makes this lookup null and throws.
 							Singleton<HeroSkinManager>.Instance.SetHeroSkinNew(Singleton<SkinHeroPieceDicManager>.Instance.GetSkinHeroPieceDicItemOfPieceId(dicItem.propId).skinId);
 						}else if(dicItem.propType == 6) {
-							int num1 = int.Parse(dicItem.propId+"");
-							if(num1  != 0) {
+							int skinId = dicItem.propId;
+							if(skinId != 0) {
 								Debugger.LogError("vardItem.propIdvardItem.propId====="+dicItem.propId);
-								Singleton<UserDataManager>.Instance.setUnlockSkinId(num1, true);
+								Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
 							}
 							Singleton<HeroSkinManager>.Instance.SetHeroSkinNew((int)dicItem.propId);
 						}

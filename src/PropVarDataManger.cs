@@ -217,10 +217,10 @@ public class PropVarDataManger : Singleton<PropVarDataManger>
 					if(Debugger.ifLog) {
 						Debugger.LogError("新英雄id：" + dicItem.propId);
 					}
-					int num1 = int.Parse(dicItem.propId+"");
-					if(num1  != 0) {
+					int skinId = dicItem.propId;
+					if(skinId != 0) {
 						Debugger.LogError("vardItem.propIdvardItem.propId====="+dicItem.propId);
-						Singleton<UserDataManager>.Instance.setUnlockSkinId(num1, true);
+						Singleton<UserDataManager>.Instance.setUnlockSkinId(skinId, true);
 					}
 					Singleton<HeroSkinManager>.Instance.SetHeroSkinNew((int)dicItem.propId);
 				}

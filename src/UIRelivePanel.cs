@@ -53,13 +53,13 @@ public class UIRelivePanel : MonoBehaviour
         // Each revive costs more than the last: base times pow raised to ReliveTimes. For example,
         // a base of 10 with pow 2 gives 10, 20, 40 for the first three revives. The diamond cost
         // stays a double, so the label may show a fraction.
-        double num = Singleton<TempNetData>.Instance.revieviveBaseDiamoud*Math.Pow(Singleton<TempNetData>.Instance.revivePow, (double)Singleton<TempNetData>.Instance.ReliveTimes);
-        Singleton<TempNetData>.Instance.ReliveDiamondCost = num;
+        double diamondCost = Singleton<TempNetData>.Instance.revieviveBaseDiamoud*Math.Pow(Singleton<TempNetData>.Instance.revivePow, (double)Singleton<TempNetData>.Instance.ReliveTimes);
+        Singleton<TempNetData>.Instance.ReliveDiamondCost = diamondCost;
         
          // The coin cost uses the same growth but is cut to an int, so a result of 15.9 charges
          // 15.
-         int num2 =(int) (Singleton<TempNetData>.Instance.reviveBaseCoin * Math.Pow(Singleton<TempNetData>.Instance.revivePow, Singleton<TempNetData>.Instance.ReliveTimes)); ;
-        Singleton<TempNetData>.Instance.ReliveCoinCost = num2;
+         int coinCost =(int) (Singleton<TempNetData>.Instance.reviveBaseCoin * Math.Pow(Singleton<TempNetData>.Instance.revivePow, Singleton<TempNetData>.Instance.ReliveTimes));
+        Singleton<TempNetData>.Instance.ReliveCoinCost = coinCost;
 
         m_labelReliveCost.text = Singleton<TempNetData>.Instance.ReliveDiamondCost.ToString();
         m_labelReliveCoinCost3.text = Singleton<TempNetData>.Instance.ReliveCoinCost.ToString();
