@@ -38,9 +38,6 @@ public class QualifyingEnterComponent : MonoBehaviour
         EventDispatcher.instance.AddEventListener(EventNameList.eEventRefreshLanguage, OnRefreshLanguage);
         EventDispatcher.instance.AddEventListener(EventNameList.eEventRefreshLoginCircle, RefreshCircle);
         RefresgSegnent();
-
-        // Runs once at start so a countdown already set before the panel appears is shown.
-        CheckOpenTime(null);
     }
 
     void OnDestroy()
@@ -77,6 +74,8 @@ public class QualifyingEnterComponent : MonoBehaviour
         // panel.
         QualifyingNetManager.Instance.CreateTeamHandle += S2C_CreateTeamHandle;
         EventDispatcher.instance.AddEventListener(EventNameList.eEventRefreshQualifyingOpenTime, CheckOpenTime);
+        // Runs on every enable, the first one included, so a countdown already set before the panel
+        // appears is shown, and one stopped by OnDisable starts again.
         CheckOpenTime(null);
     }
 
