@@ -57,10 +57,7 @@ public class GIFAni : MonoBehaviour {
         oldMaxIndex = maxIndex;
         startIndex = 1;
         maxIndex = _step;
-        names = new string[maxIndex];
-        for (int i = 0; i < names.Length; i++) {
-            names[i] = spriteName + (startIndex + i);
-        }
+        Start();   // rebuilds names for the new range
         runOverDestroy = playOnce;
         this.spriteIndex = _startIndex;
         this.sprite.MakePixelPerfect();
