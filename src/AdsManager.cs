@@ -396,9 +396,9 @@ public class AdsManager : Singleton<AdsManager>
         {
             Debug.LogError("ADSM_ initData");
         }
-        // The yyyyMMdd digits are compared as one integer, not as a day count. Any later calendar
-        // day gives a difference of at least 1, so after the activation day this branch resets the
-        // counts on every call, and stored counts are only read back on the activation day itself.
+        // The yyyyMMdd digits are compared as one integer, not as a day count: any later calendar
+        // day gives a difference of at least 1. The day of the reset is stored in its place, so the
+        // counts reset once a day and are read back on the rest of that day.
         int nowDate = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
         int fistActivateDate = NativeDataManager.Instance.getFistActivateDate();
         if (nowDate - fistActivateDate >= 1)
@@ -406,6 +406,7 @@ public class AdsManager : Singleton<AdsManager>
             curVideoNum = loginVideoMaxNum;
             curInsertNum = insertScreenMax;
             curInsertValidNum = 0;
+            NativeDataManager.Instance.setFistActivateDate(nowDate);
             if (Debugger.ifLog) Debugger.Log(new StringBuilder("AdsManager new day, curInsertNum  is ").Append(curInsertNum).Append(" insertScreenMax is ").Append(insertScreenMax).ToString());
         }
         else

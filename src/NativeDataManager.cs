@@ -125,6 +125,7 @@ public class NativeDataManager : Singleton<NativeDataManager>
         }
         return PlayerPrefs.GetInt(KEY_FIRST_ACTIVE_DATA);
     }
+    public void setFistActivateDate(int date) { PlayerPrefs.SetInt(KEY_FIRST_ACTIVE_DATA, date); }
     #endregion
 
     #region 分数/竞技场

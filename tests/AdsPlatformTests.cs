@@ -88,6 +88,20 @@ public class AdsPlatformTests : IDisposable
     }
 
     [Fact]
+    public void AdCounts_ResetOnTheDaysFirstStart_KeptOnItsLaterStarts()
+    {
+        TestEnv.Fresh();
+        PlayerPrefs.SetInt("FistActivateDate", int.Parse(DateTime.Now.AddDays(-1).ToString("yyyyMMdd")));   // last reset yesterday
+        AdsManager ads = AdsManager.Instance;
+        ads.curInsertNum = 3;
+        ads.initData();                                   // today's first start: a new day's counts
+        Assert.Equal(AdsManager.insertScreenMax, ads.curInsertNum);
+        ads.curInsertNum = 3;                             // interstitials shown since
+        ads.initData();                                   // a later start the same day
+        Assert.Equal(3, ads.curInsertNum);
+    }
+
+    [Fact]
     public void Start_SchedulesTheCloudPush_ReportsTimings_PlatformCallbacksReachTheGame()
     {
         long at = DateTimeOffset.Now.ToUnixTimeSeconds() + 3600;
