@@ -93,12 +93,16 @@ public class ExchangeItem : MonoBehaviour
     }
 
 	/// <summary>
-	/// Binds from a DoubleEggActivityVarDataItem, but Refresh and RefreshSureButton read aaeItem,
-	/// so the button state comes from whatever aaeItem holds (by default a fresh instance).
+	/// Binds from a DoubleEggActivityVarDataItem; its id, status and count are copied into aaeItem,
+	/// which Refresh and RefreshSureButton read.
 	/// </summary>
 	public void Init(DoubleEggActivityVarDataItem varDataItem)
 	{
 		this.varItem = varDataItem;
+		this.aaeItem = new AllActivityExchangeItem();
+		this.aaeItem.exchangeId = this.varItem.exChangeId;
+		this.aaeItem.exchangeStatus = this.varItem.exChangeSta;
+		this.aaeItem.exchangeNum = this.varItem.exchangedNum;
 		this.dicItem = Singleton<ExChangeShipDicDataManager>.Instance.GetExChangeDicItemOfId(this.varItem.exChangeId);
 		this.goodsItem = Singleton<PropDicDataManager>.Instance.getPropDicItemOfKey(this.dicItem.propId);
 		this.needItem = Singleton<PropDicDataManager>.Instance.getPropDicItemOfKey(this.dicItem.exchangePropId);
