@@ -29,9 +29,9 @@ public class GzLightLine : MonoBehaviour {
 	/// 获取该行最后一个灯的灯光类型
 	public int getLineEndLightType()
 	{
-		// An even count ends on the start colour; an odd count ends on the other one, e.g. start
-		// 0, len 5 gives 1.
-		if(len%2==0)
+		// The last light has index len-1: an odd count ends on the start colour, an even count on
+		// the other one, e.g. start 0, len 5 gives 0.
+		if(len%2==1)
 		{
 			return line_start_light_type;
 		}
