@@ -34,8 +34,8 @@ public class NGUIToolsLogic {
     public static void checkUIWidgetLeftAlignment(UIWidget uiwidget, int leftSpead) {
         Vector3 newPos = uiwidget.transform.localPosition;
 
-        // This overload changes y, not x, using half the height plus leftSpead.
-        newPos.y = uiwidget.height / 2+leftSpead;
+        // Sets x to half the width plus leftSpead.
+        newPos.x = uiwidget.width / 2+leftSpead;
         uiwidget.transform.localPosition = newPos;
     }
 }
