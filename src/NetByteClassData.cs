@@ -174,6 +174,15 @@ public class HerosList : IDeepCopy
             }
         }
 
+        if (this.circularSaws != null)
+        {
+            tempData.circularSaws = new List<CircularSaw>();
+            foreach (CircularSaw circularSaw in this.circularSaws)
+            {
+                tempData.circularSaws.Add((CircularSaw)circularSaw.DeepCopy());
+            }
+        }
+
         if (this.toxicSmogs != null)
         {
             tempData.toxicSmogs = new List<ToxicSmog>();
@@ -269,6 +278,7 @@ public class SocketHeroData : IDeepCopy
         SocketHeroData tempHeroData = new SocketHeroData();
         tempHeroData.timestamp = this.timestamp;
         tempHeroData.entityId = this.entityId;
+        tempHeroData.type = this.type;
         tempHeroData.hp = this.hp;
         tempHeroData.blueHp = this.blueHp;
         tempHeroData.moving = this.moving;
