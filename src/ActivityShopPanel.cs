@@ -664,9 +664,9 @@ public class ActivityShopPanel : MonoBehaviour
 		{
 			Version localVer = new Version(DeviceHelper.getVersionCode());
 			Version cloudVer = new Version((string)json["version"]);
-			// Equal versions also return the URL. For example, local "1.2.3" and cloud "1.2.3"
-			// lead to the update tips. Version throws on a string it cannot parse.
-			if (localVer <= cloudVer)
+			// Only a newer cloud version returns the URL. For example, local "1.2.3" and cloud
+			// "1.2.4" lead to the update tips. Version throws on a string it cannot parse.
+			if (localVer < cloudVer)
 			{
 				if (((IDictionary)json).Contains("url"))
 				{
@@ -677,7 +677,7 @@ public class ActivityShopPanel : MonoBehaviour
 				Debugger.Log("[update] no url in json.");
 				return string.Empty;
 			}
-			Debugger.Log("[update] localVer > cloudVer (" + localVer + " > " + cloudVer + ").");
+			Debugger.Log("[update] localVer >= cloudVer (" + localVer + " >= " + cloudVer + ").");
 			return string.Empty;
 		}
 		Debugger.Log("[update] no version in json.");

@@ -2315,9 +2315,9 @@ public partial class LoginPanelManager : MonoBehaviour
             Version localVer = new Version(DeviceHelper.getVersionCode());
             Version cloudVer = new Version((string)json["version"]);
 
-            // An equal version also returns the url. Local 1.2.3 against cloud 1.2.3 prompts;
-            // local 1.2.4 does not.
-            if (localVer <= cloudVer)
+            // Only a newer cloud version returns the url. Local 1.2.3 against cloud 1.2.4 prompts;
+            // against cloud 1.2.3 it does not.
+            if (localVer < cloudVer)
             {
                 if (((IDictionary)json).Contains("url"))
                 {
@@ -2334,7 +2334,7 @@ public partial class LoginPanelManager : MonoBehaviour
             }
             else
             {
-                Debugger.Log("[update] localVer > cloudVer (" + localVer + " > " + cloudVer + ").");
+                Debugger.Log("[update] localVer >= cloudVer (" + localVer + " >= " + cloudVer + ").");
                 return string.Empty;
             }
         }

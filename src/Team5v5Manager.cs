@@ -1701,13 +1701,13 @@ public class Team5v5Manager: Singleton<Team5v5Manager>
 		} else {
 			Debugger.Log("[update] cloud data = " + strData);
 			JsonData cloudData = JsonMapper.ToObject(strData);
-			// An update URL is returned when the local version is not greater than the cloud
-			// version, so equal versions also show the prompt. Any missing section, version or url
-			// gives an empty string, meaning no prompt.
+			// An update URL is returned when the cloud version is greater than the local one; an
+			// equal version is up to date. Any missing section, version or url gives an empty
+			// string, meaning no prompt.
 			if (((IDictionary)cloudData).Contains("version")) { // 检测新版本
 				Version localVer = new Version(DeviceHelper.getVersionCode());
 				Version cloudVer = new Version((string)cloudData["version"]);
-				if(localVer <= cloudVer){ // 云端版本号大，检测更新
+				if(localVer < cloudVer){ // 云端版本号大，检测更新
 					if (((IDictionary)cloudData).Contains("url")) {
 	                         string strUrl = (string)cloudData["url"];
 	                         Debugger.Log("[update] url = " + strUrl);
@@ -1717,7 +1717,7 @@ public class Team5v5Manager: Singleton<Team5v5Manager>
 	                         return string.Empty;
 	                     }
 				}else{ // 云端版本号小，不检测更新
-					Debugger.Log("[update] localVer > cloudVer (" + localVer + " > " + cloudVer + ").");
+					Debugger.Log("[update] localVer >= cloudVer (" + localVer + " >= " + cloudVer + ").");
 					return string.Empty;
 				}
 			} else {

@@ -203,9 +203,9 @@ public class HotUpdateTests : IDisposable
     }
 
     [Fact]
-    public void UpdateTips_TheCloudNamesThisVersion_TheStartButtonAsksForTheStoreUpdate()
+    public void UpdateTips_TheCloudNamesANewerVersion_TheStartButtonAsksForTheStoreUpdate()
     {
-        AndroidJavaObject.Answers["getCloudData(2, section_update)"] = "{\"version\":\"4.1.0\",\"url\":\"market://details?id=arrow\"}";
+        AndroidJavaObject.Answers["getCloudData(2, section_update)"] = "{\"version\":\"4.2.0\",\"url\":\"market://details?id=arrow\"}";
         try
         {
             Start(false);

@@ -22,6 +22,7 @@ public class TeamTests : IDisposable
         TeamManager.Instance.reset();
         GameHost.Server.Pair5v5MatePolls = 3;
         GameHost.Server.Bots = true;
+        AndroidJavaObject.Answers.Remove("getCloudData(2, section_update)");
     }
 
     static GameServerStub.GameServer Server { get { return GameHost.Server; } }
@@ -90,7 +91,8 @@ public class TeamTests : IDisposable
         string data = Second(119, "{\"userId\":" + bob + ",\"roomType\":2,\"skinId\":1}");
         string teamId = (string)LitJson.JsonMapper.ToObject(data)["data"]["teamId"];
 
-        // the share link opened on this phone: the Java side tells DeviceListener
+        // the share link opened on this phone, whose version is the one the cloud names: the Java side tells DeviceListener
+        AndroidJavaObject.Answers["getCloudData(2, section_update)"] = "{\"version\":\"4.1.0\",\"url\":\"market://details?id=arrow\"}";
         GooglePlayBilling.UnitySendMessage("DeviceListener", "openInvite", bob + "_" + teamId);
         Until(() => Shown(Room5 + "member1/name") && TestEnv.Label(Room5 + "member1/name") == "Alice");
         Assert.Equal("Bob", TestEnv.Label(Room5 + "captain/name"));
