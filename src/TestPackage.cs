@@ -63,7 +63,7 @@ public class TestPackage : MonoBehaviour
             haveError = true;
         }
 
-        if (!GzTkUseTalkingData)
+        if (GzTkUseTalkingData != GzTK.USE_TALKING_DATA)
         {
             testPackage.text += "有错:gztk useTalkingdata发送事件没开\n"; 
             haveError = true;
