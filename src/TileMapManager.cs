@@ -24,6 +24,7 @@ public class TileMapManager : Singleton<TileMapManager> {
 	int[,] tiledata;
 	
 	private Dictionary<int,int[,]> tileDic=new Dictionary<int, int[,]> ();
+	private Dictionary<int,int> tilewidthDic=new Dictionary<int, int> ();
 	public TileMapManager ()
 	{
 		
@@ -51,7 +52,7 @@ public class TileMapManager : Singleton<TileMapManager> {
 		tilewidth=int.Parse (ac["tilewidth"].Value);
 		
 		tileheight=int.Parse (ac["tileheight"].Value);
-		tiledata=new int[width,height];
+		tiledata=new int[height,width];
 		string sdv=doc.SelectSingleNode("map/layer/data").InnerText;
 		
 		string[] sva=sdv.Split('\n');
@@ -68,6 +69,7 @@ public class TileMapManager : Singleton<TileMapManager> {
 		}
 		
 		tileDic.Add(id,tiledata);
+		tilewidthDic.Add(id,tilewidth);
 		
 		copyto ();
 	}
@@ -75,8 +77,12 @@ public class TileMapManager : Singleton<TileMapManager> {
 	private void copyto ()
 	{
 		
-		// Cloning resets every spawn mark each time a map is read.
+		// Cloning resets every spawn mark each time a map is read; the size and tile width are
+		// those of this map, not of the last one parsed.
 		tiledata=(int[,])tileDic[id].Clone();
+		height=tiledata.GetLength(0);
+		width=tiledata.GetLength(1);
+		tilewidth=tilewidthDic[id];
 	}
 	/// <summary>
 	/// Picks a random cell that holds 0, marks it 1 and returns its world centre; it loops forever
@@ -87,11 +93,11 @@ public class TileMapManager : Singleton<TileMapManager> {
 		name=new Vector2();
 		Vector2 pos=new Vector2();
 		int x=UnityEngine.Random.Range(0,width);
-		int y=UnityEngine.Random.Range(0,width);
+		int y=UnityEngine.Random.Range(0,height);
 		while(tiledata[y,x]!=0){
 			
 			x=UnityEngine.Random.Range(0,width);
-		y=UnityEngine.Random.Range(0,width);
+		y=UnityEngine.Random.Range(0,height);
 		}
 		name.x=x;
 		name.y=y;
@@ -114,7 +120,7 @@ public class TileMapManager : Singleton<TileMapManager> {
 		Vector2 v=getXYByPosition(x,y);
 		int vx=(int)v.x;
 		int vy=(int)v.y;
-		if(vx>=0&&vx<width&&vy>=0&&vy<width){
+		if(vx>=0&&vx<width&&vy>=0&&vy<height){
 		tiledata[vy,vx]=0;
 		}
 	}

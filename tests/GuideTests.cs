@@ -105,6 +105,38 @@ public class GuideTests : IDisposable
         Assert.NotNull(GameObject.Find("UI Root/LoginPanel/Container/unlock/offlineButton"));
     }
 
+    // a Tiled map of free cells, as the offline match's maps are written
+    static string Map(int width, int height, int tile)
+    {
+        string rows = string.Concat(Enumerable.Repeat(string.Concat(Enumerable.Repeat("0,", width)) + "\n", height));
+        return "<map width=\"" + width + "\" height=\"" + height + "\" tilewidth=\"" + tile + "\" tileheight=\"" + tile
+            + "\"><layer><data encoding=\"csv\">\n" + rows + "</data></layer></map>";
+    }
+
+    [Fact]
+    public void Maps_AWideMap_AgainAfterAnotherSize_SpawnsOnEachOfItsOwnCells()
+    {
+        TestEnv.Fresh();
+        string root = System.IO.Path.Combine(Application.persistentDataPath, "Resources");
+        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "map"));
+        System.IO.File.WriteAllText(System.IO.Path.Combine(root, "map/map91.xml"), Map(3, 2, 64));
+        System.IO.File.WriteAllText(System.IO.Path.Combine(root, "map/map92.xml"), Map(5, 5, 100));
+        Resources.RootPath = root;
+        foreach (int id in new[] { 91, 92, 91 })   // the last one from the cache
+            MapRandomer.Instance.initMap(id);
+
+        var cells = new System.Collections.Generic.HashSet<Vector2>();
+        for (int i = 0; i < 6; i++)
+        {
+            Vector2 cell = new Vector2();
+            Vector2 pos = TileMapManager.Instance.randomXY(ref cell);
+            Assert.Equal(((cell.x - 20) * 64 + 32) / 100f, pos.x, 3);
+            cells.Add(cell);
+        }
+        Assert.Equal(6, cells.Count);
+        Assert.All(cells, c => Assert.True(c.x < 3 && c.y < 2));
+    }
+
     [Fact]
     public void OfflineMatch_DeathOpensTheRevivePanel_ReviveThenGiveUpReachesTheResults()
     {
