@@ -1182,6 +1182,13 @@ public class ViewEggActivityPanel : MonoBehaviour
 					new Vector3(0,GameConfigs.height / 10f * 2f,0), false);
 			}
 		}
+		else
+		{
+			// A request that failed on the network has no code (its body is "{}"); NetManager
+			// has shown the no-network tip, and the lock overlay and lights are reset here.
+			lockPanel.gameObject.SetActive (false);
+			GzLightManager.instance.runEffectReset ();
+		}
 	}
 
 	public void StartAni()

@@ -101,6 +101,28 @@ public class ActivityTests : IDisposable
     }
 
     [Fact]
+    public void CapsuleDraw_TheDrawRequestFailsOnTheNetwork_TheDrawButtonsAreFreedAgain()
+    {
+        Start();
+        TestEnv.Click(Lobby + "Container/eggActivityBtn");
+        TestEnv.Click(Egg + "buttons/OneEggBtn");
+        TestEnv.Click(Egg + "buyEggNumsPanel/Bg/back/buyBtn");     // buys one token: the draw locks the buttons
+        Until(() => Shown(Egg + "LockPanel"));
+        string server = NetConfig.HttpUrl;
+        try
+        {
+            NetConfig.HttpUrl = "http://127.0.0.1:1";                  // the network fails before the draw is sent
+            Until(() => TestEnv.Tips().Any(t => t.EndsWith(LanguageManager.Instance.getLanguageByTID("no_network_connection"))));
+            TestEnv.Frames(2);
+            Assert.False(Shown(Egg + "LockPanel"));
+        }
+        finally
+        {
+            NetConfig.HttpUrl = server;
+        }
+    }
+
+    [Fact]
     public void PetCapsuleDraw_GivesAPet_ThenChosenBesideTheHero_AlsoAfterARestart()
     {
         GameHost.Server.FindEggBox(1, 2).Active = true;
