@@ -1431,10 +1431,7 @@ public class SkillController : MonoBehaviour
         }
         m_arrowEvent.updateTime = m_arrowEvent.updateTimeInit;
 
-        if (m_playerEvent.playerType == PlayerType.ePlayer)
-        {
-            m_playerEvent.updateSpeed();
-        }
+        m_playerEvent.updateSpeed();
 
         foreach (var item in m_currentSkillList)
         {
